@@ -1,0 +1,15 @@
+namespace WelraTia.Ett.Logic.GuiInterfaces
+{
+    public interface IEditDmxGroup
+    {
+        void showNotification(string p);
+
+        string GetName();
+
+        void SetName(string p);
+
+        int StartChannel { get; set; }
+
+        void CloseWindow();
+    }
+}

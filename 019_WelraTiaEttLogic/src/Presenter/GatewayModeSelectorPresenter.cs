@@ -1,0 +1,108 @@
+using ZALNOVIO.ALBEZO.Profile;
+using WelraTia.Ett.Data;
+using WelraTia.Ett.Data.Dmx;
+using WelraTia.Ett.Logic.GuiInterfaces;
+using System.IO;
+
+namespace WelraTia.Ett.Logic.Presenter
+{
+    /// <summary>
+    /// Presenter for switching the gateway mode. It asks whether to save unsaved changes and then
+    /// reloads the project in the other mode.
+    /// </summary>
+    public class GatewayModeSelectorPresenter
+    {
+        IGatewayModeSelector m_View;
+        MainLogic m_MainLogic;
+        DataConnector m_DCon;
+
+        public GatewayModeSelectorPresenter( IGatewayModeSelector view )
+        {
+            m_View = view;
+            m_MainLogic = (MainLogic)MainLogic.GetInstance;
+            m_DCon = DataConnector.GetInstance();
+        }
+
+        public void Confirm( )
+        {
+            if (((MainLogic)MainLogic.GetInstance).IsDirty)
+            {
+                string MSG = NotifyHelper.Translate( this.GetType().Namespace, "REGION_BUTTON_VIEW_PRESENTER", "SAVE_NOW_TEXT" );
+                string MSGCAPTION = NotifyHelper.Translate( this.GetType().Namespace, "REGION_BUTTON_VIEW_PRESENTER", "SAVE_NOW_CAPTION" );
+                CustomDialogResult result = m_View.ShowYesNoCancel( MSG, MSGCAPTION );
+
+                // Cancel keeps the current project, but the window still closes below.
+                if (result != CustomDialogResult.Cancel)
+                {
+                    switch (result)
+                    {
+                        case CustomDialogResult.Yes:
+                            // The mode switch runs right after the save request. If the save opens
+                            // a Save As dialog, the project is replaced when that dialog returns.
+                            SaveProject();
+                            ConfirmDiscardingChanges();
+                            break;
+                        case CustomDialogResult.No:
+                            ConfirmDiscardingChanges();
+                            break;
+                    }
+                }
+            }
+            else
+            {
+                ConfirmDiscardingChanges();
+            }
+            m_View.CloseWindow();
+        }
+
+        public void ConfirmDiscardingChanges( )
+        {
+            // The checkbox shows the current mode, so its state is inverted here: when master is
+            // checked, the switch goes to standalone.
+            if (m_View.GetMasterMode())
+            {
+                m_MainLogic.LoadProject( DmxGatewayMode.Standalone );
+            }
+            else
+            {
+                m_MainLogic.LoadProject( DmxGatewayMode.Master );
+            }
+        }
+
+        public void SaveProject( )
+        {
+            string filedialogOpenproject = "OpenFileDialog_Project";
+            string filename = ETTProfile.Instance.GetString( filedialogOpenproject, "Last" );
+
+            // A project that has never been saved has no file path, so the user is asked for one.
+            if (m_MainLogic.UnsavedUnknown)
+            {
+                // noch nicht gespeicherte Datei
+                m_View.ShowSaveAsDialog(true);
+            }
+            else
+            {
+                // Overwrites the last file chosen in the open dialog, which is taken from the
+                // profile. If that file no longer exists, a notification is shown and nothing is
+                // saved.
+                if (File.Exists( filename ) && !m_MainLogic.UnsavedUnknown)
+                {
+                    // existierende Datei überschreiben
+                    m_MainLogic.SaveProject( filename );
+                }
+                else
+                {
+                    m_View.ShowNotification( @"*** FileNotExists Notification ***" );
+                }
+            }
+        }
+
+        public void SaveProjectAs( )
+        {
+            string _projectpath = m_View.GetFileSavePath();
+            m_MainLogic.SaveProject( _projectpath );
+            // The dirty flag is cleared whether or not the save actually succeeded.
+            m_DCon.IsDirty = false;
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace WelraTia.Ett.Net
+{
+    public interface ITcpWorker
+    {
+        string IncommingMessage(string msg);
+    }
+}
