@@ -11,7 +11,7 @@ namespace ZALNOVIO.ALBEZO.Memory
     /// Base for hex readers. A derived class turns the text into one BinMemory per record, and this
     /// class merges those records into contiguous blocks.
     /// </summary>
-    public abstract class ReadHexBasic : ETTLogEvents
+    public abstract class ReadHexBasic : ALBEZOLogEvents
     {
         /// <summary>
         /// derived class

@@ -30,7 +30,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Download
     /// <summary>
     /// Downloads a project to the DMX gateway 3.
     /// </summary>
-    public class DMXGw3ProjectDownload : ETTLogEvents, IETTGwDownloadProject
+    public class DMXGw3ProjectDownload : ALBEZOLogEvents, IETTGwDownloadProject
     {
         #region Constants
 

@@ -11,7 +11,7 @@ using System.Xml.Serialization;
 
 namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.jQuery
 {
-    public class DMXGate3RemoteBuilderHelper : ZALNOVIO.ALBEZO.Core.Helper.ETTLogEvents
+    public class DMXGate3RemoteBuilderHelper : ZALNOVIO.ALBEZO.Core.Helper.ALBEZOLogEvents
     {
         protected const string TXT_APP_TITLE = "AppTitle";
         protected const string TXT_LANGUAGE = "Language";

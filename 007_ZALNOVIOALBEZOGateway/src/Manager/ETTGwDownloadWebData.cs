@@ -12,7 +12,7 @@ using System.IO;
 namespace ZALNOVIO.ALBEZO.Gateway.Manager
 {
     //#############################################################################################################
-    public class ETTGwDownloadWebData : ETTLogEvents, IETTGwDownloadWebData
+    public class ETTGwDownloadWebData : ALBEZOLogEvents, IETTGwDownloadWebData
     {
         /// <summary>
         /// Uploads a local folder tree to the gateway by FTP on a worker thread, reporting progress

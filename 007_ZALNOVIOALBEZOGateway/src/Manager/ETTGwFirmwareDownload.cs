@@ -21,7 +21,7 @@ namespace ZALNOVIO.ALBEZO.Gateway.Manager
     /// value from the gateway, checks the version range, splits the hex file into pages, then
     /// erases, fills and writes each page before the end checksum and a restart.
     /// </summary>
-    public class ETTGwFirmwareDownload : ETTLogEvents, IETTGwFirmwareDownload
+    public class ETTGwFirmwareDownload : ALBEZOLogEvents, IETTGwFirmwareDownload
         {
         /// <summary>
         /// Parameter 

@@ -14,7 +14,7 @@ namespace ZALNOVIO.ALBEZO.Gateway.Protocols
     /// Protocol layer over ETTGwCommunicator: every public call builds one request frame, runs it,
     /// checks the function code of the reply and returns false on any failure instead of throwing.
     /// </summary>
-    public class ETTGwProtocol : ETTLogEvents
+    public class ETTGwProtocol : ALBEZOLogEvents
     {
         /// <summary>
         /// Largest block of project data per request, in bytes.

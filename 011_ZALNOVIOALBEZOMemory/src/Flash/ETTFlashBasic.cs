@@ -10,7 +10,7 @@ namespace ZALNOVIO.ALBEZO.Memory.Flash
     /// Splits memory into blocks that are aligned to their size and pre-filled with the erased
     /// value, then copies the data in.
     /// </summary>
-    public class ETTFlashBasic : ETTLogEvents
+    public class ETTFlashBasic : ALBEZOLogEvents
     {
         public bool Debug { get; set; }
 

@@ -1,8 +1,8 @@
-namespace WelraTia.Albezo.Common
+namespace WelraTia.Ett.Common
 {
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "15.9.0.0")]
-    internal sealed partial class Constants : global::System.Configuration.ApplicationSettingsBase
+    public sealed partial class Constants : global::System.Configuration.ApplicationSettingsBase
     {
 
         private static Constants defaultInstance = ((Constants)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new Constants())));

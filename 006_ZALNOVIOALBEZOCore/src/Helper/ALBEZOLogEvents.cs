@@ -12,7 +12,7 @@ namespace ZALNOVIO.ALBEZO.Core.Helper
     /// Base for classes that raise and forward debug, info, error and exception messages; the
     /// return value tells whether anyone was subscribed.
     /// </summary>
-    public class ETTLogEvents
+    public class ALBEZOLogEvents
     {
         public event EventHandler<EventString> MsgDebug;
         public event EventHandler<EventString> MsgInfo;
