@@ -260,6 +260,14 @@ class FtpServer(socketserver.ThreadingTCPServer):
     allow_reuse_address = daemon_threads = True
 
 
+class HttpServer(ThreadingHTTPServer):
+    daemon_threads = True
+
+    def server_bind(self):   # without HTTPServer's name lookup, which stalls inside a netns
+        socketserver.TCPServer.server_bind(self)
+        self.server_name, self.server_port = self.server_address[:2]
+
+
 def accept_port20(sock, q):
     while True:
         q.put(sock.accept()[0])
@@ -291,8 +299,7 @@ def main():
     version = int(a.version, 16)
     gw = Gateway(root, version)
 
-    http = ThreadingHTTPServer((a.addr, 80), http_handler(gw))
-    http.daemon_threads = True
+    http = HttpServer((a.addr, 80), http_handler(gw))
     ftp = FtpServer((a.addr, 21), Ftp)
     ftp.root, ftp.port20 = root, queue.Queue()
     p20 = socket.socket()
