@@ -54,16 +54,20 @@ class Gateway:
             except Exception as e:
                 return ("ERR %s" % e).encode("ascii")
 
+    @staticmethod
+    def store(mem, d, width):     # address (width bytes, big-endian), then the data bytes
+        a = int.from_bytes(d[:width], "big")
+        mem.update((a + i, b) for i, b in enumerate(d[width:]))
+        return ACK
+
     def handle(self, fn, d):
         if fn == 0x01:
             return bytes([0x81, self.version >> 8, self.version & 0xFF])
         if fn == 0x05:
             self.project.clear()
             return ACK
-        if fn == 0x06 and len(d) >= 3:
-            a = int.from_bytes(d[:2], "big")
-            self.project.update((a + i, b) for i, b in enumerate(d[2:]))
-            return ACK
+        if fn == 0x06 and len(d) > 2:
+            return self.store(self.project, d, 2)
         if fn == 0x07:
             size = max(self.project) + 1 if self.project else 0
             image = bytes(self.project.get(i, ERASED) for i in range(size))
@@ -75,22 +79,16 @@ class Gateway:
             return bytes([0xB0]) + PAGE_SIZE.to_bytes(4, "big")
         if fn == 0x31:
             return bytes([0xB1, ERASED])
-        if fn in (0x32, 0x34) and len(d) == 4:
+        if fn in (0x32, 0x34) and len(d) == 4:     # page erase; page write copies the RAM page
             a = int.from_bytes(d, "big")
-            if fn == 0x32:
-                for i in range(PAGE_SIZE):
-                    self.ram.pop(a + i, None)
-            self.pages[a] = bytes(self.ram.get(a + i, ERASED) for i in range(PAGE_SIZE)) if fn == 0x34 \
-                else bytes([ERASED]) * PAGE_SIZE
+            self.pages[a] = bytes(self.ram.get(a + i, ERASED) if fn == 0x34 else ERASED for i in range(PAGE_SIZE))
             return ACK
         if fn == 0x35:
             self.ram.clear()
             self.pages.clear()
             return ACK
-        if fn == 0x36 and len(d) >= 5:
-            a = int.from_bytes(d[:4], "big")
-            self.ram.update((a + i, b) for i, b in enumerate(d[4:]))
-            return ACK
+        if fn == 0x36 and len(d) > 4:
+            return self.store(self.ram, d, 4)
         if fn == 0x37:
             lines = ["%08X %s\n" % (a, self.pages[a].hex().upper()) for a in sorted(self.pages)]
             self.write("firmware.txt", "".join(lines).encode("ascii"))
