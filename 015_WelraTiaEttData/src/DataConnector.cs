@@ -26,6 +26,7 @@ namespace WelraTia.Ett.Data
       private KnxRangeData m_KnxRangeFree;
       private SortedList<ushort, KnxAddressData> m_KnxAdresses;
       private ISerializer m_Serializer;
+      protected override DataSource Source { get { return m_DataSource; } }
       /// <summary>
       /// Path of the current project
       /// </summary>

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.Serialization.Formatters.Binary;
 using WelraTia.Ett.Data.Knx;
 using WelraTia.Ett.Data.Dmx;
-using WelraTia.Ett.Components;
 using WelraTia.Ett.Data.General;
 
 namespace WelraTia.Ett.Data

@@ -6,7 +6,6 @@ using System.Runtime.Serialization;
 using System.Linq;
 
 using WelraTia.Ett.Common;
-using WelraTia.Ett.Components;
 
 namespace WelraTia.Ett.Data.Knx
 {

@@ -3,7 +3,7 @@ namespace WelraTia.Ett.Data.Knx
     using System;
     using System.Collections.Generic;
     using System.Runtime.Serialization;
-    using Constants;
+    using static WelraTia.Ett.Common.Constants;
     [Serializable()]
     public class KnxRangeData : ISerializable
     {
