@@ -402,6 +402,8 @@ namespace WelraTia.Ett.EtsConnector
         ConfirmCl,
         None,
         Canceled,
+        UuidInvalid,        // UniqueID not known to the server
+        SyncFailReconnect,  // sync step failed, connect again
     };
 
     [System.Runtime.InteropServices.ComVisible(false)]

@@ -91,7 +91,7 @@ namespace Zalnovio.Aldavex.ValbeVel
                 // Stored before sending, so an early reply can already be matched against it.
                 m_UniqueID = messagecontainer.UniqueID;
 
-                messagecontainer.ComStatus = WelraTia.Ett.EtsConnector.ComState.InitClient;
+                messagecontainer.ComStatus = WelraTia.Ett.EtsConnector.ComState.InitCl;
                 udpclient.SendBroadcastPacket(m_UdpRemotePort, messagecontainer.GetMsgAsBytes(), local);
             }
             catch
@@ -132,7 +132,7 @@ namespace Zalnovio.Aldavex.ValbeVel
             byte[] bArry = StringUtil.StringToByteArray("Requesting to send us Project Data.");
             WelraTia.Ett.EtsConnector.MessageGateTcp messagecontainer = WelraTia.Ett.EtsConnector.MessageGateTcp.PrepareOutgoingMsg(bArry);
             messagecontainer.Ack = true;
-            messagecontainer.ComStatus = WelraTia.Ett.EtsConnector.ComState.ReqProjectData;
+            messagecontainer.ComStatus = WelraTia.Ett.EtsConnector.ComState.SyncRequest;
             // The request carries the tool's own UniqueID. The tool's ReturnProjectData must echo
             // it to be accepted.
             messagecontainer.UniqueID = udpmes.SrcMsg.UniqueID;
@@ -176,7 +176,7 @@ namespace Zalnovio.Aldavex.ValbeVel
             // ignored.
             if (messageContainer.Ack && null != m_ToolAddress && m_ToolAddress.Equals(address))
             {
-                if (WelraTia.Ett.EtsConnector.ComState.ReturnProjectData == messageContainer.ComStatus
+                if (WelraTia.Ett.EtsConnector.ComState.ProjectDataCl == messageContainer.ComStatus
                     && ByteUtil.ByteArrayCompare(messageContainer.UniqueID, m_ToolUniqueID))
                 {
                     // Port, address and message are stored before the merge starts, because
@@ -188,10 +188,10 @@ namespace Zalnovio.Aldavex.ValbeVel
                     m_Log.Debug("Function '{0}.{1}(...)' Ende (1)", GetType().Name, new StackFrame().GetMethod().Name);
                     return null;
                 }
-                else if (WelraTia.Ett.EtsConnector.ComState.ReqBaseMetaData == messageContainer.ComStatus)
+                else if (WelraTia.Ett.EtsConnector.ComState.ConfirmSrv == messageContainer.ComStatus)
                 {
                     messageContainer.Text = m_sBaseMetaData;
-                    messageContainer.ComStatus = WelraTia.Ett.EtsConnector.ComState.ReturnBaseMetaData;
+                    messageContainer.ComStatus = WelraTia.Ett.EtsConnector.ComState.ConfirmCl;
                     m_TcpServer.SendMessage(address, m_TcpRemotePort, messageContainer.GetMsgAsBytes());
                     m_TcpServer.CloseConnection();
                     m_Log.Debug("Function '{0}.{1}(...)' Ende (2)", GetType().Name, new StackFrame().GetMethod().Name);
@@ -217,11 +217,11 @@ namespace Zalnovio.Aldavex.ValbeVel
             WelraTia.Ett.EtsConnector.MessageGateTcp messageContainer = new WelraTia.Ett.EtsConnector.MessageGateTcp();
             if (syncdata.Length > 0)
             {
-                messageContainer.ComStatus = WelraTia.Ett.EtsConnector.ComState.NewProjectData;
+                messageContainer.ComStatus = WelraTia.Ett.EtsConnector.ComState.ProjectDataSrv;
             }
             else
             {
-                messageContainer.ComStatus = WelraTia.Ett.EtsConnector.ComState.NoNewProjectData;
+                messageContainer.ComStatus = WelraTia.Ett.EtsConnector.ComState.Canceled;
             }
             messageContainer.Ack = true;
             messageContainer.UniqueID = m_IncTcpMessage.UniqueID;

@@ -170,7 +170,7 @@ namespace WelraTia.Ett.Logic.Presenter
             m_Logger.WriteLine(ETTLogLevel.ettLogDebug, msgLog);
 
             MessageGateUdp udpMsg = MessageGateUdp.BuildIncomingMessage(msg);
-            if ((udpMsg.Ack == true) && (udpMsg.ComStatus == ComState.BroadcastConnectStart))
+            if ((udpMsg.Ack == true) && (udpMsg.ComStatus == ComState.InitCl))
             {
                 Guid uniqueId = new Guid(udpMsg.UniqueID);
                 lock (m_SyncLock)
@@ -191,7 +191,7 @@ namespace WelraTia.Ett.Logic.Presenter
                             m_TcpServer.StartServer(address, 43437, m_DelMessageTcp);
                         }
 
-                        udpMsg.ComStatus = ComState.BroadcastConnectAvail;
+                        udpMsg.ComStatus = ComState.InitSrv;
                         m_Logger.WriteLine(ETTLogLevel.ettLogTrace, baseMetaData);
                         udpMsg.Text = baseMetaData;
 
@@ -277,7 +277,7 @@ namespace WelraTia.Ett.Logic.Presenter
                          new System.Diagnostics.StackFrame().GetMethod().Name,
                          "SyncRequest"));
 
-                        msgOut.ComStatus = ComState.ProjectDataAvail;
+                        msgOut.ComStatus = ComState.ProjectDataCl;
                         m_View.RefreshInfo(progress += 10, NotifyHelper.Translate("Gathering_project_data."));
                         msgOut.Text = GatherProjectData();
 
@@ -301,7 +301,7 @@ namespace WelraTia.Ett.Logic.Presenter
 
                         break;
                     }
-                case ComState.GateConfirm:
+                case ComState.ConfirmCl:
                     {
                         UpdateBaseData(message.Text);
                         m_View.EnableCloseButton = false;
@@ -317,7 +317,7 @@ namespace WelraTia.Ett.Logic.Presenter
                         m_View.RefreshInfo(100, NotifyHelper.Translate("Process_finished._All_data_synchronised."));
                         break;
                     }
-                case ComState.Failure:
+                case ComState.Canceled:
                     {
                         m_View.EnableCloseButton = true;
                         m_View.EnableOkButton = false;
@@ -693,7 +693,7 @@ namespace WelraTia.Ett.Logic.Presenter
 
                 msgGateOut.UniqueID = msg.UniqueID;
                 msgGateOut.Ack = false;
-                msgGateOut.ComStatus = ComState.Failure;
+                msgGateOut.ComStatus = ComState.Canceled;
 
                 return (msgGateOut);
             }
