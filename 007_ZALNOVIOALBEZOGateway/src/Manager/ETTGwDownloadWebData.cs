@@ -22,7 +22,7 @@ namespace ZALNOVIO.ALBEZO.Gateway.Manager
         private Boolean m_Result;
         private string m_RootDir;
         private int MAX_RETRY = 5;
-        ETTFtpCommunicator m_FtpCommunicator;
+        ALBEZOFtpCommunicator m_FtpCommunicator;
 
         #region Public
         //#############################################################################################################
@@ -67,7 +67,7 @@ namespace ZALNOVIO.ALBEZO.Gateway.Manager
 
 
         //---------------------------------------------------------------------
-        public ETTGwDownloadWebData(ETTFtpCommunicator _FtpCommunicator)
+        public ETTGwDownloadWebData(ALBEZOFtpCommunicator _FtpCommunicator)
         {
             m_FtpCommunicator = _FtpCommunicator;
             m_ProgressData = null;

@@ -234,7 +234,7 @@ namespace ZALNOVIO.ALBEZO.Gateway.Protocols
                 m_GwCommunicator.AddWord(_Data.Addr);
                 // The whole Data array is sent, not just Size bytes, so its length decides the
                 // payload; Size is only range-checked.
-                byte[] bytes = _Data.Data;
+                byte[] bytes = _Data.Data.ToArray();
 
 
                 foreach (byte data in bytes)
@@ -489,7 +489,7 @@ namespace ZALNOVIO.ALBEZO.Gateway.Protocols
                 // Firmware addresses are 32 bits; as in DownloadData, the full Data array is sent
                 // regardless of Size.
                 m_GwCommunicator.AddDWord(_Data.Addr);
-                byte[] bytes = _Data.Data;
+                byte[] bytes = _Data.Data.ToArray();
 
 
                 foreach (byte data in bytes)

@@ -5,24 +5,24 @@ namespace ZALNOVIO.ALBEZO
 {
 namespace Language
 {
-  public class ALBEZOTranslatedTextCollection
+  public class ETTTranslatedTextCollection
   {
-    public delegate void TextTranslator ( ALBEZOTranslatedTextCollection _Texte );
+    public delegate void TextTranslator ( ETTTranslatedTextCollection _Texte );
 
-    private List<ALBEZOTranslatedTextItem>     m_Collection;
+    private List<ETTTranslatedTextItem>     m_Collection;
     public         int                      Count { get { return m_Collection.Count; } }
 
-    public ALBEZOTranslatedTextCollection ( )
+    public ETTTranslatedTextCollection ( )
     {
-      m_Collection                = new List<ALBEZOTranslatedTextItem>();
+      m_Collection                = new List<ETTTranslatedTextItem>();
     }
 
     /// <summary>
     /// Returns false and keeps the first item when the key already exists.
     /// </summary>
-    public bool Add ( ALBEZOTranslatedTextItem _Item )
+    public bool Add ( ETTTranslatedTextItem _Item )
     {
-      foreach ( ALBEZOTranslatedTextItem Item in m_Collection )
+      foreach ( ETTTranslatedTextItem Item in m_Collection )
       {
         // Keys are compared by ordinal string equality, so keys differing only in case count as
         // distinct entries.
@@ -35,7 +35,7 @@ namespace Language
 
     public bool Add ( string _Key )
     {
-      return Add ( new ALBEZOTranslatedTextItem ( _Key ) );
+      return Add ( new ETTTranslatedTextItem ( _Key ) );
     }
 
     public string Key ( int _Idx )
@@ -58,7 +58,7 @@ namespace Language
 
     public string Value ( string _Key )
     {
-      foreach ( ALBEZOTranslatedTextItem Item in m_Collection )
+      foreach ( ETTTranslatedTextItem Item in m_Collection )
       {
         if ( Item.Key == _Key )
           return Item.Value;
