@@ -278,6 +278,10 @@ namespace ZALNOVIO.ALBEZO.Language
                      GetFields(BindingFlags.NonPublic | BindingFlags.Instance |
                                BindingFlags.Static))
             {
+                // Mono's Windows Forms keeps internal fields that .NET keeps private; only the
+                // fields of the program's own classes are translated, as on .NET.
+                if (fiInfo.DeclaringType.Assembly == typeof(Control).Assembly)
+                    continue;
                 this.TranslateObject(_NameSpace, 
                                      _UserControl.Name, 
                                      fiInfo.GetValue(_UserControl));
@@ -297,6 +301,9 @@ namespace ZALNOVIO.ALBEZO.Language
                      GetFields(BindingFlags.NonPublic | BindingFlags.Instance |
                                BindingFlags.Static))
             {
+                // as in TranslateUserControl
+                if (fiInfo.DeclaringType.Assembly == typeof(Control).Assembly)
+                    continue;
                 this.TranslateObject(_NameSpace,
                                      _Control.Name,
                                      fiInfo.GetValue(_Control));
