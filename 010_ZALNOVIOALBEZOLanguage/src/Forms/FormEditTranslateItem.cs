@@ -12,8 +12,6 @@ namespace ZALNOVIO.ALBEZO.Language.Forms
         private Label labelPosition;
         private Label labelInput;
         private TextBox textBoxOutput;
-        private Button buttonOk;
-        private Button buttonCancel;
 
         //-------------------------------------
         public string Language { get { return labelLanguage.Text; } set { labelLanguage.Text = value; } }
@@ -24,44 +22,13 @@ namespace ZALNOVIO.ALBEZO.Language.Forms
         //-------------------------------------
         public FormEditTranslateItem()
         {
-            labelLanguage = new Label();
-            labelLanguage.Name = "labelLanguage";
-            labelLanguage.SetBounds(12, 12, 400, 20);
-
-            labelPosition = new Label();
-            labelPosition.Name = "labelPosition";
-            labelPosition.SetBounds(12, 36, 400, 20);
-
-            labelInput = new Label();
-            labelInput.Name = "labelInput";
-            labelInput.SetBounds(12, 60, 400, 20);
-
-            textBoxOutput = new TextBox();
-            textBoxOutput.Name = "textBoxOutput";
-            textBoxOutput.SetBounds(12, 84, 400, 20);
-
-            buttonOk = new Button();
-            buttonOk.Name = "buttonOk";
-            buttonOk.Text = "OK";
-            buttonOk.SetBounds(256, 114, 75, 23);
-            buttonOk.DialogResult = DialogResult.OK;
-
-            buttonCancel = new Button();
-            buttonCancel.Name = "buttonCancel";
-            buttonCancel.Text = "Abbrechen";
-            buttonCancel.SetBounds(337, 114, 75, 23);
-            buttonCancel.DialogResult = DialogResult.Cancel;
-
-            Name = "FormEditTranslateItem";
-            Text = "Text";
-            ClientSize = new System.Drawing.Size(424, 149);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            StartPosition = FormStartPosition.CenterParent;
-            AcceptButton = buttonOk;
-            CancelButton = buttonCancel;
-            Controls.AddRange(new Control[] { labelLanguage, labelPosition, labelInput, textBoxOutput, buttonOk, buttonCancel });
+            labelLanguage = DialogLayout.Add(this, new Label(), "labelLanguage", string.Empty, 12, 12, 400, 20);
+            labelPosition = DialogLayout.Add(this, new Label(), "labelPosition", string.Empty, 12, 36, 400, 20);
+            labelInput = DialogLayout.Add(this, new Label(), "labelInput", string.Empty, 12, 60, 400, 20);
+            textBoxOutput = DialogLayout.Add(this, new TextBox(), "textBoxOutput", string.Empty, 12, 84, 400, 20);
+            DialogLayout.Dialog(this, "FormEditTranslateItem", "Text", 424, 149,
+                                DialogLayout.Button(this, "buttonOk", "OK", 256, 114, DialogResult.OK),
+                                DialogLayout.Button(this, "buttonCancel", "Abbrechen", 337, 114, DialogResult.Cancel));
         }
     }
 }

@@ -8,8 +8,6 @@ namespace ZALNOVIO.ALBEZO.Language.Forms
     public class FormSelectLanguage : Form
     {
         private ListBox listBoxLanguages;
-        private Button buttonOk;
-        private Button buttonCancel;
 
         //-------------------------------------
         public object Selected
@@ -20,33 +18,11 @@ namespace ZALNOVIO.ALBEZO.Language.Forms
         //-------------------------------------
         public FormSelectLanguage()
         {
-            listBoxLanguages = new ListBox();
-            listBoxLanguages.Name = "listBoxLanguages";
-            listBoxLanguages.SetBounds(12, 12, 300, 200);
+            listBoxLanguages = DialogLayout.Add(this, new ListBox(), "listBoxLanguages", string.Empty, 12, 12, 300, 200);
             listBoxLanguages.DoubleClick += (s, e) => { if (Selected != null) { DialogResult = DialogResult.OK; Close(); } };
-
-            buttonOk = new Button();
-            buttonOk.Name = "buttonOk";
-            buttonOk.Text = "OK";
-            buttonOk.SetBounds(156, 222, 75, 23);
-            buttonOk.DialogResult = DialogResult.OK;
-
-            buttonCancel = new Button();
-            buttonCancel.Name = "buttonCancel";
-            buttonCancel.Text = "Abbrechen";
-            buttonCancel.SetBounds(237, 222, 75, 23);
-            buttonCancel.DialogResult = DialogResult.Cancel;
-
-            Name = "FormSelectLanguage";
-            Text = "Sprache / Language";
-            ClientSize = new System.Drawing.Size(324, 257);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            StartPosition = FormStartPosition.CenterParent;
-            AcceptButton = buttonOk;
-            CancelButton = buttonCancel;
-            Controls.AddRange(new Control[] { listBoxLanguages, buttonOk, buttonCancel });
+            DialogLayout.Dialog(this, "FormSelectLanguage", "Sprache / Language", 324, 257,
+                                DialogLayout.Button(this, "buttonOk", "OK", 156, 222, DialogResult.OK),
+                                DialogLayout.Button(this, "buttonCancel", "Abbrechen", 237, 222, DialogResult.Cancel));
         }
 
         //-------------------------------------

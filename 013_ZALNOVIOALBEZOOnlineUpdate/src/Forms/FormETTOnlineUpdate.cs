@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Windows.Forms;
 using ZALNOVIO.ALBEZO.Language;
+using ZALNOVIO.ALBEZO.Language.Forms;
 
 namespace ZALNOVIO.ALBEZO.OnlineUpdate.Forms
 {
@@ -13,39 +14,17 @@ namespace ZALNOVIO.ALBEZO.OnlineUpdate.Forms
     {
         private ETTOnlineUpdate m_OnlineUpdate;
         private Label labelInfo;
-        private Button buttonDownload;
-        private Button buttonClose;
 
         //-------------------------------------
         public FormETTOnlineUpdate(ETTTranslator _Translator, ETTOnlineUpdate _OnlineUpdate)
         {
             m_OnlineUpdate = _OnlineUpdate;
 
-            labelInfo = new Label();
-            labelInfo.Name = "labelInfo";
-            labelInfo.SetBounds(12, 12, 400, 60);
-
-            buttonDownload = new Button();
-            buttonDownload.Name = "buttonDownload";
-            buttonDownload.Text = "Download";
-            buttonDownload.SetBounds(256, 84, 75, 23);
+            labelInfo = DialogLayout.Add(this, new Label(), "labelInfo", string.Empty, 12, 12, 400, 60);
+            Button buttonDownload = DialogLayout.Button(this, "buttonDownload", "Download", 256, 84, DialogResult.None);
             buttonDownload.Click += buttonDownload_Click;
-
-            buttonClose = new Button();
-            buttonClose.Name = "buttonClose";
-            buttonClose.Text = "Schließen";
-            buttonClose.SetBounds(337, 84, 75, 23);
-            buttonClose.DialogResult = DialogResult.Cancel;
-
-            Name = "FormETTOnlineUpdate";
-            Text = "Online-Update";
-            ClientSize = new System.Drawing.Size(424, 119);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            StartPosition = FormStartPosition.CenterParent;
-            CancelButton = buttonClose;
-            Controls.AddRange(new Control[] { labelInfo, buttonDownload, buttonClose });
+            DialogLayout.Dialog(this, "FormETTOnlineUpdate", "Online-Update", 424, 119, buttonDownload,
+                                DialogLayout.Button(this, "buttonClose", "Schließen", 337, 84, DialogResult.Cancel));
 
             _Translator.Translate(ETTTranslator.NameSpace(System.Reflection.MethodBase.GetCurrentMethod()), this);
 
