@@ -139,7 +139,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Compiler
             {
                 // Only the mode stored in the project decides between the master and slave
                 // layouts.
-                if (m_DCon.GetDmxGatewayMode() == DmxGatewayMode.MASTER)
+                if (m_DCon.GetDmxGatewayMode() == DmxGatewayMode.Master)
                 {
                     BuildMasterDlData(sendDataList, projDl);
                 }
@@ -233,7 +233,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Compiler
             projDl.fireMinorData("(10/17)", 50);
 
             // The number of parameter records is written as 2 bytes.
-            sendDataList.Add(new ETTGwData(DATASET_QUANTITY_START_ADDR, TypeConvert.Int32To2ByteList(parameters.Count, ByteOrder.INHI)));
+            sendDataList.Add(new ETTGwData(DATASET_QUANTITY_START_ADDR, TypeConvert.Int32To2ByteList(parameters.Count, ByteOrder.Regular)));
             // 11
             projDl.fireMinorData("(11/17)", 55);
 
@@ -248,22 +248,22 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Compiler
             projDl.fireMinorData("(13/17)", 65);
 
 
-            sendDataList.Add(new ETTGwData(SENDING_CHANNEL_QUNTITY_START_ADDR, TypeConvert.UInt16To2ByteArray(m_DCon.GetDataRoot().ProjData.SendingChannelQuantitiy, ByteOrder.INHI)));
+            sendDataList.Add(new ETTGwData(SENDING_CHANNEL_QUNTITY_START_ADDR, TypeConvert.UInt16To2ByteArray(m_DCon.GetDataRoot().ProjData.SendingChannelQuantitiy, ByteOrder.Regular)));
             // 14
             projDl.fireMinorData("(14/17)", 70);
 
 
-            sendDataList.Add(new ETTGwData(DELAY_START_ADDR, TypeConvert.UInt16To2ByteArray(m_DCon.GetDataRoot().ProjData.DmxDelay, ByteOrder.INHI)));
+            sendDataList.Add(new ETTGwData(DELAY_START_ADDR, TypeConvert.UInt16To2ByteArray(m_DCon.GetDataRoot().ProjData.DmxDelay, ByteOrder.Regular)));
             // 15
             projDl.fireMinorData("(15/17)", 75);
 
 
-            sendDataList.Add(new ETTGwData(PHYSICALADDR_START_ADDR, TypeConvert.UInt16To2ByteArray(m_DCon.GetDataRoot().ProjData.PhysicalAddress, ByteOrder.INHI)));
+            sendDataList.Add(new ETTGwData(PHYSICALADDR_START_ADDR, TypeConvert.UInt16To2ByteArray(m_DCon.GetDataRoot().ProjData.PhysicalAddress, ByteOrder.Regular)));
             // 16
             projDl.fireMinorData("(16/17)", 80);
 
 
-            sendDataList.Add(new ETTGwData(KNX_TELEGRAMRATE_LIMIT_START_ADDR, TypeConvert.Int32To2ByteArray(m_DCon.GetDataRoot().ProjData.TelegramRate, ByteOrder.INHI)));
+            sendDataList.Add(new ETTGwData(KNX_TELEGRAMRATE_LIMIT_START_ADDR, TypeConvert.Int32To2ByteArray(m_DCon.GetDataRoot().ProjData.TelegramRate, ByteOrder.Regular)));
             // 17
             projDl.fireMinorData("(17/17)", 90);
 
@@ -360,20 +360,20 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Compiler
 
             #region SendChQuant
 
-            sendDataList.Add(new ETTGwData(SENDING_CHANNEL_QUNTITY_START_ADDR, TypeConvert.UInt16To2ByteArray(m_DCon.GetDataRoot().ProjData.SendingChannelQuantitiy, ByteOrder.INHI)));
+            sendDataList.Add(new ETTGwData(SENDING_CHANNEL_QUNTITY_START_ADDR, TypeConvert.UInt16To2ByteArray(m_DCon.GetDataRoot().ProjData.SendingChannelQuantitiy, ByteOrder.Regular)));
             projDl.fireMinorData("(12/14)", 80);
             #endregion
 
 
             #region Phys. Adr.
 
-            sendDataList.Add(new ETTGwData(PHYSICALADDR_START_ADDR, TypeConvert.UInt16To2ByteArray(m_DCon.GetDataRoot().ProjData.PhysicalAddress, ByteOrder.INHI)));
+            sendDataList.Add(new ETTGwData(PHYSICALADDR_START_ADDR, TypeConvert.UInt16To2ByteArray(m_DCon.GetDataRoot().ProjData.PhysicalAddress, ByteOrder.Regular)));
             projDl.fireMinorData("(13/14)", 85);
             #endregion
 
             #region Telegramratenlimit
 
-            sendDataList.Add(new ETTGwData(KNX_TELEGRAMRATE_LIMIT_START_ADDR, TypeConvert.Int32To2ByteArray(m_DCon.GetDataRoot().ProjData.TelegramRate, ByteOrder.INHI)));
+            sendDataList.Add(new ETTGwData(KNX_TELEGRAMRATE_LIMIT_START_ADDR, TypeConvert.Int32To2ByteArray(m_DCon.GetDataRoot().ProjData.TelegramRate, ByteOrder.Regular)));
             projDl.fireMinorData("(13,5/14)", 90);
 
             sendDataList.Add(new ETTGwData(TIME_BASE_START_ADDR, TypeConvert.Int32ToByte((int)m_DCon.GetDataRoot().ProjData.RmpTBase)));
@@ -480,8 +480,8 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Compiler
                 // Each master event takes 9 bytes: 2 for the group address (0 without one), 4 for
                 // the value, 1 for the DPT code, 1 for the operation code and 1 for the 1-based
                 // mail position.
-                emailTable.AddRange(masterEventArray[i].Address != null ? TypeConvert.Int32To2ByteArray((int)masterEventArray[i].Address.Address, ByteOrder.INHI) : new byte[2]);
-                emailTable.AddRange(TypeConvert.Int32To4ByteArray(masterEventArray[i].Value, ByteOrder.INHI));
+                emailTable.AddRange(masterEventArray[i].Address != null ? TypeConvert.Int32To2ByteArray((int)masterEventArray[i].Address.Address, ByteOrder.Regular) : new byte[2]);
+                emailTable.AddRange(TypeConvert.Int32To4ByteArray(masterEventArray[i].Value, ByteOrder.Regular));
                 emailTable.Add(TypeConvert.Int32ToByte(masterEventArray[i].Address != null ? MailDptToInt(masterEventArray[i].Address.Dpt) : 0));
                 emailTable.Add(TypeConvert.Int32ToByte(MailOperationToInt(masterEventArray[i].Operation)));
 
@@ -512,17 +512,17 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Compiler
             // Operations not listed here are coded as 0, which is the same code as AND.
             switch (el)
             {
-                case BoolElement.AND:
+                case BoolElement.EqualsTo:
                     return 0;
-                case BoolElement.OR:
+                case BoolElement.NotEqualsTo:
                     return 1;
-                case BoolElement.XOR:
+                case BoolElement.LessThan:
                     return 2;
-                case BoolElement.NAND:
+                case BoolElement.GreaterThan:
                     return 3;
-                case BoolElement.NOR:
+                case BoolElement.LessOrEqualThan:
                     return 4;
-                case BoolElement.NXOR:
+                case BoolElement.GreaterOrEqualThan:
                     return 5;
             }
             return 0;
@@ -534,11 +534,11 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Compiler
             // A DPT not listed here, or a missing address, is coded as 0.
             switch (dpt)
             {
-                case Dpt.DPT_1:
+                case Dpt.Schalter:
                     return 0;
-                case Dpt.DPT_4:
+                case Dpt.Dimmer:
                     return 1;
-                case Dpt.DPT_8:
+                case Dpt.Wert:
                     return 3;
             }
             return 0;
@@ -636,8 +636,8 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Compiler
             // entries, with channel n at keys 2(n-1) and 2(n-1)+1.
             for (int i = 1; i <= 512; i++)
             {
-                CalculateObjNumber(i, Dpt.DPT_1, objectsTypeDict, sendingTable, ref counter);
-                CalculateObjNumber(i, Dpt.DPT_8, objectsTypeDict, sendingTable, ref counter);
+                CalculateObjNumber(i, Dpt.Schalter, objectsTypeDict, sendingTable, ref counter);
+                CalculateObjNumber(i, Dpt.Wert, objectsTypeDict, sendingTable, ref counter);
             }
         }
 
@@ -753,12 +753,12 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Compiler
 
         private static void BuildEObjectType(EObjectType objType, KnxObjectData dmxObject)
         {
-            if (dmxObject.Dpt == Dpt.DPT_1)
+            if (dmxObject.Dpt == Dpt.Schalter)
             {
                 objType.PeKnxObjectType = EnumKnxObjectType.Schalten1Bit;
             }
             else
-            if (dmxObject.Dpt == Dpt.DPT_8)
+            if (dmxObject.Dpt == Dpt.Wert)
             {
                 objType.PeKnxObjectType = EnumKnxObjectType.Wert8Bit;
             }
@@ -795,7 +795,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Compiler
                     {
                         // The channel-group key is a byte address, so it is written as 3 bytes.
                         // Only the group whose channel object is this master matches.
-                        Array.Copy(TypeConvert.Int32To3ByteArray(item.Key, ByteOrder.INHI), 0, bArray, counter, dictType);
+                        Array.Copy(TypeConvert.Int32To3ByteArray(item.Key, ByteOrder.Regular), 0, bArray, counter, dictType);
                         counter += dictType;
                     }
                 }
@@ -872,7 +872,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Compiler
 
             foreach (KeyValuePair<int, EKnxObject> itemGw in gatewayObjectList)
             {
-                if (((KnxObjectData)itemGw.Value.KnxObject).ObjectType == KnxObjectType.STATUS)
+                if (((KnxObjectData)itemGw.Value.KnxObject).ObjectType == KnxObjectType.State)
                 {
                     foreach (KeyValuePair<int, EDmxChannelParameter> itemKgDict in parameters)
                     {
@@ -887,7 +887,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Compiler
                                 // The entry holds the gateway object key of the status object,
                                 // written at byte offset ChannelNumber * 2. Stored channel 10, for
                                 // example, goes to bytes 20 and 21.
-                                Array.Copy(TypeConvert.Int32To2ByteArray(itemGw.Key, ByteOrder.INHI), 0, bArray, itemKgDict.Value.ChannelNumber * 2, 2);
+                                Array.Copy(TypeConvert.Int32To2ByteArray(itemGw.Key, ByteOrder.Regular), 0, bArray, itemKgDict.Value.ChannelNumber * 2, 2);
                             }
                         }
                     }
@@ -903,13 +903,13 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Compiler
 
                 foreach (KnxObjectData itemObjectData in item.Value.KnxObjectDataList)
                 {
-                    if (itemObjectData.ObjectType == KnxObjectType.STATUS)
+                    if (itemObjectData.ObjectType == KnxObjectType.State)
                     {
                         foreach (KeyValuePair<int, EKnxObject> itemGw in gatewayObjectList)
                         {
                             if (itemGw.Value.KnxObject == itemObjectData)
                             {
-                                Array.Copy(TypeConvert.Int32To2ByteArray(itemGw.Key, ByteOrder.INHI), 0, bArray, counter * 2, 2);
+                                Array.Copy(TypeConvert.Int32To2ByteArray(itemGw.Key, ByteOrder.Regular), 0, bArray, counter * 2, 2);
                             }
                         }
                     }
@@ -930,7 +930,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Compiler
             {
                 foreach (KnxObjectData item in ((DmxChannelData)dmxData.Value.DmxChannelObject).KnxObjectDataList)
                 {
-                    if (item.ObjectType == KnxObjectType.SCHALTEN)
+                    if (item.ObjectType == KnxObjectType.Switch)
                     {
                         foreach (var gwObjectData in knxObjects)
                         {
@@ -943,7 +943,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Compiler
                         }
                         continue;
                     }
-                    else if (item.ObjectType == KnxObjectType.WERT_8BIT)
+                    else if (item.ObjectType == KnxObjectType.Value)
                     {
                         foreach (var gwObjectData in knxObjects)
                         {
@@ -980,8 +980,8 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Compiler
                     {
                         if (gwItem.Value.Address == knxAdress.Address)
                         {
-                            tmpByteList.AddRange(TypeConvert.UInt16To2ByteList(gwItem.Key, ByteOrder.INHI));	//Adresstabelle
-                            tmpByteList.AddRange(TypeConvert.UInt16To2ByteList((UInt16)objItem.Key, ByteOrder.INHI));	//GatewayObkjekttabelle
+                            tmpByteList.AddRange(TypeConvert.UInt16To2ByteList(gwItem.Key, ByteOrder.Regular));	//Adresstabelle
+                            tmpByteList.AddRange(TypeConvert.UInt16To2ByteList((UInt16)objItem.Key, ByteOrder.Regular));	//GatewayObkjekttabelle
                             // A group address maps to its first matching address-table entry only.
                             break;
                         }
@@ -993,7 +993,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Compiler
             // Each connection is 4 bytes, 2 for the address-table index and 2 for the object key,
             // so the count is the byte total divided by 4. Three connections give 12 bytes and a
             // count of 3, which is written first.
-            list.AddRange(TypeConvert.Int32To2ByteList((tmpByteList.Count / 4), ByteOrder.INHI));
+            list.AddRange(TypeConvert.Int32To2ByteList((tmpByteList.Count / 4), ByteOrder.Regular));
             list.AddRange(tmpByteList);
             return list;
         }
@@ -1025,8 +1025,8 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Compiler
                         {
                             if (knxAdress.Address == gwItem.Value.Address)
                             {
-                                tmpByteList.AddRange(TypeConvert.UInt16To2ByteList(gwItem.Key, ByteOrder.INHI));	//Adresstabelle
-                                tmpByteList.AddRange(TypeConvert.UInt16To2ByteList((UInt16)objItem.Key, ByteOrder.INHI));	//GatewayObkjekttabelle
+                                tmpByteList.AddRange(TypeConvert.UInt16To2ByteList(gwItem.Key, ByteOrder.Regular));	//Adresstabelle
+                                tmpByteList.AddRange(TypeConvert.UInt16To2ByteList((UInt16)objItem.Key, ByteOrder.Regular));	//GatewayObkjekttabelle
                                 break;
                             }
 
@@ -1037,7 +1037,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Compiler
             List<byte> list = new List<byte>();
             // The count is written before the 4-byte entries, in the same way as the master
             // connection table.
-            list.AddRange(TypeConvert.Int32To2ByteList((tmpByteList.Count / 4), ByteOrder.INHI));
+            list.AddRange(TypeConvert.Int32To2ByteList((tmpByteList.Count / 4), ByteOrder.Regular));
             list.AddRange(tmpByteList);
             return list;
         }
@@ -1083,17 +1083,17 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Compiler
             {
                 switch (srcKnxObject.ObjectType)
                 {
-                    case KnxObjectType.DIMMEN_4BIT:
+                    case KnxObjectType.Dimmer:
                         destKnxObject.PeKnxObjectType = EnumKnxObjectType.Masterdimmen4Bit;
                         break;
                     // Status objects get the same type for masters and channels.
-                    case KnxObjectType.STATUS:
+                    case KnxObjectType.State:
                         destKnxObject.PeKnxObjectType = EnumKnxObjectType.Status8Bit;
                         break;
-                    case KnxObjectType.SCHALTEN:
+                    case KnxObjectType.Switch:
                         destKnxObject.PeKnxObjectType = EnumKnxObjectType.Masterdimmen1Bit;
                         break;
-                    case KnxObjectType.WERT_8BIT:
+                    case KnxObjectType.Value:
                         destKnxObject.PeKnxObjectType = EnumKnxObjectType.Masterdimmen8Bit;
                         break;
                 }
@@ -1102,16 +1102,16 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Compiler
             {
                 switch (srcKnxObject.ObjectType)
                 {
-                    case KnxObjectType.DIMMEN_4BIT:
+                    case KnxObjectType.Dimmer:
                         destKnxObject.PeKnxObjectType = EnumKnxObjectType.Dimmen4Bit;
                         break;
-                    case KnxObjectType.STATUS:
+                    case KnxObjectType.State:
                         destKnxObject.PeKnxObjectType = EnumKnxObjectType.Status8Bit;
                         break;
-                    case KnxObjectType.SCHALTEN:
+                    case KnxObjectType.Switch:
                         destKnxObject.PeKnxObjectType = EnumKnxObjectType.Schalten1Bit;
                         break;
-                    case KnxObjectType.WERT_8BIT:
+                    case KnxObjectType.Value:
                         destKnxObject.PeKnxObjectType = EnumKnxObjectType.Wert8Bit;
                         break;
                 }
@@ -1261,8 +1261,8 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Compiler
             try
             {
                 // True when the 1-bit dimming behaviour is ON_OFF.
-                parameter.StartingBehaveSwitch = ch.DimBehavior1Bit == DmxChDimBehavior.ON_OFF ? true : false; 
-                parameter.StartingBehaveValue = ch.DimBehavior1Byte == DmxChDimBehavior.ON_OFF ? true : false;
+                parameter.StartingBehaveSwitch = ch.DimBehavior1Bit == DmxChDimBehavior.jump ? true : false; 
+                parameter.StartingBehaveValue = ch.DimBehavior1Byte == DmxChDimBehavior.jump ? true : false;
 
                 // The stored channel number is zero-based. DMX channel 1 becomes 0 and channel 512
                 // becomes 511, and the init and response tables are indexed by this value.

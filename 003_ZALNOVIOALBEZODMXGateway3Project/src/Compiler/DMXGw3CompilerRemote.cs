@@ -45,7 +45,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Compiler
 
             // In DMX input mode the collection is flagged as master; object numbers are then
             // looked up in the KNX object dictionary instead of the sending table.
-            dataMng.Collection.IsMaster = m_DCon.GetDmxGatewayMode() == DmxGatewayMode.DmxInput;
+            dataMng.Collection.IsMaster = m_DCon.GetDmxGatewayMode() == DmxGatewayMode.Master;
 
             foreach (DmxGroupData dmxGroup in groups)
             {
@@ -105,7 +105,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Compiler
                 }
                     
 
-                if (knxObjectData.ObjectType == KnxObjectType.Dimming)
+                if (knxObjectData.ObjectType == KnxObjectType.Dimmer)
                 {
                     dimobj = new KNXObject(objInt, KNXDPT.Dimming);
                 }
@@ -115,7 +115,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Compiler
                     valobj = new KNXObject(objInt, KNXDPT.Value);
                 }
 
-                if (knxObjectData.ObjectType == KnxObjectType.Status)
+                if (knxObjectData.ObjectType == KnxObjectType.State)
                 {
                     // Status objects carry no data point type of their own and get KNXDPT.unknown.
                     statusobj = new KNXObject(objInt, KNXDPT.unknown);
@@ -137,7 +137,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Compiler
         /// </summary>
         private int ObjNumberFromGateway(KnxObjectData inObj)
         {
-            if (m_DCon.GetDmxGatewayMode() == DmxGatewayMode.DmxInput)
+            if (m_DCon.GetDmxGatewayMode() == DmxGatewayMode.Master)
             {
                 foreach (KeyValuePair<int, EKnxObject> item in m_KnxObjDict)
                 {
@@ -173,7 +173,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Compiler
                 case DmxChannelType.White:
                     return DMXChannelType.White;
 
-                case DmxChannelType.MasterKey:
+                case DmxChannelType.Master:
                     return DMXChannelType.Master;
 
                 case DmxChannelType.Direct:

@@ -11,7 +11,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Data
     enum EnumKnxObjectType : int
     {
         Schalten1Bit = KnxObjectType.Switch,
-        Dimmen4Bit = KnxObjectType.Dimming,
+        Dimmen4Bit = KnxObjectType.Dimmer,
         Wert8Bit = KnxObjectType.Value,
         Masterdimmen1Bit = 4,
         Masterdimmen4Bit = 5,

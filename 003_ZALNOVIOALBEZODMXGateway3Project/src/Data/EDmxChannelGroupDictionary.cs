@@ -48,12 +48,12 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Data
                 foreach (KeyValuePair<int, EDmxChannelGroup> entry in this.channelGroupDict)
                 {
                     // Add quantity ref param
-                    this.byteList.AddRange(TypeConvert.UInt16To2ByteList(entry.Value.Quantity,WelraTia.Ett.Common.ByteOrder.MSB));
+                    this.byteList.AddRange(TypeConvert.UInt16To2ByteList(entry.Value.Quantity,WelraTia.Ett.Common.ByteOrder.Regular));
 
                     // Add item Ref params
                     foreach (int ref_param in entry.Value.ChannelParamRefList)
                     {
-                        this.byteList.AddRange(TypeConvert.Int32To3ByteList(ref_param, WelraTia.Ett.Common.ByteOrder.MSB));
+                        this.byteList.AddRange(TypeConvert.Int32To3ByteList(ref_param, WelraTia.Ett.Common.ByteOrder.Regular));
                     }
                 }
                 

@@ -41,16 +41,16 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Data
             {
                 int i = 0;
 
-                this.parameters[i++] = TypeConvert.UInt16To2ByteArray(this.ChannelNumber,WelraTia.Ett.Common.ByteOrder.MSB)[0];
-                this.parameters[i++] = TypeConvert.UInt16To2ByteArray(this.ChannelNumber,WelraTia.Ett.Common.ByteOrder.MSB)[1];
+                this.parameters[i++] = TypeConvert.UInt16To2ByteArray(this.ChannelNumber,WelraTia.Ett.Common.ByteOrder.Regular)[0];
+                this.parameters[i++] = TypeConvert.UInt16To2ByteArray(this.ChannelNumber,WelraTia.Ett.Common.ByteOrder.Regular)[1];
                 this.parameters[i++] = this.LimitMin;
                 this.parameters[i++] = this.LimitMax;
                 this.parameters[i++] = this.ConvertMin;
                 this.parameters[i++] = this.ConvertMax;
-                this.parameters[i++] = TypeConvert.UInt16To2ByteArray(this.ObjNrSwitch,WelraTia.Ett.Common.ByteOrder.MSB)[0];
-                this.parameters[i++] = TypeConvert.UInt16To2ByteArray(this.ObjNrSwitch,WelraTia.Ett.Common.ByteOrder.MSB)[1];
-                this.parameters[i++] = TypeConvert.UInt16To2ByteArray(this.ObjNrValue,WelraTia.Ett.Common.ByteOrder.MSB)[0];
-                this.parameters[i++] = TypeConvert.UInt16To2ByteArray(this.ObjNrValue,WelraTia.Ett.Common.ByteOrder.MSB)[1];
+                this.parameters[i++] = TypeConvert.UInt16To2ByteArray(this.ObjNrSwitch,WelraTia.Ett.Common.ByteOrder.Regular)[0];
+                this.parameters[i++] = TypeConvert.UInt16To2ByteArray(this.ObjNrSwitch,WelraTia.Ett.Common.ByteOrder.Regular)[1];
+                this.parameters[i++] = TypeConvert.UInt16To2ByteArray(this.ObjNrValue,WelraTia.Ett.Common.ByteOrder.Regular)[0];
+                this.parameters[i++] = TypeConvert.UInt16To2ByteArray(this.ObjNrValue,WelraTia.Ett.Common.ByteOrder.Regular)[1];
                 this.parameters[i++] = this.DimUp;
                 this.parameters[i++] = this.DimDown;
 

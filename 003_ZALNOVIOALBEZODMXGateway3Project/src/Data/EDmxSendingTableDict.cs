@@ -35,7 +35,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Data
                 this.m_ByteList.Clear();
                 foreach (KeyValuePair<int, EDmxSendingObject> entry in this.sendingObjDict)
                 {
-                    this.m_ByteList.AddRange(TypeConvert.Int32To2ByteList(entry.Value.ObjTypeTableAddress,WelraTia.Ett.Common.ByteOrder.MSB));
+                    this.m_ByteList.AddRange(TypeConvert.Int32To2ByteList(entry.Value.ObjTypeTableAddress,WelraTia.Ett.Common.ByteOrder.Regular));
                 }
 
                 return this.m_ByteList;

@@ -44,13 +44,13 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Data
                 this.byteList.Clear();
 
                 //Quantity
-                this.byteList.AddRange(TypeConvert.Int32To2ByteList(this.addressDict.Count,WelraTia.Ett.Common.ByteOrder.MSB));
+                this.byteList.AddRange(TypeConvert.Int32To2ByteList(this.addressDict.Count,WelraTia.Ett.Common.ByteOrder.Regular));
 
                 // Order follows Dictionary enumeration; the ushort keys themselves are not
                 // written.
                 foreach (KeyValuePair<ushort, EKnxAddress> entry in this.addressDict)
                 {
-                    this.byteList.AddRange(TypeConvert.UInt16To2ByteList(entry.Value.Address,WelraTia.Ett.Common.ByteOrder.MSB));
+                    this.byteList.AddRange(TypeConvert.UInt16To2ByteList(entry.Value.Address,WelraTia.Ett.Common.ByteOrder.Regular));
                 }
 
                 return this.byteList;

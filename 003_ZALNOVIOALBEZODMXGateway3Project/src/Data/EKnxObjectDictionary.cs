@@ -38,7 +38,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Data
                 this.byteList.Clear();
 
                 // Add quantity
-                this.byteList.AddRange(TypeConvert.Int32To2ByteList(this.knxObjectDict.Count,WelraTia.Ett.Common.ByteOrder.MSB));
+                this.byteList.AddRange(TypeConvert.Int32To2ByteList(this.knxObjectDict.Count,WelraTia.Ett.Common.ByteOrder.Regular));
 
                 foreach (KeyValuePair<int, EKnxObject> entry in this.knxObjectDict)
                 {
@@ -46,7 +46,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Data
                     int objType = (int)entry.Value.PeKnxObjectType;
                     this.byteList.Add(TypeConvert.Int32ToByte(objType));
                     this.byteList.Add(entry.Value.GetFlags());
-                    this.byteList.AddRange(TypeConvert.Int32To3ByteList(entry.Value.ChannelGroupItem,WelraTia.Ett.Common.ByteOrder.MSB));
+                    this.byteList.AddRange(TypeConvert.Int32To3ByteList(entry.Value.ChannelGroupItem,WelraTia.Ett.Common.ByteOrder.Regular));
                 }
 
                 return this.byteList;

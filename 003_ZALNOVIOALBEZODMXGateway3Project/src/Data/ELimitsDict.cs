@@ -48,35 +48,35 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Data
                 foreach (KeyValuePair<int, ELimits> pair in limitsDict)
                 {
                     ELimits limit = pair.Value;
-                    byteList.AddRange(TypeConvert.Int32To2ByteList(limit.DmxChannel, ByteOrder.MsbFirst));
+                    byteList.AddRange(TypeConvert.Int32To2ByteList(limit.DmxChannel, ByteOrder.Regular));
                     byteList.Add(TypeConvert.Int32ToByte(limit.ExtLimitGuideline));
                     // A null object writes 0xFFFF whatever GwInObjectNr holds; the same applies to
                     // the out object below.
                     if (limit.GwInObject == null)
                     {
-                        byteList.AddRange(TypeConvert.Int32To2ByteList(0xFFFF, ByteOrder.MsbFirst));
+                        byteList.AddRange(TypeConvert.Int32To2ByteList(0xFFFF, ByteOrder.Regular));
                     }
                     else
                     {
-                        byteList.AddRange(TypeConvert.Int32To2ByteList(limit.GwInObjectNr, ByteOrder.MsbFirst));
+                        byteList.AddRange(TypeConvert.Int32To2ByteList(limit.GwInObjectNr, ByteOrder.Regular));
                     }
                     if (limit.GwOutObject == null)
                     {
-                        byteList.AddRange(TypeConvert.Int32To2ByteList(0xFFFF, ByteOrder.MsbFirst));
+                        byteList.AddRange(TypeConvert.Int32To2ByteList(0xFFFF, ByteOrder.Regular));
                     }
                     else
                     {
-                        byteList.AddRange(TypeConvert.Int32To2ByteList(limit.GwOutObjectNr, ByteOrder.MsbFirst));
+                        byteList.AddRange(TypeConvert.Int32To2ByteList(limit.GwOutObjectNr, ByteOrder.Regular));
                     }
                     byteList.Add(TypeConvert.Int32ToByte(limit.LimitFunctions));
-                    byteList.AddRange(TypeConvert.Int32To2ByteList(limit.PowerUpDelay, ByteOrder.MsbFirst));
-                    byteList.AddRange(TypeConvert.Int32To2ByteList(limit.PowerDownDelay, ByteOrder.MsbFirst));
+                    byteList.AddRange(TypeConvert.Int32To2ByteList(limit.PowerUpDelay, ByteOrder.Regular));
+                    byteList.AddRange(TypeConvert.Int32To2ByteList(limit.PowerDownDelay, ByteOrder.Regular));
                     // LimitValue and Hysteresis get one byte each, while the delays and cyclic
                     // sending get two.
                     byteList.Add(TypeConvert.Int32ToByte(limit.LimitValue));
                     byteList.Add(TypeConvert.Int32ToByte(limit.Hysteresis));
                     byteList.Add(TypeConvert.Int32ToByte(limit.SendOnChange ? 1 : 0));
-                    byteList.AddRange(TypeConvert.Int32To2ByteList(limit.CyclicSending, ByteOrder.MsbFirst));
+                    byteList.AddRange(TypeConvert.Int32To2ByteList(limit.CyclicSending, ByteOrder.Regular));
                 }
 
 

@@ -26,7 +26,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Data
             get 
             {
                 m_ByteList.Clear();
-                this.m_ByteList.AddRange(TypeConvert.Int32To2ByteList(m_KnxObjectTypeDict.Count, ByteOrder.MsbFirst));
+                this.m_ByteList.AddRange(TypeConvert.Int32To2ByteList(m_KnxObjectTypeDict.Count, ByteOrder.Regular));
                 // Entries come out in Dictionary enumeration order, not sorted by key.
                 foreach (KeyValuePair<Int32, EObjectType> pair in m_KnxObjectTypeDict)
                 {

@@ -5,9 +5,7 @@ using System.Xml;
 
 using ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Compiler;
 using ZALNOVIO.ALBEZO.Gateway.Interfaces;
-using OperationResult = WelraTia.Ett.Data.OperationResult;
 using ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Data;
-using ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Memory;
 using WelraTia.Ett.Common;
 
 namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Data

@@ -26,7 +26,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Download
 		private const string FILEPATH_DATA = "/http/data";
 
 		protected DMXGw3ProjectDownloadParameter m_Parameter;
-		protected EventALBEZOGatewayProgress m_ProgressData;
+		protected EventETTGatewayProgress m_ProgressData;
 		protected bool m_Result;
 		protected int m_MaxRepeat;
 		protected string m_FileIdent;
@@ -46,7 +46,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Download
 			set { m_MaxRepeat = value; }
 		}
 
-		public ALBEZOTranslatedTextCollection Texte 
+		public ETTTranslatedTextCollection Texte 
 		{ 
 			// Throws if Parameter has not been set.
 			get { return Parameter.Texte; }
@@ -66,7 +66,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Download
 		}
 
 		public event EventHandler<EventBoolean> MsgExit;
-		public event EventHandler<EventALBEZOGatewayProgress> MsgProgress;
+		public event EventHandler<EventETTGatewayProgress> MsgProgress;
 		public event EventHandler<EventString> IndexHtml;
 
 		private bool fireIndexHtml(string _IndexHtml)
@@ -96,7 +96,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Download
 			return true;
 		}
 
-		private bool fireMajorData(ALBEZOTranslatedTextCollection _Texte, string _Info)
+		private bool fireMajorData(ETTTranslatedTextCollection _Texte, string _Info)
 		{
 			if (MsgProgress == null)
 			{
@@ -111,7 +111,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Download
 			return true;
 		}
 
-		private bool fireMinorData(ALBEZOTranslatedTextCollection _Texte, string _Info)
+		private bool fireMinorData(ETTTranslatedTextCollection _Texte, string _Info)
 		{
 			if (MsgProgress == null)
 			{
@@ -124,7 +124,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Download
 			return true;
 		}
 
-		private bool fireMajorData(ALBEZOTranslatedTextCollection _Texte, string _MajorInfo, int _MajorProgress)
+		private bool fireMajorData(ETTTranslatedTextCollection _Texte, string _MajorInfo, int _MajorProgress)
 		{
 			if (MsgProgress == null)
 			{
@@ -138,7 +138,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Download
 			return true;
 		}
 
-		private bool fireMinorData(ALBEZOTranslatedTextCollection _Texte, string _MinorInfo, int _MinorProgress)
+		private bool fireMinorData(ETTTranslatedTextCollection _Texte, string _MinorInfo, int _MinorProgress)
 		{
 			if (MsgProgress == null)
 			{
@@ -166,7 +166,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Download
 			return true;
 		}
 
-		private bool ReadInfosFromGateway(ALBEZOGwProtocol _GwProtocol, DMXGw3ProjectDownloadParameter _Parameter, ALBEZOGwVersion _GwVersion)
+		private bool ReadInfosFromGateway(ETTGwProtocol _GwProtocol, DMXGw3ProjectDownloadParameter _Parameter, ETTGwVersion _GwVersion)
 		{
 			// The version object is filled in by the call; a false return ends the run through the
 			// exception.
@@ -179,7 +179,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Download
 			return true;
 		}
 
-		private bool CheckGwVersion(DMXGw3ProjectDownloadParameter _Parameter, ALBEZOGwVersion _GwVersion)
+		private bool CheckGwVersion(DMXGw3ProjectDownloadParameter _Parameter, ETTGwVersion _GwVersion)
 		{
 			// A zero minimum or zero maximum turns off the whole range check, not just that one
 			// bound.
@@ -209,8 +209,8 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Download
 
 		private void GatewayPruefung(
 			DMXGw3ProjectDownloadParameter _Parameter,
-			ALBEZOGwProtocol _GwProtocol,
-			ALBEZOGwVersion _GwVersion)
+			ETTGwProtocol _GwProtocol,
+			ETTGwVersion _GwVersion)
 		{
 			fireMajorData(_Parameter.Texte, "ReadGatewayInfos", 0);
 			if (!ReadInfosFromGateway(_GwProtocol, _Parameter, _GwVersion))
@@ -309,8 +309,8 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Download
 		private void Worker(Object _Parameter)
 		{ 
 			DMXGw3ProjectDownloadParameter tmp_Parameter = null;
-			ALBEZOGwProtocol tmp_GwProtocol = null;
-			ALBEZOGwVersion tmp_GwVersion = null;
+			ETTGwProtocol tmp_GwProtocol = null;
+			ETTGwVersion tmp_GwVersion = null;
 			List<string> tmp_Files = new List<string>();
 
 			try
@@ -321,8 +321,8 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Download
 					throw new Exception("no _Parameter");
 				}
 
-				tmp_GwVersion = new ALBEZOGwVersion();
-				tmp_GwProtocol = new ALBEZOGwProtocol(tmp_Parameter.ChecksumType, tmp_Parameter.HttpCommunicator);
+				tmp_GwVersion = new ETTGwVersion();
+				tmp_GwProtocol = new ETTGwProtocol(tmp_Parameter.ChecksumType, tmp_Parameter.HttpCommunicator);
 				// Events from the protocol are passed on to this object's own log events.
 				tmp_GwProtocol.MsgException += new EventHandler<EventException>(base.EventHandler_MsgException);
 				tmp_GwProtocol.MsgError += new EventHandler<EventString>(base.EventHandler_MsgError);
@@ -361,7 +361,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Download
 			m_Result = false;
 			// A new progress object is made for each run, so runtime and progress start again from
 			// the beginning.
-			m_ProgressData = new EventALBEZOGatewayProgress();
+			m_ProgressData = new EventETTGatewayProgress();
 
 			Thread tmp_Thread = new Thread(new ParameterizedThreadStart(Worker));
 			tmp_Thread.Start((Object)m_Parameter);

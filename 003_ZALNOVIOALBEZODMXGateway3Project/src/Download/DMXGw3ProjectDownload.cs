@@ -1,10 +1,6 @@
 using ZALNOVIO.ALBEZO.Core.Events;
 using ZALNOVIO.ALBEZO.Core.Helper;
 using ZALNOVIO.ALBEZO.Core.Logging;
-using ZALNOVIO.ALBEZO.DMX.Data;
-using ZALNOVIO.ALBEZO.DMX.Gateway3.Data;
-using ZALNOVIO.ALBEZO.DMX.Gateway3.Events;
-using ZALNOVIO.ALBEZO.DMX.Gateway3.Interfaces;
 using ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Compiler;
 using ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Data;
 using ZALNOVIO.ALBEZO.DMX.Gateway3.Project.jQuery;
@@ -408,7 +404,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Download
             string m_Msg = string.Empty;
 
             m_Msg = string.Format("{0}::{1} {2}", tName, mName, "Informationen für index.html-Erstellung lesen");
-            m_Log.WriteLine(ETTLogLevel.Verbose, m_Msg);
+            m_Log.WriteLine(ETTLogLevel.Debug, m_Msg);
 
             fireMajorData(_Parameter.Texte, "CompileGatewayRemote", 45);
             fireMinorData(_Parameter.Texte, "CompileGatewayRemote", 0);
@@ -418,7 +414,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Download
             string _XML = _Parameter.RemoteData.GetXmlData(m_KnxObjDict, m_SendingTable, m_EmptyProj);
 
             m_Msg = string.Format("{0}::{1} {2}", tName, mName, "index.html erzeugen");
-            m_Log.WriteLine(ETTLogLevel.Verbose, m_Msg);
+            m_Log.WriteLine(ETTLogLevel.Debug, m_Msg);
 
             DMXGate3RemoteBuilder _RemoteBuilder = new DMXGate3RemoteBuilder();
             _RemoteBuilder.MsgDebug += EventHandler_MsgDebug;
@@ -434,7 +430,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Download
             Thread.Sleep(DELAY_ANZEIGE);
 
             m_Msg = string.Format("{0}::{1} {2}", tName, mName, "'index.html' in den XPortPro (herunter-) laden");
-            m_Log.WriteLine(ETTLogLevel.Verbose, m_Msg);
+            m_Log.WriteLine(ETTLogLevel.Debug, m_Msg);
 
             //copy content of "index.html" to gateway
             fireMajorData(_Parameter.Texte, "DownloadGatewayRemote", 70);
@@ -445,14 +441,14 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Download
             if (!_Parameter.FtpCommunicator.WriteFile(FILEPATH_INDEX_HTML, _IndexHTML))
             {
                 m_Msg = string.Format("{0}::{1} ERROR FTP.WriteFile()", this.GetType().Name, (new StackFrame()).GetMethod().Name);
-                m_Log.WriteLine(ETTLogLevel.Verbose, m_Msg);
+                m_Log.WriteLine(ETTLogLevel.Debug, m_Msg);
 
                 throw new Exception(m_Msg);
             }
             Thread.Sleep(DELAY_ANZEIGE);
 
             m_Msg = string.Format("{0}::{1} {2}", tName, mName, "Beendet.");
-            m_Log.WriteLine(ETTLogLevel.Verbose, m_Msg);
+            m_Log.WriteLine(ETTLogLevel.Debug, m_Msg);
         }
 
         /// <summary>
@@ -488,7 +484,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Download
             string mName = (new StackFrame()).GetMethod().Name;
 
             string m_Msg = string.Format("{0}::{1} {2}{3}", new[] { tName, mName, assemblyPath, "xport_pro_interface.xcr" });
-            m_Log.WriteLine(ETTLogLevel.Verbose, m_Msg);
+            m_Log.WriteLine(ETTLogLevel.Debug, m_Msg);
 
             // The template has to sit in the application base directory; if it is missing,
             // File.ReadAllText throws and the FTP stage ends there.
@@ -507,7 +503,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Download
             if (!StringUtil.CheckName(projectData.GatewaySettings_Name))
             {
                 eth_hostname = StringUtil.CleanName(projectData.GatewaySettings_Name);
-                m_Log.WriteLine(ETTLogLevel.Verbose
+                m_Log.WriteLine(ETTLogLevel.Debug
                     , string.Format("DMXGw3ProjectDownload::WriteEthernetSettings Hostname angepasst: {0} -> {1}"
                         , projectData.GatewaySettings_Name
                         , eth_hostname)
@@ -524,11 +520,11 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Download
                          .Replace("{gateway}", (projectData.GatewaySettings_Gateway == string.Empty ? "192.168.200.1" : projectData.GatewaySettings_Gateway))
                          .Replace("{hostname}", eth_hostname);
 
-                m_Log.WriteLine(ETTLogLevel.Verbose, string.Format("DMXGw3ProjectDownload::WriteEthernetSettings XML-content: \r\n {0}", xml));
+                m_Log.WriteLine(ETTLogLevel.Debug, string.Format("DMXGw3ProjectDownload::WriteEthernetSettings XML-content: \r\n {0}", xml));
 
                 // The XCR write reuses the FTP target's address and credentials, so both channels
                 // reach the same device.
-                ETTXcrCommunicator _Xcr = new ETTXcrCommunicator()
+                ALBEZOXcrCommunicator _Xcr = new ALBEZOXcrCommunicator()
                 {
                     IPAddr = Parameter.FtpCommunicator.IPAddr,
                     User = Parameter.FtpCommunicator.User,
@@ -541,7 +537,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Download
                 if (!_Xcr.Write(xml))
                 {
                     m_Msg = string.Format("{0}::{1} ERROR FTP.WriteFile('xport_pro.xcr')", this.GetType().Name, (new StackFrame()).GetMethod().Name);
-                    m_Log.WriteLine(ETTLogLevel.Verbose, m_Msg);
+                    m_Log.WriteLine(ETTLogLevel.Debug, m_Msg);
 
                     throw new Exception("Error: write 'xport_pro.xcr'!");
                 }
@@ -550,7 +546,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Download
 
         private void xcr_XcrResult(object sender, EventXcrResult e)
         {
-            this.fireMsgDebug("ETTXcrCommunicator: " + (e.Ok ? "Ok" : "Fehler"));
+            this.fireMsgDebug("ALBEZOXcrCommunicator: " + (e.Ok ? "Ok" : "Fehler"));
             foreach (string str in e.Result)
             {
                 this.fireMsgDebug(str);
@@ -570,7 +566,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Download
         private void WriteProjectFileFtp(DMXGw3ProjectDownloadParameter Parameter)
         {
             string m_Msg = string.Format("{0}::{1} {2}", this.GetType().Name, (new StackFrame()).GetMethod().Name, "Start...");
-            m_Log.WriteLine(ETTLogLevel.Verbose, m_Msg);
+            m_Log.WriteLine(ETTLogLevel.Debug, m_Msg);
 
             DataRoot dataRoot = m_DataConnector.GetDataRoot();
 
@@ -583,7 +579,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Download
             if (!Parameter.FtpCommunicator.WriteFile("/ProjectFile.proj", mscode))
             {
                 m_Msg = string.Format("{0}::{1} ERROR FTP.WriteFile()", this.GetType().Name, (new StackFrame()).GetMethod().Name);
-                m_Log.WriteLine(ETTLogLevel.Verbose, m_Msg);
+                m_Log.WriteLine(ETTLogLevel.Debug, m_Msg);
 
                 throw new Exception(m_Msg);
             }
@@ -597,7 +593,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Download
             string mName = (new StackFrame()).GetMethod().Name;
 
             string m_Msg = string.Format("{0}::{1} {2}{3}", new[] { tName, mName, assemblyPath, "XportEmailDataTemplate.txt" });
-            m_Log.WriteLine(ETTLogLevel.Verbose, m_Msg);
+            m_Log.WriteLine(ETTLogLevel.Debug, m_Msg);
 
             string str = File.ReadAllText(string.Format("{0}{1}", assemblyPath, "XportEmailDataTemplate.txt"));
 
@@ -624,7 +620,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Download
             if (!Parameter.FtpCommunicator.WriteFile("/XPortProEMailData.txt", str))
             {
                 m_Msg = string.Format("{0}::{1} ERROR: {2}{3}", new[] { tName, mName, assemblyPath, "XportEmailDataTemplate.txt" });
-                m_Log.WriteLine(ETTLogLevel.Verbose, m_Msg);
+                m_Log.WriteLine(ETTLogLevel.Debug, m_Msg);
 
                 m_Msg = string.Format("{0}::{1} ERROR FTP.WriteFile()", this.GetType().Name, (new StackFrame()).GetMethod().Name);
                 throw new Exception(m_Msg);
@@ -654,31 +650,31 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Download
                 GatewayPruefung(_Para, _Gw, _GwVersion);
 
                 String m_Msg = string.Format("{0}::{1} {2}", this.GetType().Name, (new StackFrame()).GetMethod().Name, "GatewayPrüfung abgeschlossen.");
-                m_Log.WriteLine(ETTLogLevel.Verbose, m_Msg);
+                m_Log.WriteLine(ETTLogLevel.Debug, m_Msg);
 
                 m_Msg = string.Format("{0}::{1} {2}", this.GetType().Name, (new StackFrame()).GetMethod().Name, "Projektdownload wird gestartet.");
-                m_Log.WriteLine(ETTLogLevel.Verbose, m_Msg);
+                m_Log.WriteLine(ETTLogLevel.Debug, m_Msg);
 
                 GatewayProjekt(_Para, _Gw);
 
                 m_Msg = string.Format("{0}::{1} {2}", this.GetType().Name, (new StackFrame()).GetMethod().Name, "Projektdownload abgeschlossen.");
-                m_Log.WriteLine(ETTLogLevel.Verbose, m_Msg);
+                m_Log.WriteLine(ETTLogLevel.Debug, m_Msg);
 
                 m_Msg = string.Format("{0}::{1} {2}", this.GetType().Name, (new StackFrame()).GetMethod().Name, "Remotedownload wird gestartet.");
-                m_Log.WriteLine(ETTLogLevel.Verbose, m_Msg);
+                m_Log.WriteLine(ETTLogLevel.Debug, m_Msg);
 
                 GatewayRemote(_Para);
 
                 m_Msg = string.Format("{0}::{1} {2}", this.GetType().Name, (new StackFrame()).GetMethod().Name, "Remotedownload abgeschlossen.");
-                m_Log.WriteLine(ETTLogLevel.Verbose, m_Msg);
+                m_Log.WriteLine(ETTLogLevel.Debug, m_Msg);
 
                 m_Msg = string.Format("{0}::{1} {2}", this.GetType().Name, (new StackFrame()).GetMethod().Name, "FtpDownload wird gestartet.");
-                m_Log.WriteLine(ETTLogLevel.Verbose, m_Msg);
+                m_Log.WriteLine(ETTLogLevel.Debug, m_Msg);
 
                 GatewayFtp(_Para);
 
                 m_Msg = string.Format("{0}::{1} {2}", this.GetType().Name, (new StackFrame()).GetMethod().Name, "FtpDownload abgeschlossen.");
-                m_Log.WriteLine(ETTLogLevel.Verbose, m_Msg);
+                m_Log.WriteLine(ETTLogLevel.Debug, m_Msg);
 
                 // The pause comes before the final 100 % report, so the finished state shows up
                 // one second after the last upload.

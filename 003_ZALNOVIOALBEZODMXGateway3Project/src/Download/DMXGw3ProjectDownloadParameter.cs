@@ -40,7 +40,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Download
         public ETTGwChecksumType ChecksumType;
 
         public IETTStringCommunicator HttpCommunicator;
-        public ETTFtpCommunicator FtpCommunicator;
+        public ALBEZOFtpCommunicator FtpCommunicator;
         public DMXGw3CompilerRemote RemoteData;
         public ETTTranslatedTextCollection Texte;
         public ETTTranslatedTextCollection.TextTranslator Translator;

@@ -1,4 +1,3 @@
-using ZALNOVIO.ALBEZO.Core.Classes;
 using ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Data;
 using ZALNOVIO.ALBEZO.DMX.Gateway3.Project.HTTP;
 using ZALNOVIO.ALBEZO.Language;

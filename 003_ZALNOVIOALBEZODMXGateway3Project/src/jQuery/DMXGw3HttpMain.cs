@@ -177,7 +177,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.jQuery
             }
         }
 
-        private static void ScriptConstJSBuildText(Token _Parent, ALBEZOTranslatedTextCollection _Texte, string _Text)
+        private static void ScriptConstJSBuildText(Token _Parent, ETTTranslatedTextCollection _Texte, string _Text)
         {
             // The key serves both as the JS variable name and the lookup key; the value sits in
             // single quotes unescaped, so a translation containing an apostrophe breaks the
@@ -185,7 +185,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.jQuery
             _Parent.AddContent("var " + _Text + " = '" + _Texte.Value(_Text) + "';\n");
         }
 
-        private void ScriptConstJSTexte(Token _Parent, ALBEZOTranslatedTextCollection _Texte)
+        private void ScriptConstJSTexte(Token _Parent, ETTTranslatedTextCollection _Texte)
         {
             ScriptConstJSBuildText(_Parent, _Texte, "TXT2_NO_NAME_DEFINED");
             ScriptConstJSBuildText(_Parent, _Texte, "TXT2_NO_DMXGRP_DEFINED");
@@ -201,7 +201,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.jQuery
         /// Writes a raw inline script block into the head after the external scripts, so these
         /// variables exist before the body's eventLoaded() runs.
         /// </summary>
-        private void ScriptConstJS(Token _Parent, DMXGroupCollection _DMXGroups, ALBEZOTranslatedTextCollection _Texte, listDMXPollingVars _ListTokenIdKnxObjs)
+        private void ScriptConstJS(Token _Parent, DMXGroupCollection _DMXGroups, ETTTranslatedTextCollection _Texte, listDMXPollingVars _ListTokenIdKnxObjs)
         {
             _Parent.AddContent("<script type=\"text/javascript\">\n");
 
@@ -235,7 +235,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.jQuery
         /// Order matters: doctype, then comments, then the html element, since the doctype must
         /// come first in the document.
         /// </summary>
-        public string Build(DMXGroupCollection _DMXGroups, ALBEZOTranslatedTextCollection _Texte, listDMXPollingVars _ListTokenIdKnxObjs)
+        public string Build(DMXGroupCollection _DMXGroups, ETTTranslatedTextCollection _Texte, listDMXPollingVars _ListTokenIdKnxObjs)
         {
             string result = String.Empty;
 

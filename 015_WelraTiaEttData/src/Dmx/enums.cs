@@ -19,7 +19,9 @@ namespace WelraTia.Ett.Data.Dmx
         Blue = 2,
         White = 3,
         Direct = 4,
-        Master = 5
+        Master = 5,
+        // Kanal ausserhalb der Mastersteuerung; eigene Gruppe nur mit Zuordnungen
+        Extern = 6
     }
 
     public enum DmxGroupTyp 
