@@ -1,4 +1,5 @@
 using ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Data;
+using ZALNOVIO.ALBEZO.DMX.Gateway3.Project.HTTP;
 using ZALNOVIO.ALBEZO.Language;
 using System;
 using System.Collections.Generic;
@@ -46,6 +47,8 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.jQuery
 
             //Pages of the DMX groups; the home page lists them by their page id
             DMXGw3ContentButtos tokButtons = new DMXGw3ContentButtos(ID_PAGE_HOME_BUTTONS);
+            tokButtons.hasDataFilter = true;
+            tokButtons.DataFilterPlaceholder = m_Texte.Value(TXT_DMXGRPS_FILTER);
             string pages = string.Empty;
             foreach (DMXGroup group in m_DMXData.Groups)
             {
@@ -65,9 +68,10 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.jQuery
             tokHome.IsSelected = true;
             tokHome.HasBackButton = false;
             tokHome.AddContent(new DMXGw3jQueryHeader(ID_PAGE_HOME_TITLE, Title, null));
-            DMXGw3jQueryPageContent tokHomeContent = new DMXGw3jQueryPageContent();
-            tokHomeContent.Primary = tokButtons.ToString();
-            tokHomeContent.Secondary = Build_Menu();
+            // The button list brings its own content-primary div.
+            Token tokHomeContent = new Token("div", Token.Type.Normal);
+            tokHomeContent.AddAttribute("data-role", "content");
+            tokHomeContent.AddContent(tokButtons.ToString());
             tokHome.AddContent(tokHomeContent);
 
             httpMain.AddContent(tokHome.Build());
