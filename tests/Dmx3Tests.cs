@@ -11,9 +11,12 @@ using ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Compiler;
 using ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Download;
 using ZALNOVIO.ALBEZO.Net.Communicators;
 
+// The project download and the data tests work on the one shared DataConnector project, so the
+// test classes run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace KnxDmxGateway.Tests
 {
-    [Collection("DataConnector singleton")]
     public class Dmx3Tests
     {
         // Gateway stand-in on the hex frame text: answers version 10.00, acks the rest and keeps
