@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using WelraTia.Ett.Data;
 using WelraTia.Ett.Data.Knx;
-using ETTDataInterface;
-using ETTBase;
 using WelraTia.Ett.Data.Dmx;
 using ZALNOVIO.ALBEZO.Language;
 using WelraTia.Ett.Data.General;

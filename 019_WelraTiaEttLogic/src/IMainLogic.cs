@@ -2,7 +2,6 @@ using ZALNOVIO.ALBEZO.Core.Events;
 using ZALNOVIO.ALBEZO.Core.Logging;
 using ZALNOVIO.ALBEZO.XPort;
 using WelraTia.Ett.Data.Dmx;
-using WelraTia.Ett.Data.HardwareEntities;
 using WelraTia.Ett.Data.Knx;
 using WelraTia.Ett.Logic.GuiInterfaces;
 

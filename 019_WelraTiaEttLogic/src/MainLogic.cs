@@ -11,7 +11,6 @@ using WelraTia.Ett.Logic.Presenter;
 using WelraTia.Ett.Data.Knx;
 using WelraTia.Ett.Data.Dmx;
 using ZALNOVIO.ALBEZO.XPort;
-using WelraTia.Ett.Logic.DataPanelConnect;
 using ZALNOVIO.ALBEZO.Net.Communicators;
 
 
@@ -703,11 +702,11 @@ namespace WelraTia.Ett.Logic
         public Boolean ReconstructProject()
         {
             Boolean result = false;
-            ETTFtpRequest test = new ETTFtpRequest();
+            ALBEZOFtpRequest test = new ALBEZOFtpRequest();
             XPortData tempXPortData;
             tempXPortData = m_DataConnector.GetXPortData();
 
-            ETTFtpCommunicator ettFtpComm = new ETTFtpCommunicator();
+            ALBEZOFtpCommunicator ettFtpComm = new ALBEZOFtpCommunicator();
 
             ettFtpComm.IPAddr = tempXPortData.IPAddr;
             ettFtpComm.MsgException += new EventHandler<EventException>(EventHandler_MsgException);

@@ -6,7 +6,6 @@ using System.IO;
 using ZALNOVIO.ALBEZO.Language;
 using WelraTia.Ett.Common;
 using WelraTia.Ett.Data;
-using WelraTia.Ett.Data.Communication;
 using WelraTia.Ett.Data.Dmx;
 using WelraTia.Ett.Data.General;
 using WelraTia.Ett.Data.Knx;

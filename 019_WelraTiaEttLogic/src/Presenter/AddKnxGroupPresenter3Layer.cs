@@ -1,9 +1,5 @@
-using WelraTia.Ett.Core.Constants.Labels.HeadlineLabels;
 using WelraTia.Ett.Data.Knx;
 using WelraTia.Ett.Logic.GuiInterfaces;
-using WelraTia.Ett.Progres;
-using WelraTia.Ett.Core.Constants;
-using WelraTia.Ett.Core.Constants.Labels.NodeLabels;
 using WelraTia.Ett.Common;
 
 namespace WelraTia.Ett.Logic.Presenter

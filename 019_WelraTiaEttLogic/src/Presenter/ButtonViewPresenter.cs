@@ -337,7 +337,7 @@ namespace WelraTia.Ett.Logic.Presenter
         {
             XPortData xp = m_DCon.GetXPortData();
 
-            ETTHttpCommunicator httpCommunicator = new ETTHttpCommunicator();
+            ALBEZOHttpCommunicator httpCommunicator = new ALBEZOHttpCommunicator();
             httpCommunicator.IPAddr = xp.IPAddr;
             // HTTP authentication is turned off, so the user and password set below are not used
             // by this communicator.
@@ -350,7 +350,7 @@ namespace WelraTia.Ett.Logic.Presenter
             httpCommunicator.MsgInfo += new EventHandler<EventString>(EventHandler_MsgInfo);
             httpCommunicator.MsgDebug += new EventHandler<EventString>(EventHandler_MsgDebug);
 
-            ETTFtpCommunicator ftpCommunicator = new ETTFtpCommunicator();
+            ALBEZOFtpCommunicator ftpCommunicator = new ALBEZOFtpCommunicator();
             ftpCommunicator.IPAddr = xp.IPAddr;
             ftpCommunicator.MsgException += new EventHandler<EventException>(EventHandler_MsgException);
             ftpCommunicator.MsgError += new EventHandler<EventString>(EventHandler_MsgError);
@@ -401,7 +401,7 @@ namespace WelraTia.Ett.Logic.Presenter
         {
             XPortData xp = m_DCon.GetXPortData();
 
-            ETTHttpCommunicator httpCommunicator = new ETTHttpCommunicator();
+            ALBEZOHttpCommunicator httpCommunicator = new ALBEZOHttpCommunicator();
             httpCommunicator.IPAddr = xp.IPAddr;
             httpCommunicator.UseAuthentication = false;
             httpCommunicator.User = "HTTP_USER_PLACEHOLDER";
@@ -412,7 +412,7 @@ namespace WelraTia.Ett.Logic.Presenter
             httpCommunicator.MsgInfo +=(EventHandler<EventString>) EventHandler_MsgInfo;
             httpCommunicator.MsgDebug += new EventHandler<EventString>(EventHandler_MsgDebug);
 
-            ETTFtpCommunicator ftpCommunicator = new ETTFtpCommunicator();
+            ALBEZOFtpCommunicator ftpCommunicator = new ALBEZOFtpCommunicator();
             ftpCommunicator.IPAddr = xp.IPAddr;
             ftpCommunicator.MsgException += new EventHandler<EventException>(EventHandler_MsgException);
             ftpCommunicator.MsgError += new EventHandler<EventString>(EventHandler_MsgError);

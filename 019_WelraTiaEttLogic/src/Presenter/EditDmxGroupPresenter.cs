@@ -1,5 +1,4 @@
 using WelraTia.Ett.Data;
-using WelraTia.Ett.Data.Data_Classes;
 using WelraTia.Ett.Data.Dmx;
 using WelraTia.Ett.Logic;
 using WelraTia.Ett.Logic.GuiInterfaces;

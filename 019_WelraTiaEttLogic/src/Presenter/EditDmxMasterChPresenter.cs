@@ -1,5 +1,4 @@
 using ZALNOVIO.ALBEZO.Language;
-using ZALNOVIO.ALBEZO.Log;
 
 using WelraTia.Ett.Data;
 using WelraTia.Ett.Data.Dmx;

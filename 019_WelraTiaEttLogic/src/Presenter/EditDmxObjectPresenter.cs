@@ -1,10 +1,8 @@
 using ZALNOVIO.ALBEZO.Language;
-using ZALNOVIO.ALBEZO.Log;
 
 using WelraTia.Ett.Data;
 using WelraTia.Ett.Data.Dmx;
 using WelraTia.Ett.Data.Knx;
-using WelraTia.Ett.Log;
 using WelraTia.Ett.Logic.GuiInterfaces;
 
 using System;

@@ -1,11 +1,6 @@
 using WelraTia.Ett.Common;
-using WelraTia.Ett.Common.Address;
-using WelraTia.Ett.Common.Utils.ClrEvents;
-using WelraTia.Ett.Core.UIStrings;
-using WelraTia.Ett.Data.Exceptions;
 using WelraTia.Ett.Data.Knx;
 using WelraTia.Ett.Logic.GuiInterfaces;
-using ZalnovioLanguage;
 using Constants = WelraTia.Ett.Common.Constants;
 
 namespace WelraTia.Ett.Logic.Presenter

@@ -4,7 +4,6 @@ using WelraTia.Ett.Data;
 using WelraTia.Ett.Data.Dmx;
 using WelraTia.Ett.Data.General;
 using WelraTia.Ett.Data.Knx;
-using WelraTia.Ett.Data.Persistence;
 using WelraTia.Ett.Logic.GuiInterfaces;
 
 using System;

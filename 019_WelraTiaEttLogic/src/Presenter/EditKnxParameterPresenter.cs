@@ -2,7 +2,6 @@
 
 using WelraTia.Ett.Data;
 using WelraTia.Ett.Data.Knx;
-using WelraTia.Ett.Data.Persistence;
 using WelraTia.Ett.Logic.GuiInterfaces;
 
 #endregion

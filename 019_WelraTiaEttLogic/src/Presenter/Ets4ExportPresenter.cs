@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using FileHelpers;
 using WelraTia.Ett.Common;
 using WelraTia.Ett.Data;
-using WelraTia.Ett.Data.Gateway;
 using WelraTia.Ett.Data.Knx;
 using WelraTia.Ett.Logic.GuiInterfaces;
 using ZALNOVIO.ALBEZO.Core.Logging;
@@ -163,7 +162,7 @@ namespace WelraTia.Ett.Logic.Presenter
             }
             catch (Exception ex)
             {
-                m_Log.WriteLine(ETTLogLevel.Warning, "Could not read Helpfile: " + ex.StackTrace);
+                m_Log.WriteLine(ETTLogLevel.Info, "Could not read Helpfile: " + ex.StackTrace);
                 m_View.ShowNotification(NotifyHelper.Translate("REGION_HELP_FILES", "REGION_HELP_FILES", "READ_FILE_FAIL"));
             }
         }

@@ -155,7 +155,7 @@ namespace WelraTia.Ett.Logic.Presenter
             }
             catch (Exception ex)
             {
-                this.m_Log.WriteLine(ETTLogLevel.Information, string.Format("{0}{1}", "Could not read Helpfile: ", ex.StackTrace));
+                this.m_Log.WriteLine(ETTLogLevel.Info, string.Format("{0}{1}", "Could not read Helpfile: ", ex.StackTrace));
                 this.m_View.ShowNotification(NotifyHelper.Translate("REGION_HELP_FILES", "REGION_HELP_FILES", "READ_FILE_FAIL"));
             }
         }
@@ -294,7 +294,7 @@ namespace WelraTia.Ett.Logic.Presenter
             }
             catch (Exception e)
             {
-                m_Log.WriteLine(ETTLogLevel.Information, "ImportCsv: " + e.StackTrace);
+                m_Log.WriteLine(ETTLogLevel.Info, "ImportCsv: " + e.StackTrace);
             }
         }
 
@@ -609,7 +609,7 @@ namespace WelraTia.Ett.Logic.Presenter
             }
             catch (Exception e)
             {
-                m_Log.WriteLine(ETTLogLevel.Information, "Processing midrange: " + e.StackTrace);
+                m_Log.WriteLine(ETTLogLevel.Info, "Processing midrange: " + e.StackTrace);
             }
         }
 

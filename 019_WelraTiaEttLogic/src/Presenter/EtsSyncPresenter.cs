@@ -2,9 +2,6 @@ using System;
 using System.IO;
 using System.Collections;
 using System.Collections.Generic;
-using WelraTia.Ett.Core.SettingsData;
-using WelraTia.Ett.CommonControls.UserControls;
-using WelraTia.Ett.Logic.UserActions.NodeActions;
 using WelraTia.Ett.Logic.GuiInterfaces;
 using ZALNOVIO.ALBEZO.Core.Logging;
 using ZALNOVIO.ALBEZO.Language;
@@ -13,8 +10,6 @@ using WelraTia.Ett.Data;
 using WelraTia.Ett.Data.General;
 using WelraTia.Ett.Data.Knx;
 using WelraTia.Ett.EtsConnector;
-using WelraTia.Ett.GateProfile;
-using WelraTia.Ett.Language;
 using WelraTia.Ett.Net;
 using System.Net;
 using WelraTia.Ett.Common;
@@ -99,7 +94,7 @@ namespace WelraTia.Ett.Logic.Presenter
             GetType().Name,
             new System.Diagnostics.StackFrame().GetMethod().Name,
             "");
-            m_Logger.WriteLine(ETTLogLevel.ettLogDebug, msgLog);
+            m_Logger.WriteLine(ETTLogLevel.Debug, msgLog);
 
             ListenOnUdp();
         }
@@ -114,7 +109,7 @@ namespace WelraTia.Ett.Logic.Presenter
                                 GetType().Name,
                           new System.Diagnostics.StackFrame().GetMethod().Name,
                                 "ErrorTrace2.");
-            m_Logger.WriteLine(ETTLogLevel.ettLogDebug, msgLog);
+            m_Logger.WriteLine(ETTLogLevel.Debug, msgLog);
 
             m_View.RefreshInfo(progress += 10, NotifyHelper.Translate("Closing_connection."));
             if (m_UdpServerImpl != null)
@@ -136,7 +131,7 @@ namespace WelraTia.Ett.Logic.Presenter
                                  GetType().Name,
                            new System.Diagnostics.StackFrame().GetMethod().Name,
                                  "UdpServer schließen und neu öffnen.");
-            m_Logger.WriteLine(ETTLogLevel.ettLogDebug, msgLog);
+            m_Logger.WriteLine(ETTLogLevel.Debug, msgLog);
 
             if (m_UdpServerImpl != null)
                 m_UdpServerImpl.CloseConnection(); // Das schließt auch die Sockets
@@ -148,7 +143,7 @@ namespace WelraTia.Ett.Logic.Presenter
             string abc = m_UdpServerImpl.StartServer(43435, m_DelUdpMessage);
             if (abc != null)    // Fehler beim Anlegen und Öffnen des Sockets
             {
-                m_Logger.WriteLine(ETTLogLevel.ettLogError, abc);
+                m_Logger.WriteLine(ETTLogLevel.Error, abc);
                 m_View.RefreshInfo(0, NotifyHelper.Translate("Connection_failure."));
                 return;
             }
@@ -167,7 +162,7 @@ namespace WelraTia.Ett.Logic.Presenter
                                      GetType().Name,
                                new System.Diagnostics.StackFrame().GetMethod().Name,
                                      "");
-            m_Logger.WriteLine(ETTLogLevel.ettLogDebug, msgLog);
+            m_Logger.WriteLine(ETTLogLevel.Debug, msgLog);
 
             MessageGateUdp udpMsg = MessageGateUdp.BuildIncomingMessage(msg);
             if ((udpMsg.Ack == true) && (udpMsg.ComStatus == ComState.BroadcastConnectStart))
@@ -192,7 +187,7 @@ namespace WelraTia.Ett.Logic.Presenter
                         }
 
                         udpMsg.ComStatus = ComState.BroadcastConnectAvail;
-                        m_Logger.WriteLine(ETTLogLevel.ettLogTrace, baseMetaData);
+                        m_Logger.WriteLine(ETTLogLevel.Debug, baseMetaData);
                         udpMsg.Text = baseMetaData;
 
 
@@ -219,7 +214,7 @@ namespace WelraTia.Ett.Logic.Presenter
                                      GetType().Name,
                                new System.Diagnostics.StackFrame().GetMethod().Name,
                                      "");
-            m_Logger.WriteLine(ETTLogLevel.ettLogDebug, msgLog);
+            m_Logger.WriteLine(ETTLogLevel.Debug, msgLog);
 
             MessageGateTcp message = MessageGateTcp.BuildIncomingMessage(msg, false);
             MessageGateTcp msgOut = null;
@@ -234,7 +229,7 @@ namespace WelraTia.Ett.Logic.Presenter
                 msgOut.ComStatus = ComState.UuidInvalid;
                 msgOut.Text = "UUID ungültig.";
 
-                m_Logger.WriteLine(ETTLogLevel.ettLogDebug, msgOut.Text);
+                m_Logger.WriteLine(ETTLogLevel.Debug, msgOut.Text);
             }
 
             if (msgOut != null)
@@ -256,7 +251,7 @@ namespace WelraTia.Ett.Logic.Presenter
                                      GetType().Name,
                                new System.Diagnostics.StackFrame().GetMethod().Name,
                                      "Eingehende Nachricht verarbeiten.");
-            m_Logger.WriteLine(ETTLogLevel.ettLogDebug, msgLog);
+            m_Logger.WriteLine(ETTLogLevel.Debug, msgLog);
 
             MessageGateTcp msgOut = new MessageGateTcp();
             msgOut.UniqueID = message.UniqueID;
@@ -272,7 +267,7 @@ namespace WelraTia.Ett.Logic.Presenter
             {
                 case ComState.SyncRequest:
                     {
-                        m_Logger.WriteLine(ETTLogLevel.ettLogDebug, string.Format("{0}::{1} {2}",
+                        m_Logger.WriteLine(ETTLogLevel.Debug, string.Format("{0}::{1} {2}",
                          GetType().Name,
                          new System.Diagnostics.StackFrame().GetMethod().Name,
                          "SyncRequest"));
@@ -287,7 +282,7 @@ namespace WelraTia.Ett.Logic.Presenter
                     }
                 case ComState.ProjectDataSrv:
                     {
-                        m_Logger.WriteLine(ETTLogLevel.ettLogDebug, string.Format("{0}::{1} {2}",
+                        m_Logger.WriteLine(ETTLogLevel.Debug, string.Format("{0}::{1} {2}",
                             GetType().Name,
                             new System.Diagnostics.StackFrame().GetMethod().Name,
                             "ProjectDataSrv"));
@@ -307,7 +302,7 @@ namespace WelraTia.Ett.Logic.Presenter
                         m_View.EnableCloseButton = false;
                         m_View.EnableOkButton = true;
 
-                        m_Logger.WriteLine(ETTLogLevel.ettLogDebug, string.Format("{0}::{1} {2}",
+                        m_Logger.WriteLine(ETTLogLevel.Debug, string.Format("{0}::{1} {2}",
                                                                          GetType().Name,
                                                                    new System.Diagnostics.StackFrame().GetMethod().Name,
                                                                          "ConfirmCl"));
@@ -322,7 +317,7 @@ namespace WelraTia.Ett.Logic.Presenter
                         m_View.EnableCloseButton = true;
                         m_View.EnableOkButton = false;
 
-                        m_Logger.WriteLine(ETTLogLevel.ettLogDebug, string.Format("{0}::{1} {2}",
+                        m_Logger.WriteLine(ETTLogLevel.Debug, string.Format("{0}::{1} {2}",
                                                                             GetType().Name,
                                                                       new System.Diagnostics.StackFrame().GetMethod().Name,
                                                                             "Canceled"));
@@ -338,7 +333,7 @@ namespace WelraTia.Ett.Logic.Presenter
                                       GetType().Name,
                                 new System.Diagnostics.StackFrame().GetMethod().Name,
                                       "Eingehende: " + message.ComStatus.ToString() + " Ausgehend: " + msgOut);
-            m_Logger.WriteLine(ETTLogLevel.ettLogDebug, msgLog);
+            m_Logger.WriteLine(ETTLogLevel.Debug, msgLog);
 
             return (msgOut);
         }
@@ -366,7 +361,7 @@ namespace WelraTia.Ett.Logic.Presenter
             }
             catch
             {
-                m_Logger.WriteLine(ETTLogLevel.ettLogError,
+                m_Logger.WriteLine(ETTLogLevel.Error,
                    string.Format("{0}{1}{2}",
                    GetType().Name,
                    new System.Diagnostics.StackFrame().GetMethod().Name,
@@ -417,7 +412,7 @@ namespace WelraTia.Ett.Logic.Presenter
          GetType().Name,
          new System.Diagnostics.StackFrame().GetMethod().Name,
          "Bereitstellen der Projektdaten als String.");
-            m_Logger.WriteLine(ETTLogLevel.ettLogDebug, msgLog);
+            m_Logger.WriteLine(ETTLogLevel.Debug, msgLog);
 
             SyncData syncData = new SyncData();
 
@@ -500,7 +495,7 @@ namespace WelraTia.Ett.Logic.Presenter
                                      GetType().Name,
                                new System.Diagnostics.StackFrame().GetMethod().Name,
                                      "");
-            m_Logger.WriteLine(ETTLogLevel.ettLogDebug, msgLog);
+            m_Logger.WriteLine(ETTLogLevel.Debug, msgLog);
 
             LKGroupAddress gAddress = new LKGroupAddress();
             gAddress.Name = srcAddress.Name;
@@ -520,7 +515,7 @@ namespace WelraTia.Ett.Logic.Presenter
                               GetType().Name,
                         new System.Diagnostics.StackFrame().GetMethod().Name,
                               "");
-            m_Logger.WriteLine(ETTLogLevel.ettLogDebug, msgLog);
+            m_Logger.WriteLine(ETTLogLevel.Debug, msgLog);
 
             List<LKKNXObject> lkList = new List<LKKNXObject>();           // Die darzustellende Liste
             foreach (DmxGroupData dmxGroup in dCon.GetDataRoot().DmxDataRoot.DmxGroupDataList)
@@ -601,7 +596,7 @@ namespace WelraTia.Ett.Logic.Presenter
                                      GetType().Name,
                                new System.Diagnostics.StackFrame().GetMethod().Name,
                                      "");
-            m_Logger.WriteLine(ETTLogLevel.ettLogDebug, msgLog);
+            m_Logger.WriteLine(ETTLogLevel.Debug, msgLog);
 
             foreach (KeyValuePair<UInt16, KnxRangeData> aad in srcList)
             {
@@ -634,7 +629,7 @@ namespace WelraTia.Ett.Logic.Presenter
                                           GetType().Name,
                                     new System.Diagnostics.StackFrame().GetMethod().Name,
                                           "");
-                m_Logger.WriteLine(ETTLogLevel.ettLogDebug, msgLog);
+                m_Logger.WriteLine(ETTLogLevel.Debug, msgLog);
 
                 DataRoot dRoot = null;
 
@@ -689,7 +684,7 @@ namespace WelraTia.Ett.Logic.Presenter
                                                     GetType().Name,
                                             new System.Diagnostics.StackFrame().GetMethod().Name,
                                                     "Fehler beim Schreiben der Projektdaten ets -> dmxGate. e.Message:", ex.Message);
-                m_Logger.WriteLine(ETTLogLevel.ettLogError, msgLog);
+                m_Logger.WriteLine(ETTLogLevel.Error, msgLog);
 
                 msgGateOut.UniqueID = msg.UniqueID;
                 msgGateOut.Ack = false;
@@ -803,7 +798,7 @@ namespace WelraTia.Ett.Logic.Presenter
                                      GetType().Name,
                                new System.Diagnostics.StackFrame().GetMethod().Name,
                                      "");
-            m_Logger.WriteLine(ETTLogLevel.ettLogDebug, msgLog);
+            m_Logger.WriteLine(ETTLogLevel.Debug, msgLog);
 
             foreach (LKRange knxRan in srcList)
             {
@@ -861,7 +856,7 @@ namespace WelraTia.Ett.Logic.Presenter
                                     GetType().Name,
                               new System.Diagnostics.StackFrame().GetMethod().Name,
                                     "");
-            m_Logger.WriteLine(ETTLogLevel.ettLogDebug, msgLog);
+            m_Logger.WriteLine(ETTLogLevel.Debug, msgLog);
 
             DataConnectorDmx dCon = DataConnectorDmx.GetInstance();
 

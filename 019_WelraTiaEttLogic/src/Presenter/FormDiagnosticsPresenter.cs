@@ -26,8 +26,8 @@ namespace WelraTia.Ett.Logic.Presenter
         DataConnector m_DCon;
 
         ETTLog m_Log;
-        ETTHttpCommunicator m_HttpCommunicator;
-        ETTFtpCommunicator m_FtpComunicator;
+        ALBEZOHttpCommunicator m_HttpCommunicator;
+        ALBEZOFtpCommunicator m_FtpComunicator;
         DMXGw3ProjectDownloadParameter m_Parameter;
         DMXGw3ProjectDownload m_DMX3ProjectDownload;
         ETTGwProtocol m_GwProtocol;
@@ -92,7 +92,7 @@ namespace WelraTia.Ett.Logic.Presenter
             // The gateway IP is taken once, at construction. A later change of the XPort data does
             // not reach these communicators.
             m_XPort = m_DCon.GetXPortData();
-            m_HttpCommunicator = new ETTHttpCommunicator();
+            m_HttpCommunicator = new ALBEZOHttpCommunicator();
             m_HttpCommunicator.IPAddr = m_XPort.IPAddr;
             // HTTP requests go out without authentication, so the user and password below are not
             // used while this stays false.
@@ -104,7 +104,7 @@ namespace WelraTia.Ett.Logic.Presenter
             m_HttpCommunicator.MsgError += EventHandler_MsgError;
             m_HttpCommunicator.MsgInfo += EventHandler_MsgInfo;
             m_HttpCommunicator.MsgDebug += EventHandler_MsgDebug;
-            m_FtpComunicator = new ETTFtpCommunicator();
+            m_FtpComunicator = new ALBEZOFtpCommunicator();
             m_FtpComunicator.IPAddr = m_XPort.IPAddr;
             m_FtpComunicator.MsgException += EventHandler_MsgException;
             m_FtpComunicator.MsgError += EventHandler_MsgError;

@@ -31,8 +31,8 @@ namespace WelraTia.Ett.Logic.Presenter
         DataConnector m_DCon;
         ETTLog m_Log;
 
-        ETTHttpCommunicator m_HttpCommunicator;
-        ETTFtpCommunicator m_FtpComunicator;
+        ALBEZOHttpCommunicator m_HttpCommunicator;
+        ALBEZOFtpCommunicator m_FtpComunicator;
         DMXGw3ProjectDownloadParameter m_Parameter;
         DMXGw3ProjectDownload m_DMX3ProjectDownload;
         ETTGwProtocol m_GwProtocol;
@@ -424,7 +424,7 @@ namespace WelraTia.Ett.Logic.Presenter
         /// </summary>
         private void InitializeParameter()
         {
-            m_HttpCommunicator = new ETTHttpCommunicator();
+            m_HttpCommunicator = new ALBEZOHttpCommunicator();
             m_HttpCommunicator.IPAddr = m_XPort.IPAddr;
             m_HttpCommunicator.UseAuthentication = false;
             m_HttpCommunicator.User = "gatewayuser";
@@ -434,7 +434,7 @@ namespace WelraTia.Ett.Logic.Presenter
             m_HttpCommunicator.MsgError += EventHandler_MsgError;
             m_HttpCommunicator.MsgInfo += EventHandler_MsgInfo;
             m_HttpCommunicator.MsgDebug += EventHandler_MsgDebug;
-            m_FtpComunicator = new ETTFtpCommunicator();
+            m_FtpComunicator = new ALBEZOFtpCommunicator();
             m_FtpComunicator.IPAddr = m_XPort.IPAddr;
             m_FtpComunicator.MsgException += EventHandler_MsgException;
             m_FtpComunicator.MsgError += EventHandler_MsgError;

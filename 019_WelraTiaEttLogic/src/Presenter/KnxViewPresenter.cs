@@ -413,8 +413,8 @@ namespace WelraTia.Ett.Logic.Presenter
             }
             catch (Exception error)
             {
-                ETTLog.Instance.WriteLine(ETTLogLevel.Note, error.StackTrace);
-                ETTLog.Instance.WriteLine(ETTLogLevel.Note, error.Message);
+                ETTLog.Instance.WriteLine(ETTLogLevel.Info, error.StackTrace);
+                ETTLog.Instance.WriteLine(ETTLogLevel.Info, error.Message);
             }
         }
 

@@ -1,6 +1,5 @@
 using ZALNOVIO.ALBEZO.Core.Logging;
 using WelraTia.Ett.Common;
-using WelraTia.Ett.Configuration;
 using WelraTia.Ett.Data;
 using WelraTia.Ett.Data.Dmx;
 using WelraTia.Ett.Data.Knx;
