@@ -109,7 +109,7 @@ namespace WelraTia.Ett.Logic
                         oneChannelData.Description);
                     channelNodeProperty.ParentNode = groupNodeProperty;
                     channelNodeProperty.DataObject = oneChannelData;
-                    channelNodeProperty.ChannelNodeTyp = oneChannelData.ChannelType;
+                    channelNodeProperty.ChannelNodeTyp = (ChannelNodeTyp)oneChannelData.ChannelType;
                     groupNodeProperty.ChildNodes.Add(channelNodeProperty);
                     AddObjDataList(oneChannelData, channelNodeProperty, gam);
                     // Must run after ParentNode is set, since SetOverlay walks up two parent
@@ -165,11 +165,11 @@ namespace WelraTia.Ett.Logic
                     {
                         // A DPT other than the two handled below leaves Name unset.
                         NodePropertyDmx guideObject = new NodePropertyDmx(DmxTyp.DmxObj);
-                        if (oneLimit.LimitInputObj.Dpt == Dpt.H1Bit)
+                        if (oneLimit.LimitInputObj.Dpt == Dpt.Wert)
                         {
                             guideObject.Name = string.Format("{0}", NotifyHelper.Translate("LIMITS_GUIDELINE_OBJECT"));
                         }
-                        else if (oneLimit.LimitInputObj.Dpt == Dpt.BoolTrueFalse)
+                        else if (oneLimit.LimitInputObj.Dpt == Dpt.Schalter)
                         {
                             guideObject.Name = string.Format("{0}", NotifyHelper.Translate("LIMITS_TEACH_IN_OBJ"));
                         }

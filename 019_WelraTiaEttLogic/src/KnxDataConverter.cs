@@ -91,7 +91,7 @@ namespace WelraTia.Ett.Logic
                             npAdress.FullAddress = adress.Key;
                             npAdress.DataObject = adress.Value;
                             npAdress.Name = adress.Value.Name;
-                            npAdress.Dpt = adress.Value.Dpt;
+                            npAdress.Dpt = (SimpleDpt)adress.Value.Dpt;
                             npMidGroup.ChildNodes.Add(npAdress);
                         }
                         // Time for each pass is added to ts3Layer, which is printed as the
@@ -131,7 +131,7 @@ namespace WelraTia.Ett.Logic
                             npAdress = new NodePropertyKnx(adress.Value.SubGroup2Layer, RangeTyp.ReferencedSubGroup);
                         }
                         npAdress.FullAddress = adress.Key;
-                        npAdress.Dpt = adress.Value.Dpt;
+                        npAdress.Dpt = (SimpleDpt)adress.Value.Dpt;
                         npAdress.Name = adress.Value.Name;
                         npAdress.DataObject = adress.Value;
                         npMain.ChildNodes.Add(npAdress);
@@ -205,7 +205,7 @@ namespace WelraTia.Ett.Logic
                         npAdress = new NodePropertyKnx(adress.Value.SubGroup3Layer, RangeTyp.ReferencedSubGroup);
                     }
                     npAdress.FullAddress = adress.Key;
-                    npAdress.Dpt = adress.Value.Dpt;
+                    npAdress.Dpt = (SimpleDpt)adress.Value.Dpt;
                     npAdress.Name = adress.Value.Name;
                     npAdress.DataObject = adress.Value;
                     slAdressToRemoveFromAdressList.Add(adress.Key,adress.Value);

@@ -431,16 +431,16 @@ namespace WelraTia.Ett.Logic
 
             switch (m_DataConnector.GetDataRoot().ProjData.RmpTBase)
             {
-                case RampTimeBase.OneMilliSecond:
+                case RampTimeBase.MilliSec:
                     timeBase = 1;
                     break;
-                case RampTimeBase.HundretMilliSeconds:
+                case RampTimeBase.Decisecond:
                     timeBase = 100;
                     break;
-                case RampTimeBase.OneSecond:
+                case RampTimeBase.Sec:
                     timeBase = 1000;
                     break;
-                case RampTimeBase.OneMinute:
+                case RampTimeBase.Min:
                     timeBase = 60 * 1000;
                     break;
                 default:

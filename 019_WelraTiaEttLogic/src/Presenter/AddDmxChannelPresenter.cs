@@ -142,9 +142,9 @@ namespace WelraTia.Ett.Logic.Presenter
             }
 
             // Dmxgate3 limits do not have masterchannels
-            if ((((DmxGroupData)m_ContextMenuT.NodePropertyDmx.DataObject).MasterChannel != null && m_MainLogic.DmxGwMode == DmxGatewayMode.dmx_gateway_3)
+            if ((((DmxGroupData)m_ContextMenuT.NodePropertyDmx.DataObject).MasterChannel != null && m_MainLogic.DmxGwMode == DmxGatewayMode.Master)
                 ||
-               (m_MainLogic.DmxGwMode == DmxGatewayMode.dmx_gateway_4)) //dmxgate 4 limits
+               (m_MainLogic.DmxGwMode == DmxGatewayMode.Slave)) //dmxgate 4 limits
             {
                 string[] channelsWithoutMaster = new string[channels.Length - 1];
 
@@ -171,7 +171,7 @@ namespace WelraTia.Ett.Logic.Presenter
             // Precondition: the clicked node's data object must be a DmxGroupData.
             DmxGroupData groupData = (DmxGroupData)m_ContextMenuT.NodePropertyDmx.DataObject;
 
-            DmxChannelType channelType = DmxChannelType.dimming;
+            DmxChannelType channelType = DmxChannelType.Red;
             // Falls back to dimming when no known index is selected; the index check below stops
             // the save in that case.
             ChannelTypeFromIndex(ref channelType);
@@ -184,7 +184,7 @@ namespace WelraTia.Ett.Logic.Presenter
                 DmxChannelData channelData;
 
                 // For master channels a channel is created and added to the master
-                if (channelType == DmxChannelType.master)
+                if (channelType == DmxChannelType.Master)
                 {
                     // The master channel is added to the group's master slot instead of its
                     // channel list.
@@ -209,22 +209,22 @@ namespace WelraTia.Ett.Logic.Presenter
             switch (m_View.GetDmxChannelIndex())
             {
                 case 0:
-                    channelType = DmxChannelType.dimming;
+                    channelType = DmxChannelType.Red;
                     break;
                 case 1:
-                    channelType = DmxChannelType.RGB;
+                    channelType = DmxChannelType.Green;
                     break;
                 case 2:
-                    channelType = DmxChannelType.RGBW;
+                    channelType = DmxChannelType.Blue;
                     break;
                 case 3:
-                    channelType = DmxChannelType.switching;
+                    channelType = DmxChannelType.White;
                     break;
                 case 4:
-                    channelType = DmxChannelType.value;
+                    channelType = DmxChannelType.Direct;
                     break;
                 case 5:
-                    channelType = DmxChannelType.master;
+                    channelType = DmxChannelType.Master;
                     break;
                 default:
                     break;
@@ -254,26 +254,26 @@ namespace WelraTia.Ett.Logic.Presenter
         /// </summary>
         private WelraTia.Ett.Data.Dmx.DmxChannelType ChannelTypeAsEnum(int index)
         {
-            WelraTia.Ett.Data.Dmx.DmxChannelType channelType = WelraTia.Ett.Data.Dmx.DmxChannelType.dimming;
+            WelraTia.Ett.Data.Dmx.DmxChannelType channelType = WelraTia.Ett.Data.Dmx.DmxChannelType.Red;
             switch (index)
             {
                 case 0:
-                    channelType = DmxChannelType.dimming;
+                    channelType = DmxChannelType.Red;
                     break;
                 case 1:
-                    channelType = DmxChannelType.RGB;
+                    channelType = DmxChannelType.Green;
                     break;
                 case 2:
-                    channelType = DmxChannelType.RGBW;
+                    channelType = DmxChannelType.Blue;
                     break;
                 case 3:
-                    channelType = DmxChannelType.switching;
+                    channelType = DmxChannelType.White;
                     break;
                 case 4:
-                    channelType = DmxChannelType.value;
+                    channelType = DmxChannelType.Direct;
                     break;
                 case 5:
-                    channelType = DmxChannelType.master;
+                    channelType = DmxChannelType.Master;
                     break;
                 default:
                     break;

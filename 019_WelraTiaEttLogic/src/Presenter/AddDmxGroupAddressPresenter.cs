@@ -71,7 +71,7 @@ namespace WelraTia.Ett.Logic.Presenter {
 				kodTmp			= (KnxObjectData)m_ContextMenuT.NodePropertyDmx.DataObject;
 			}
 
-			this.m_DataTable	= GetKnxAddressDataTable(kodTmp.Dpt, kodTmp);
+			this.m_DataTable	= GetKnxAddressDataTable((SimpleDpt)kodTmp.Dpt, kodTmp);
 			this.m_View.FillTable(m_DataTable);
 		}
 
@@ -102,13 +102,13 @@ namespace WelraTia.Ett.Logic.Presenter {
 					}
 				}
 							
-				if((sl.Value.Dpt == 0 || (simpleDpt == sl.Value.Dpt)) && !found) {
+				if((sl.Value.Dpt == 0 || (simpleDpt == (SimpleDpt)sl.Value.Dpt)) && !found) {
 					m_ResultList.Add(sl.Value);
 
 					// The row is added first, then its three cells are overwritten with address
 					// text, type text and name.
 					table.Rows.Add(sl);
-					table.Rows[i][0]	= (AddressCalc.AddressAsString(m_MainLogic.GrpAddrMode, sl.Key));
+					table.Rows[i][0]	= (AddressCalc.AddressAsString((int)m_MainLogic.GrpAddrMode, sl.Key));
 					string typeText		= GetTranslatedDpt(sl.Value.Dpt, types);
 					table.Rows[i][1]	= (typeText);
 					table.Rows[i][2]	= (sl.Value.Name);

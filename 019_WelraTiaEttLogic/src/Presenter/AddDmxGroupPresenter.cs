@@ -1,5 +1,6 @@
 using ZALNOVIO.ALBEZO.Language;
 
+using WelraTia.Ett.Common;
 using WelraTia.Ett.Data;
 using WelraTia.Ett.Data.Dmx;
 using WelraTia.Ett.Logic.GuiInterfaces;
@@ -110,7 +111,7 @@ namespace WelraTia.Ett.Logic.Presenter
             DmxGroupData groupData = null;
 
             // Only gateway 3 mode builds groups with a master channel.
-            if (m_MainLogic.DmxGwMode == DmxGatewayMode.dmx_gateway_3)
+            if (m_MainLogic.DmxGwMode == DmxGatewayMode.Master)
             {
                 master = true;
             }
@@ -147,13 +148,13 @@ namespace WelraTia.Ett.Logic.Presenter
                         groupData = m_DConDmx.BuildGroup(DmxGroupTyp.RGBW, startChannel, master);
                         break;
                     case 2:
-                        groupData = m_DConDmx.BuildGroup(DmxGroupTyp.dimming, startChannel, master);
+                        groupData = m_DConDmx.BuildGroup(DmxGroupTyp.Dimming, startChannel, master);
                         break;
                     case 3:
-                        groupData = m_DConDmx.BuildGroup(DmxGroupTyp.switching, startChannel, master);
+                        groupData = m_DConDmx.BuildGroup(DmxGroupTyp.Switch, startChannel, master);
                         break;
                     case 4:
-                        groupData = m_DConDmx.BuildGroup(DmxGroupTyp.value, startChannel, master);
+                        groupData = m_DConDmx.BuildGroup(DmxGroupTyp.Value, startChannel, master);
                         break;
                     case 5:
                         // Sets up the four limits in place of a group; there is nothing to add, so
@@ -173,13 +174,13 @@ namespace WelraTia.Ett.Logic.Presenter
                         groupData = m_DConDmx.BuildGroup(DmxGroupTyp.RGB, startChannel, master);
                         break;
                     case 1:
-                        groupData = m_DConDmx.BuildGroup(DmxGroupTyp.dimming, startChannel, master);
+                        groupData = m_DConDmx.BuildGroup(DmxGroupTyp.Dimming, startChannel, master);
                         break;
                     case 2:
-                        groupData = m_DConDmx.BuildGroup(DmxGroupTyp.switching, startChannel, master);
+                        groupData = m_DConDmx.BuildGroup(DmxGroupTyp.Switch, startChannel, master);
                         break;
                     case 3:
-                        groupData = m_DConDmx.BuildGroup(DmxGroupTyp.value, startChannel, master);
+                        groupData = m_DConDmx.BuildGroup(DmxGroupTyp.Value, startChannel, master);
                         break;
                     case 4:
                         m_DConDmx.InitLimits(4);
@@ -196,13 +197,13 @@ namespace WelraTia.Ett.Logic.Presenter
         {
             foreach (DmxGroupTyp typ in Enum.GetValues(typeof(DmxGroupTyp)))
             {
-                if (!(m_MainLogic.DmxGwMode == DmxGatewayMode.dmx_gateway_4 && typ == DmxGroupTyp.RGBW)) //Dmxgate 4
+                if (!(m_MainLogic.DmxGwMode == DmxGatewayMode.Slave && typ == DmxGroupTyp.RGBW)) //Dmxgate 4
                 {
                     m_Typ.Add(m_Texte.Value(typ.ToString()));
                 }
             }
             // Dmxgate 4 Limits, user can add limits only one time
-            if (m_MainLogic.DmxGwMode == DmxGatewayMode.dmx_gateway_4 && m_DCon.GetDataRoot().LimitListe.Count == 0)
+            if (m_MainLogic.DmxGwMode == DmxGatewayMode.Slave && m_DCon.GetDataRoot().LimitListe.Count == 0)
             {
                 m_Typ.Add(m_Texte.Value(NotifyHelper.Translate("FOUR_LIMITS")));
             }

@@ -307,24 +307,24 @@ namespace WelraTia.Ett.Logic.Presenter
             {
                 case SimpleDpt.Schalter:
                     {
-                        return Dpt.DPT_001_Switch;
+                        return Dpt.Schalter;
                     }
                 case SimpleDpt.Dimmer:
                     {
-                        return Dpt.DPT_003_ControlDimming;
+                        return Dpt.Dimmer;
                     }
                 case SimpleDpt.Wert:
                     {
-                        return Dpt.DPT_005_ValueAlsByte;
+                        return Dpt.Wert;
                     }
                 case SimpleDpt.None:
                     {
-                        return Dpt.DPT_000_Dontknow;
+                        return Dpt.None;
                     }
 
             }
             // Reached only for SimpleDpt values that have no case above.
-            return Dpt.DPT_000_Dontknow;
+            return Dpt.None;
         }
 
         /// <summary>
@@ -377,22 +377,22 @@ namespace WelraTia.Ett.Logic.Presenter
             int value = 0;
             switch (simpe)
             {
-                case Dpt.DPT_001_Switch:
+                case Dpt.Schalter:
                     {
                         value = 0;
                         break;
                     }
-                case Dpt.DPT_003_ControlDimming:
+                case Dpt.Dimmer:
                     {
                         value = 1;
                         break;
                     }
-                case Dpt.DPT_005_ValueAlsByte:
+                case Dpt.Wert:
                     {
                         value = 2;
                         break;
                     }
-                case Dpt.DPT_000_Dontknow:
+                case Dpt.None:
                     {
                         value = 3;
                         break;

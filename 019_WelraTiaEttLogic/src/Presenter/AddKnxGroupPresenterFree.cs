@@ -1,3 +1,4 @@
+using WelraTia.Ett.Common;
 using WelraTia.Ett.Data;
 using WelraTia.Ett.Data.Knx;
 using WelraTia.Ett.Logic.GuiInterfaces;
@@ -316,28 +317,28 @@ namespace WelraTia.Ett.Logic.Presenter
         /// </summary>
         private Dpt SimpleDptToDpt(SimpleDpt simpe)
         {
-            Dpt result = Dpt.DPT0;
+            Dpt result = Dpt.None;
 
             switch (simpe)
             {
                 case SimpleDpt.Schalter:
                     {
-                        result = Dpt.DPT1;
+                        result = Dpt.Schalter;
                         break;
                     }
                 case SimpleDpt.Dimmer:
                     {
-                        result = Dpt.DPT4;
+                        result = Dpt.Dimmer;
                         break;
                     }
                 case SimpleDpt.Wert:
                     {
-                        result = Dpt.DPT8;
+                        result = Dpt.Wert;
                         break;
                     }
                 case SimpleDpt.None:
                     {
-                        result = Dpt.DPT0;
+                        result = Dpt.None;
                         break;
                     }
                 default:
@@ -393,22 +394,22 @@ namespace WelraTia.Ett.Logic.Presenter
 
             switch (simpe)
             {
-                case Dpt.DPT1:
+                case Dpt.Schalter:
                     {
                         result = 0;
                         break;
                     }
-                case Dpt.DPT4:
+                case Dpt.Dimmer:
                     {
                         result = 1;
                         break;
                     }
-                case Dpt.DPT8:
+                case Dpt.Wert:
                     {
                         result = 2;
                         break;
                     }
-                case Dpt.DPT0:
+                case Dpt.None:
                     {
                         result = 3;
                         break;

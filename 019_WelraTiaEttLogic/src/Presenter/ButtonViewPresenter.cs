@@ -10,7 +10,6 @@ using ZALNOVIO.ALBEZO.Core.Events;
 using ZALNOVIO.ALBEZO.Core.Logging;
 using ZALNOVIO.ALBEZO.Core.Helper;
 using ZALNOVIO.ALBEZO.Language;
-using ZALNOVIO.ALBEZO.Language.WinForms;
 using ZALNOVIO.ALBEZO.Profile;
 using ZALNOVIO.ALBEZO.Net.Communicators;
 using ZALNOVIO.ALBEZO.Gateway.Manager;
@@ -363,7 +362,7 @@ namespace WelraTia.Ett.Logic.Presenter
             // Firmware DownloadProject
             ETTGwFwDownloadParameter fwDlParam = new ETTGwFwDownloadParameter();
             fwDlParam.FilePath = _FilePath;
-            fwDlParam.ChecksumType = ETTGwChecksumType.ChecksumUnknown;
+            fwDlParam.ChecksumType = ETTGwChecksumType.ZALNOVIO;
             fwDlParam.Communicator = httpCommunicator;
             // This is the major version the firmware transfer is run against. The project download
             // sets the same value and should stay in line with it.
@@ -423,7 +422,7 @@ namespace WelraTia.Ett.Logic.Presenter
             ftpCommunicator.Password = "FTP_PASSWORD_PLACEHOLDER";
 
             DMXGw3ProjectDownloadParameter projectDlPara = new DMXGw3ProjectDownloadParameter();
-            projectDlPara.ChecksumType = ETTGwChecksumType.ChecksumUnknown;
+            projectDlPara.ChecksumType = ETTGwChecksumType.ZALNOVIO;
             projectDlPara.HttpCommunicator = httpCommunicator;
             projectDlPara.FtpCommunicator = ftpCommunicator;
             projectDlPara.MajorVersion = 10;

@@ -26,7 +26,7 @@ namespace WelraTia.Ett.Logic.Presenter
 
         public DecoupleSubGroupPresenter(IDecoupleSubGroup decoupleSubGroup)
         {
-            m_MainLogic = MainLogic.GetInstance;
+            m_MainLogic = (MainLogic)MainLogic.GetInstance;
             m_MainLogic.RegisterObject(this);
             m_DecoupleSubGroup = decoupleSubGroup;
             m_DataCon = DataConnector.GetInstance();

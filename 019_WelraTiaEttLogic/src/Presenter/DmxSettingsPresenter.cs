@@ -42,20 +42,20 @@ namespace WelraTia.Ett.Logic.Presenter
         /// </summary>
         private RampTimeBase TimeBaseAsEnum(int index)
         {
-            RampTimeBase _timeB = RampTimeBase.OneMilliSecond;
+            RampTimeBase _timeB = RampTimeBase.MilliSec;
             switch (index)
             {
                 case 0:
-                    _timeB = RampTimeBase.OneMilliSecond;
+                    _timeB = RampTimeBase.MilliSec;
                     break;
                 case 1:
-                    _timeB = RampTimeBase.HundretMilliSeconds;
+                    _timeB = RampTimeBase.Decisecond;
                     break;
                 case 2:
-                    _timeB = RampTimeBase.OneSecond;
+                    _timeB = RampTimeBase.Sec;
                     break;
                 case 3:
-                    _timeB = RampTimeBase.OneMinute;
+                    _timeB = RampTimeBase.Min;
                     break;
                 default:
                     break;
@@ -121,7 +121,7 @@ namespace WelraTia.Ett.Logic.Presenter
         private void TranslateCollection()
         {
             m_Texte = new ETTTranslatedTextCollection();
-            m_Texte = TranslationHelper.TranslateEnum(m_Texte, RampTimeBase.OneMilliSecond);
+            m_Texte = TranslationHelper.TranslateEnum(m_Texte, RampTimeBase.MilliSec);
 
             m_Texte = m_View.TranslateCollection(m_Texte);
         }

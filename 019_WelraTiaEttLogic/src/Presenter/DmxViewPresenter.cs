@@ -99,6 +99,16 @@ namespace WelraTia.Ett.Logic.Presenter
         }
 
         /// <summary>
+        /// A sub-group removed on the other side: its links to KNX objects, limits and mail
+        /// events are removed and the tree is shown again.
+        /// </summary>
+        internal void DeleteAllSubGrRefs(KnxAddressData deleteObj)
+        {
+            m_DataConnector.RemoveAllAssociatedAddresses(deleteObj);
+            DataFromModel();
+        }
+
+        /// <summary>
         /// Actions performed in the case an item in the context menu is selected
         /// </summary>
         public void ContextMenuAction()

@@ -52,11 +52,11 @@ namespace WelraTia.Ett.Logic.Presenter {
 			// Clac ms per tick.
 			int tickMs	= 1;	
 			// Any other time base, including MilliSecs, keeps 1 ms per tick.
-			if(rtb == RampTimeBase.HalfSecs) {								// 0.1 S
+			if(rtb == RampTimeBase.Decisecond) {								// 0.1 S
 				tickMs = 100;
-			} else if(rtb == RampTimeBase.Secs) {							// 1 S
+			} else if(rtb == RampTimeBase.Sec) {							// 1 S
 				tickMs = 1000;
-			} else if(rtb == RampTimeBase.Mins) {							// 60 S
+			} else if(rtb == RampTimeBase.Min) {							// 60 S
 				tickMs = 60000;
 			}
 			// The long cast keeps the product from overflowing int; ushort max with Mins would
@@ -77,9 +77,9 @@ namespace WelraTia.Ett.Logic.Presenter {
 		void TranslateCollection() {
 
 			m_Texte				= new ETTTranslatedTextCollection();
-			m_Texte				= TranslationHelper.TranslateEnum(m_Texte, DmxChannelType.NotUsed);
-			m_Texte				= TranslationHelper.TranslateEnum(m_Texte, DmxChDimBehavior.OffOnOffsVal);
-			m_Texte				= TranslationHelper.TranslateEnum(m_Texte, RampTimeBase.MilliSecs);
+			m_Texte				= TranslationHelper.TranslateEnum(m_Texte, DmxChannelType.Red);
+			m_Texte				= TranslationHelper.TranslateEnum(m_Texte, DmxChDimBehavior.jump);
+			m_Texte				= TranslationHelper.TranslateEnum(m_Texte, RampTimeBase.MilliSec);
 
 			m_Texte				= m_View.TranslateCollection(m_Texte);
 		}
@@ -143,18 +143,18 @@ namespace WelraTia.Ett.Logic.Presenter {
 			m_View.RampTimeBase = timeBase[(int)m_DCon.GetDataRoot().ProjData.RmpTBase];
 
 			// Handling if we are slave, there are no dim values.
-			if(m_MainLogic.DmxGwMode == DmxGatewayMode.SlaveMode) {
+			if(m_MainLogic.DmxGwMode == DmxGatewayMode.Slave) {
 				m_View.EnableSlaveObj(false);
 			}
 
 			// Checkboxes are only set to true here; types not present keep the view's default
 			// state.
 			foreach(KnxObjectData kodTmp in m_ChannelData.KnxObjectDataList) {
-				if (kodTmp.ObjectType == KnxObjectType.Dim) {
+				if (kodTmp.ObjectType == KnxObjectType.Dimmer) {
 					m_View.SetDimmerBool(true);
 				} else if (kodTmp.ObjectType == KnxObjectType.Switch) {
 					m_View.SetSwitchBool(true);
-				} else if (kodTmp.ObjectType == KnxObjectType.Status) {
+				} else if (kodTmp.ObjectType == KnxObjectType.State) {
 					m_View.SetStatusBool(true);
 				} else if (kodTmp.ObjectType == KnxObjectType.Value) {
 					m_View.SetValueBool(true);
@@ -199,11 +199,11 @@ namespace WelraTia.Ett.Logic.Presenter {
 			foreach (KnxObjectData kodTmp in m_ChannelData.KnxObjectDataList) {
 				if (kodTmp.ObjectType == KnxObjectType.Switch) {
 					swiKod = kodTmp;
-				} else if (kodTmp.ObjectType == KnxObjectType.Dim) {
+				} else if (kodTmp.ObjectType == KnxObjectType.Dimmer) {
 					dimKod = kodTmp;
 				} else if (kodTmp.ObjectType == KnxObjectType.Value) {
 					valKod = kodTmp;
-				} else if (kodTmp.ObjectType == KnxObjectType.Status) {
+				} else if (kodTmp.ObjectType == KnxObjectType.State) {
 					statKod = kodTmp;
 				}				
 			}
@@ -232,25 +232,25 @@ namespace WelraTia.Ett.Logic.Presenter {
 				// Each add overwrites executed, so only the last attempted add decides whether the
 				// dialog closes.
 				if(swiKod == null && m_View.GetSwitchBool()) {
-					executed = dataCDmx.AddObjectDataToChannel(Dpt.Switch, 0x01, KnxObjectType.Switch, m_ChannelData) != null;
+					executed = dataCDmx.AddObjectDataToChannel(Dpt.Schalter, 0x01, KnxObjectType.Switch, m_ChannelData) != null;
 				} else if(swiKod != null && !m_View.GetSwitchBool()) {
 					dataCDmx.RemoveKnxObjectFromChannel(m_ChannelData, swiKod);
 				}
 
 				if(dimKod == null && m_View.GetDimmerBool()) {
-					executed = dataCDmx.AddObjectDataToChannel(Dpt.Dimming, 0x04, KnxObjectType.Dim, m_ChannelData) != null;
+					executed = dataCDmx.AddObjectDataToChannel(Dpt.Dimmer, 0x04, KnxObjectType.Dimmer, m_ChannelData) != null;
 				} else if (dimKod != null && !m_View.GetDimmerBool()) {
 					dataCDmx.RemoveKnxObjectFromChannel(m_ChannelData, dimKod);
 				}
 
 				if(valKod == null && m_View.GetValueBool()) {
-					executed = dataCDmx.AddObjectDataToChannel(Dpt.Value, 0x08, KnxObjectType.Value, m_ChannelData) != null;
+					executed = dataCDmx.AddObjectDataToChannel(Dpt.Wert, 0x08, KnxObjectType.Value, m_ChannelData) != null;
 				} else if (valKod != null && !m_View.GetValueBool()) {
 					dataCDmx.RemoveKnxObjectFromChannel(m_ChannelData, valKod);
 				}
 
 				if(statKod == null && m_View.GetStatusBool()) {
-					executed = dataCDmx.AddObjectDataToChannel(Dpt.Value, 0x08, KnxObjectType.Status, m_ChannelData) != null;
+					executed = dataCDmx.AddObjectDataToChannel(Dpt.Wert, 0x08, KnxObjectType.State, m_ChannelData) != null;
 				} else if (statKod != null && !m_View.GetStatusBool()) {
 					dataCDmx.RemoveKnxObjectFromChannel(m_ChannelData, statKod);
 				}
@@ -266,13 +266,13 @@ namespace WelraTia.Ett.Logic.Presenter {
 		/// Unknown indices fall back to OffOnOffsVal.
 		/// </summary>
 		public static DmxChDimBehavior ChDimBehaveAsEnum(int index) {
-			DmxChDimBehavior dimBehave = DmxChDimBehavior.OffOnOffsVal;
+			DmxChDimBehavior dimBehave = DmxChDimBehavior.jump;
 			switch (index) {
 				case 0:
-					dimBehave = DmxChDimBehavior.OffOnOffsVal;
+					dimBehave = DmxChDimBehavior.jump;
 					break;
 				case 1:
-					dimBehave = DmxChDimBehavior.VALUE;
+					dimBehave = DmxChDimBehavior.dim;
 					break;
 			}
 
@@ -284,25 +284,25 @@ namespace WelraTia.Ett.Logic.Presenter {
 		/// become NotUsed.
 		/// </summary>
 		private DmxChannelType ChannelTypeAsEnum(int index) {
-			DmxChannelType chanType = DmxChannelType.NotUsed;
+			DmxChannelType chanType = DmxChannelType.Red;
 			switch (index) {
 				case 0:
-					chanType = DmxChannelType.NotUsed;
+					chanType = DmxChannelType.Red;
 					break;
 				case 1:
-					chanType = DmxChannelType.Color;
+					chanType = DmxChannelType.Green;
 					break;
 				case 2:
-					chanType = DmxChannelType.Dimming;
+					chanType = DmxChannelType.Blue;
 					break;
 				case 3:
-					chanType = DmxChannelType.Switch;
+					chanType = DmxChannelType.White;
 					break;
 				case 4:
-					chanType = DmxChannelType.Value;
+					chanType = DmxChannelType.Direct;
 					break;
 				case 5:
-					chanType = DmxChannelType.Scene;
+					chanType = DmxChannelType.Master;
 					break;
 			}
 
@@ -310,16 +310,16 @@ namespace WelraTia.Ett.Logic.Presenter {
 		}
 
 		private RampTimeBase TimeBaseAsEnum(int index) {
-			RampTimeBase rtb = RampTimeBase.MilliSecs;
+			RampTimeBase rtb = RampTimeBase.MilliSec;
 			switch (index) {
 				case 0:
-					rtb = RampTimeBase.MilliSecs;
+					rtb = RampTimeBase.MilliSec;
 					break;
 				case 1:
-					rtb = RampTimeBase.Secs;
+					rtb = RampTimeBase.Sec;
 					break;
 				case 2:
-					rtb = RampTimeBase.Mins;
+					rtb = RampTimeBase.Min;
 					break;
 			}
 

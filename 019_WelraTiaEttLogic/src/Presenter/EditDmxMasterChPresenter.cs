@@ -137,7 +137,7 @@ namespace WelraTia.Ett.Logic.Presenter
             CalculateRamp();
 
             // In gateway 4 mode the slave object options are disabled.
-            if (m_MainLogic.DmxGwMode == DmxGatewayMode.dmx_gateway_4)
+            if (m_MainLogic.DmxGwMode == DmxGatewayMode.Slave)
             {
                 m_View.EnableSlaveObj(false);
             }
@@ -146,7 +146,7 @@ namespace WelraTia.Ett.Logic.Presenter
             // keep the view's default state.
             foreach (KnxObjectData objectData in m_ChannelData.KnxObjectDataList)
             {
-                if (objectData.ObjectType == KnxObjectType.Dimmer_1Byte)
+                if (objectData.ObjectType == KnxObjectType.Dimmer)
                 {
                     m_View.SetDimmerBool(true);
                 }
@@ -154,7 +154,7 @@ namespace WelraTia.Ett.Logic.Presenter
                 {
                     m_View.SetSwitchBool(true);
                 }
-                else if (objectData.ObjectType == KnxObjectType.Status)
+                else if (objectData.ObjectType == KnxObjectType.State)
                 {
                     m_View.SetStatusBool(true);
                 }
@@ -199,7 +199,7 @@ namespace WelraTia.Ett.Logic.Presenter
                 {
                     switchObject = data;
                 }
-                else if (data.ObjectType == KnxObjectType.Dimmer_1Byte)
+                else if (data.ObjectType == KnxObjectType.Dimmer)
                 {
                     dimmerObject = data;
                 }
@@ -207,7 +207,7 @@ namespace WelraTia.Ett.Logic.Presenter
                 {
                     valueObject = data;
                 }
-                else if (data.ObjectType == KnxObjectType.Status)
+                else if (data.ObjectType == KnxObjectType.State)
                 {
                     statusObject = data;
                 }
@@ -242,7 +242,7 @@ namespace WelraTia.Ett.Logic.Presenter
             {
                 if (switchObject == null && m_View.GetSwitchBool() == true)
                 {
-                    dConDmx.AddObjectDataToChannel(Dpt.Switching, 1, KnxObjectType.Switch, m_ChannelData);
+                    dConDmx.AddObjectDataToChannel(Dpt.Schalter, 1, KnxObjectType.Switch, m_ChannelData);
                 }
                 else if (switchObject != null && m_View.GetSwitchBool() == false)
                 {
@@ -253,7 +253,7 @@ namespace WelraTia.Ett.Logic.Presenter
                 {
                     // 4-bit dimming object with length 4; value and status objects below both use
                     // percent value with length 8.
-                    dConDmx.AddObjectDataToChannel(Dpt._4BitDimming, 4, KnxObjectType.Dimmer_1Byte, m_ChannelData);
+                    dConDmx.AddObjectDataToChannel(Dpt.Dimmer, 4, KnxObjectType.Dimmer, m_ChannelData);
                 }
                 else if (dimmerObject != null && m_View.GetDimmerBool() == false)
                 {
@@ -262,7 +262,7 @@ namespace WelraTia.Ett.Logic.Presenter
 
                 if (valueObject == null && m_View.GetValueBool() == true)
                 {
-                    dConDmx.AddObjectDataToChannel(Dpt.PercentValue, 8, KnxObjectType.Value, m_ChannelData);
+                    dConDmx.AddObjectDataToChannel(Dpt.Wert, 8, KnxObjectType.Value, m_ChannelData);
                 }
                 else if (valueObject != null && m_View.GetValueBool() == false)
                 {
@@ -271,7 +271,7 @@ namespace WelraTia.Ett.Logic.Presenter
 
                 if (statusObject == null && m_View.GetStatusBool() == true)
                 {
-                    dConDmx.AddObjectDataToChannel(Dpt.PercentValue, 8, KnxObjectType.Status, m_ChannelData);
+                    dConDmx.AddObjectDataToChannel(Dpt.Wert, 8, KnxObjectType.State, m_ChannelData);
                 }
                 else if (statusObject != null && m_View.GetStatusBool() == false)
                 {

@@ -227,21 +227,21 @@ namespace WelraTia.Ett.Logic.Presenter
             // DPT_NOT_KNOWN.
             Dpt tmp = 0;
 
-            if (dptString.Equals(Dpt.Sixteen.ToString()))
+            if (dptString.Equals(Dpt.Wert.ToString()))
             {
-                tmp = Dpt.Sixteen;
+                tmp = Dpt.Wert;
             }
-            else if (dptString.Equals(Dpt.One.ToString()))
+            else if (dptString.Equals(Dpt.Schalter.ToString()))
             {
-                tmp = Dpt.One;
+                tmp = Dpt.Schalter;
             }
             else if (dptString.Equals(Dpt.None.ToString()))
             {
                 tmp = Dpt.None;
             }
-            else if (dptString.Equals(Dpt.Sixtyfour.ToString()))
+            else if (dptString.Equals(Dpt.Dimmer.ToString()))
             {
-                tmp = Dpt.Sixtyfour;
+                tmp = Dpt.Dimmer;
             }
             else
             {
@@ -289,18 +289,18 @@ namespace WelraTia.Ett.Logic.Presenter
         {
             Dpt tmp = 0;
 
-            // Schalter maps to Dpt.One, Dimmer to Sixtyfour, and Wert to Sixteen. DptToIndex below
+            // Schalter maps to Dpt.Schalter, Dimmer to Sixtyfour, and Wert to Sixteen. DptToIndex below
             // reverses this mapping onto the same combobox positions.
             switch (simpe)
             {
                 case SimpleDpt.Schalter:
-                    tmp = Dpt.One;
+                    tmp = Dpt.Schalter;
                     break;
                 case SimpleDpt.Dimmer:
-                    tmp = Dpt.Sixtyfour;
+                    tmp = Dpt.Dimmer;
                     break;
                 case SimpleDpt.Wert:
-                    tmp = Dpt.Sixteen;
+                    tmp = Dpt.Wert;
                     break;
                 case SimpleDpt.None:
                     tmp = Dpt.None; 
@@ -351,13 +351,13 @@ namespace WelraTia.Ett.Logic.Presenter
             // Any Dpt not listed falls back to index 0, which is Schalter in the combobox.
             switch (simpe)
             {
-                case Dpt.One:
+                case Dpt.Schalter:
                     tmp = 0;
                     break;
-                case Dpt.Sixtyfour:
+                case Dpt.Dimmer:
                     tmp = 1;
                     break;
-                case Dpt.Sixteen:
+                case Dpt.Wert:
                     tmp = 2;
                     break;
                 case Dpt.None:

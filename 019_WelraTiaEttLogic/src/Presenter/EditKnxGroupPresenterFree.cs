@@ -1,5 +1,6 @@
 #region using
 
+using WelraTia.Ett.Common;
 using WelraTia.Ett.Data;
 using WelraTia.Ett.Data.Dmx;
 using WelraTia.Ett.Data.General;
@@ -136,7 +137,7 @@ namespace WelraTia.Ett.Logic.Presenter
             ushort startAdress = m_View.GetActualStartAdress();
             ushort size = m_View.GetActualSize();
             // The combo index goes through SimpleDpt into Dpt, so index 3 or any unknown index
-            // ends up as Dpt.Text.
+            // ends up as Dpt.None.
             Dpt simpleDpt = SimpleDptToDpt(SimpleTypeAsEnum(m_View.GetDmxSelectedDpt()));
             string name = m_View.GetActualName();
             bool executed = false;
@@ -237,23 +238,23 @@ namespace WelraTia.Ett.Logic.Presenter
         }
 
         /// <summary>
-        /// Unknown strings throw GeneralLogicException; the Dpt.Text start value is only a
+        /// Unknown strings throw GeneralLogicException; the Dpt.None start value is only a
         /// placeholder.
         /// </summary>
         private Dpt StringToDpt(string dptString)
         {
-            Dpt dpt = Dpt.Text;
+            Dpt dpt = Dpt.None;
             if (dptString.Equals(Dpt.Dimmer.ToString()))
             {
                 dpt = Dpt.Dimmer;
             }
-            else if (dptString.Equals(Dpt.Schalten.ToString()))
+            else if (dptString.Equals(Dpt.Schalter.ToString()))
             {
-                dpt = Dpt.Schalten;
+                dpt = Dpt.Schalter;
             }
-            else if (dptString.Equals(Dpt.Text.ToString()))
+            else if (dptString.Equals(Dpt.None.ToString()))
             {
-                dpt = Dpt.Text;
+                dpt = Dpt.None;
             }
             else if (dptString.Equals(Dpt.Wert.ToString()))
             {
@@ -295,11 +296,11 @@ namespace WelraTia.Ett.Logic.Presenter
 
         private Dpt SimpleDptToDpt(SimpleDpt simpe)
         {
-            Dpt dpt = Dpt.Text;
+            Dpt dpt = Dpt.None;
             switch (simpe)
             {
                 case SimpleDpt.Schalter:
-                    dpt = Dpt.Schalten;
+                    dpt = Dpt.Schalter;
                     break;
                 case SimpleDpt.Dimmer:
                     dpt = Dpt.Dimmer;
@@ -308,7 +309,7 @@ namespace WelraTia.Ett.Logic.Presenter
                     dpt = Dpt.Wert;
                     break;
                 case SimpleDpt.None:
-                    dpt = Dpt.Text;
+                    dpt = Dpt.None;
                     break;
             }
 
@@ -348,7 +349,7 @@ namespace WelraTia.Ett.Logic.Presenter
 
             switch (simpe)
             {
-                case Dpt.Schalten:
+                case Dpt.Schalter:
                     index = 0;
                     break;
                 case Dpt.Dimmer:
@@ -357,7 +358,7 @@ namespace WelraTia.Ett.Logic.Presenter
                 case Dpt.Wert:
                     index = 2;
                     break;
-                case Dpt.Text:
+                case Dpt.None:
                     index = 3;
                     break;
             }

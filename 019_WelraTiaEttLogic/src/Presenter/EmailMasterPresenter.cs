@@ -167,37 +167,37 @@ namespace WelraTia.Ett.Logic.Presenter
         public void EraseGroupAddress(int textBoxNumber)
         {
             m_KnxAddresses[textBoxNumber - 1] = new KnxAddressData();
-            string allowText = this.CreateAllowText(Dpt.SBYTE);
+            string allowText = this.CreateAllowText(Dpt.Wert);
 
             switch (textBoxNumber)
             {
                 case 1:
                     {
-                        m_View.NumericUpDown1Max = this.CalculateMax(Dpt.SBYTE);
+                        m_View.NumericUpDown1Max = this.CalculateMax(Dpt.Wert);
                         m_View.Value1AllowedText = allowText;
                         break;
                     }
                 case 2:
                     {
-                        m_View.NumericUpDown2Max = this.CalculateMax(Dpt.SBYTE);
+                        m_View.NumericUpDown2Max = this.CalculateMax(Dpt.Wert);
                         m_View.Value2AllowedText = allowText;
                         break;
                     }
                 case 3:
                     {
-                        m_View.NumericUpDown3Max = this.CalculateMax(Dpt.SBYTE);
+                        m_View.NumericUpDown3Max = this.CalculateMax(Dpt.Wert);
                         m_View.Value3AllowedText = allowText;
                         break;
                     }
                 case 4:
                     {
-                        m_View.NumericUpDown4Max = this.CalculateMax(Dpt.SBYTE);
+                        m_View.NumericUpDown4Max = this.CalculateMax(Dpt.Wert);
                         m_View.Value4AllowedText = allowText;
                         break;
                     }
                 case 5:
                     {
-                        m_View.NumericUpDown5Max = this.CalculateMax(Dpt.SBYTE);
+                        m_View.NumericUpDown5Max = this.CalculateMax(Dpt.Wert);
                         m_View.Value5AllowedText = allowText;
                         break;
                     }
@@ -310,21 +310,18 @@ namespace WelraTia.Ett.Logic.Presenter
 
             switch (dpt)
             {
-                case Dpt.NIBBLE:
+                case Dpt.Dimmer:
                     returnValue = 15;
                     break;
-                case Dpt.BOOL:
+                case Dpt.Schalter:
                     returnValue = 1;
                     break;
-                case Dpt.UBYTE:
+                case Dpt.Wert:
                     returnValue = 255;
                     break;
-                case Dpt.SBYTE:
-                    returnValue = 255;
+                case Dpt.sTrTyp2Byte:
                     break;
-                case Dpt.FLOAT:
-                    break;
-                case Dpt.STRING:
+                case Dpt.sTrTyp14Byte:
                     break;
                 default:
                     break;
@@ -342,21 +339,18 @@ namespace WelraTia.Ett.Logic.Presenter
 
             switch (dpt)
             {
-                case Dpt.NIBBLE:
+                case Dpt.Dimmer:
                     allowText = "0..15";
                     break;
-                case Dpt.BOOL:
+                case Dpt.Schalter:
                     allowText = "0..1";
                     break;
-                case Dpt.UBYTE:
+                case Dpt.Wert:
                     allowText = "0..255";
                     break;
-                case Dpt.SBYTE:
-                    allowText = "0..255";
+                case Dpt.sTrTyp2Byte:
                     break;
-                case Dpt.FLOAT:
-                    break;
-                case Dpt.STRING:
+                case Dpt.sTrTyp14Byte:
 
                 default:
                     break;

@@ -77,7 +77,7 @@ namespace WelraTia.Ett.Logic.Presenter
         /// </summary>
         public void PrepareSaveFileDialog()
         {
-            if (m_IEMode == ImportExportMode.CSV)
+            if (m_IEMode == ImportExportMode.Ets3)
             {
                 m_View.FileFilter = "CSV (*.csv)|*.csv";
             }
@@ -91,7 +91,7 @@ namespace WelraTia.Ett.Logic.Presenter
         {
             string filePath = m_View.FilePathTextBox;
 
-            if (m_IEMode == ImportExportMode.CSV)
+            if (m_IEMode == ImportExportMode.Ets3)
             {
                 this.ExportCsvFile(filePath);
             }
@@ -131,7 +131,7 @@ namespace WelraTia.Ett.Logic.Presenter
         public void HelpfileFromProfile()
         {
 
-            if (m_IEMode == ImportExportMode.CSV)
+            if (m_IEMode == ImportExportMode.Ets3)
             {
                 this.HelpfileFromProfile("ETS3_EXPORT");
             }
@@ -191,7 +191,7 @@ namespace WelraTia.Ett.Logic.Presenter
                 line.Main = this.ReplEmtyString(range.Value.Name);
                 line.Middle = BLANC;
                 line.Sub = BLANC;
-                line.Address = this.ReplEmtyString(AddressCalc.AdressMainAsStringTrippleNoBrack((int)range.Key));
+                line.Address = this.ReplEmtyString(AddressCalc.AdressMainAsStringTrippleNoBrack(range.Key));
                 writeList.Add(line);
 
                 foreach (KeyValuePair<ushort, KnxRangeData> range2 in range.Value.Childelements)
@@ -201,7 +201,7 @@ namespace WelraTia.Ett.Logic.Presenter
                     line2.Main = BLANC;
                     line2.Middle = this.ReplEmtyString(range2.Value.Name);
                     line2.Sub = BLANC;
-                    line2.Address = this.ReplEmtyString(AddressCalc.AdressMidAsStringTrippleNoBrack((int)range2.Key));
+                    line2.Address = this.ReplEmtyString(AddressCalc.AdressMidAsStringTrippleNoBrack(range2.Key));
                     writeList.Add(line2);
 
                     foreach (KeyValuePair<ushort, KnxAddressData> adress in m_DCon.GetAdressListFromRange(range2.Value, false))
@@ -211,7 +211,7 @@ namespace WelraTia.Ett.Logic.Presenter
                         line3.Main = BLANC;
                         line3.Middle = BLANC;
                         line3.Sub = this.ReplEmtyString(adress.Value.Name);
-                        line3.Address = this.ReplEmtyString(AddressCalc.AdressAsStringTrippleNoBrack((int)adress.Key));
+                        line3.Address = this.ReplEmtyString(AddressCalc.AdressAsStringTrippleNoBrack(adress.Key));
                         writeList.Add(line3);
                     }
                 }
@@ -427,10 +427,10 @@ namespace WelraTia.Ett.Logic.Presenter
                 switch (m_MainLogic.GrpAddrMode)
                 {
                     case GroupAddressMode.TrippleLayer:
-                        addrAttr.Value = AddressCalc.AdressAsStringTrippleNoBrack((int)curAdress.Key);
+                        addrAttr.Value = AddressCalc.AdressAsStringTrippleNoBrack(curAdress.Key);
                         break;
                     case GroupAddressMode.DoubleLayer:
-                        addrAttr.Value = AddressCalc.AdressAsStringDoubleNoBrack((int)curAdress.Key);
+                        addrAttr.Value = AddressCalc.AdressAsStringDoubleNoBrack(curAdress.Key);
                         break;
                     case GroupAddressMode.FreeLayer:
                         addrAttr.Value = curAdress.Key.ToString();

@@ -124,7 +124,7 @@ namespace WelraTia.Ett.Logic.Presenter
         /// </summary>
         internal void Init(ImportExportMode importExportMode)
         {
-            if (importExportMode == ImportExportMode.CSV)
+            if (importExportMode == ImportExportMode.Ets3)
             {
                 this.EnableCsvMode();
                 this.m_View.CheckHeadline(true);
@@ -330,7 +330,7 @@ namespace WelraTia.Ett.Logic.Presenter
             // Depth of the deepest leaf below the root. For root > range > range > leaf the result
             // is 3, which selects free layout.
             int maxNesting = this.AnalyseDepth(root, 0);
-            GroupAddressMode result = GroupAddressMode.None;
+            GroupAddressMode result = GroupAddressMode.FreeLayer;
             if (maxNesting <= 2)
             {
                 if (AnalyseGroupSize(root))
@@ -418,7 +418,7 @@ namespace WelraTia.Ett.Logic.Presenter
         private GroupAddressMode DetectImportTypeByAddress(XmlNode addrNode)
         {
             string[] addrParts = addrNode.Attributes[1].Value.Split(SLASH);
-            GroupAddressMode result = GroupAddressMode.None;
+            GroupAddressMode result = GroupAddressMode.FreeLayer;
 
             if (addrParts.Length == 3)
             {
@@ -553,7 +553,7 @@ namespace WelraTia.Ett.Logic.Presenter
                 {
                     addressStart = 0;
                 }
-                KnxMainGroup newMainGroup = this.m_DCon.AddMainGroup(addressStart, name);
+                KnxRangeData newMainGroup = this.m_DCon.AddMainGroup(addressStart, name);
                 if (newMainGroup != null)
                 {
                     this.m_MainGroupCount++;
@@ -574,7 +574,7 @@ namespace WelraTia.Ett.Logic.Presenter
                 {
                     addressStart = 0;
                 }
-                KnxMainGroup newMainGroup = this.m_DCon.AddMainGroup(addressStart, dataSet.Main);
+                KnxRangeData newMainGroup = this.m_DCon.AddMainGroup(addressStart, dataSet.Main);
                 if (newMainGroup != null)
                 {
                     this.m_MainGroupCount++;
@@ -601,7 +601,7 @@ namespace WelraTia.Ett.Logic.Presenter
                 {
                     midAddress = 0;
                 }
-                KnxMidGroup addedMidGroup = this.m_DCon.AddMidGroup(midAddress, dataSet.Middle);
+                KnxRangeData addedMidGroup = this.m_DCon.AddMidGroup(midAddress, dataSet.Middle);
                 if (addedMidGroup != null)
                 {
                     this.m_MidGroupCount++;
@@ -620,7 +620,7 @@ namespace WelraTia.Ett.Logic.Presenter
                 this.m_SubGroupInc++;
                 string[] tmp = dataSet.Address.Split(SLASH);
                 ushort fullAddress = AddressCalc.FullAddress(ushort.Parse(tmp[0]), ushort.Parse(tmp[1]), ushort.Parse(tmp[2]));
-                KnxAddress addedSub = this.m_DCon.AddAddress(fullAddress, Dpt.AL_DPT_UNDEFINED, dataSet.Sub);
+                KnxAddressData addedSub = this.m_DCon.AddAddress(fullAddress, Dpt.None, dataSet.Sub);
                 if (addedSub != null)
                 {
                     this.m_SubGroupCount++;
@@ -652,7 +652,7 @@ namespace WelraTia.Ett.Logic.Presenter
                     {
                         addressStart = 0;
                     }
-                    KnxMidGroup newMidGroup = this.m_DCon.AddMidGroup(addressStart, name);
+                    KnxRangeData newMidGroup = this.m_DCon.AddMidGroup(addressStart, name);
                     if (newMidGroup != null)
                     {
                         this.m_MidGroupCount++;
@@ -721,7 +721,7 @@ namespace WelraTia.Ett.Logic.Presenter
         /// </summary>
         private void ProcessAddrss(ushort fullAddress, string name)
         {
-            KnxAddress addedSub = this.m_DCon.AddAddress(fullAddress, Dpt.AL_DPT_UNDEFINED, name);
+            KnxAddressData addedSub = this.m_DCon.AddAddress(fullAddress, Dpt.None, name);
             if (addedSub != null)
             {
                 this.m_SubGroupCount++;

@@ -473,10 +473,10 @@ namespace WelraTia.Ett.Logic.Presenter
         {
             switch (dpt)
             {
-                case Dpt.Dpt4BitUnsigned: { return ("4 bit"); }
-                case Dpt.Dpt1BitBool: { return ("1 bit"); }
-                case Dpt.Dpt8BitSigned: { return ("1 Byte"); }
-                case Dpt.DptUnknown: { return (""); }
+                case Dpt.Dimmer: { return ("4 bit"); }
+                case Dpt.Schalter: { return ("1 bit"); }
+                case Dpt.Wert: { return ("1 Byte"); }
+                case Dpt.None: { return (""); }
             }
 
             return ("Unknown Type");
@@ -726,10 +726,10 @@ namespace WelraTia.Ett.Logic.Presenter
         {
             switch (dpt)
             {
-                case Dpt.Dpt1BitBool:
-                case Dpt.Dpt4BitUnsigned:
-                case Dpt.Dpt8BitSigned:
-                case Dpt.DptUnknown:
+                case Dpt.Schalter:
+                case Dpt.Dimmer:
+                case Dpt.Wert:
+                case Dpt.None:
                     return (true);
 
                 default:
@@ -762,24 +762,24 @@ namespace WelraTia.Ett.Logic.Presenter
         /// <returns></returns>
         private Dpt FillDpt(string type)
         {
-            Dpt dpt = Dpt.DptUnknown;
-            if (type == "1 bit") { dpt = Dpt.Dpt1BitBool; }
-            else if (type == "4 bit") { dpt = Dpt.Dpt4BitUnsigned; }
-            else if (type == "1 Byte") { dpt = Dpt.Dpt8BitSigned; }
-            else if (type == "2 bit") { dpt = Dpt.Dpt2Bit; }
-            else if (type == "3 bit") { dpt = Dpt.Dpt3BitUnsigned; }
-            else if (type == "5 bit") { dpt = Dpt.Dpt5BitUnsigned; }
-            else if (type == "6 bit") { dpt = Dpt.Dpt6BitUnsigned; }
-            else if (type == "7 bit") { dpt = Dpt.Dpt7BitUnsigned; }
-            else if (type == "2 Byte") { dpt = Dpt.Dpt16BitUnsigned; }
-            else if (type == "3 Byte") { dpt = Dpt.Dpt24BitUnsigned; }
-            else if (type == "4 Byte") { dpt = Dpt.Dpt32BitUnsigned; }
-            else if (type == "6 Byte") { dpt = Dpt.Dpt6Byte; }
-            else if (type == "8 Byte") { dpt = Dpt.Dpt8Byte; }
-            else if (type == "10 Byte") { dpt = Dpt.Dpt10Byte; }
-            else if (type == "14 Byte") { dpt = Dpt.Dpt14Byte; }
-            else if (type == "VARDATA") { dpt = Dpt.DptVariableDataLengt; }
-            else { dpt = Dpt.DptUnknown; }
+            Dpt dpt = Dpt.None;
+            if (type == "1 bit") { dpt = Dpt.Schalter; }
+            else if (type == "4 bit") { dpt = Dpt.Dimmer; }
+            else if (type == "1 Byte") { dpt = Dpt.Wert; }
+            else if (type == "2 bit") { dpt = Dpt.sTrTyp2Bit; }
+            else if (type == "3 bit") { dpt = Dpt.sTrTyp3Bit; }
+            else if (type == "5 bit") { dpt = Dpt.sTrTyp5Bit; }
+            else if (type == "6 bit") { dpt = Dpt.sTrTyp6Bit; }
+            else if (type == "7 bit") { dpt = Dpt.sTrTyp7Bit; }
+            else if (type == "2 Byte") { dpt = Dpt.sTrTyp2Byte; }
+            else if (type == "3 Byte") { dpt = Dpt.sTrTyp3Byte; }
+            else if (type == "4 Byte") { dpt = Dpt.sTrTyp4Byte; }
+            else if (type == "6 Byte") { dpt = Dpt.sTrTyp6Byte; }
+            else if (type == "8 Byte") { dpt = Dpt.sTrTyp8Byte; }
+            else if (type == "10 Byte") { dpt = Dpt.sTrTyp10Byte; }
+            else if (type == "14 Byte") { dpt = Dpt.sTrTyp14Byte; }
+            else if (type == "VARDATA") { dpt = Dpt.sTrTypVARDATA; }
+            else { dpt = Dpt.None; }
 
             return (dpt);
         }

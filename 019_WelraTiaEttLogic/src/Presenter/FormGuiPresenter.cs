@@ -105,7 +105,7 @@ namespace WelraTia.Ett.Logic.Presenter
                 {
                     // On failure the standalone default project is loaded, so the application
                     // never stays without a project.
-                    m_MainLogic.LoadProject( DmxGatewayMode.Standalone );
+                    m_MainLogic.LoadProject( DmxGatewayMode.Slave );
                     m_FormGui.ShowNotification( NotifyHelper.Translate( this.GetType().Namespace, "REGION_FORM_GUI_PRESENTER", "PROJECT_LOAD_FAIL" ) );
                 }
             }
@@ -122,7 +122,7 @@ namespace WelraTia.Ett.Logic.Presenter
                 }
                 else
                 {
-                    m_MainLogic.LoadProject( DmxGatewayMode.Standalone );
+                    m_MainLogic.LoadProject( DmxGatewayMode.Slave );
                 }
             }
             m_FormGui.BusyMouse( false );

@@ -444,7 +444,7 @@ namespace WelraTia.Ett.Logic.Presenter
             m_FtpComunicator.User = "ftp";
             m_FtpComunicator.Password = "<GATEWAY_FTP_PASSWORD>";
             m_Parameter = new DMXGw3ProjectDownloadParameter();
-            m_Parameter.ChecksumType = ETTGwChecksumType.CRC16;
+            m_Parameter.ChecksumType = ETTGwChecksumType.ZALNOVIO;
             m_Parameter.HttpCommunicator = m_HttpCommunicator;
             m_Parameter.FtpCommunicator = m_FtpComunicator;
             m_Parameter.MajorVersion = 10;

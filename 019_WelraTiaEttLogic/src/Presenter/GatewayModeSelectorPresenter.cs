@@ -61,7 +61,7 @@ namespace WelraTia.Ett.Logic.Presenter
             // checked, the switch goes to standalone.
             if (m_View.GetMasterMode())
             {
-                m_MainLogic.LoadProject( DmxGatewayMode.Standalone );
+                m_MainLogic.LoadProject( DmxGatewayMode.Slave );
             }
             else
             {

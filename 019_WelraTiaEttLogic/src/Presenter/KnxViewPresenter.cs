@@ -80,6 +80,16 @@ namespace WelraTia.Ett.Logic.Presenter
         }
 
         /// <summary>
+        /// A sub-group removed on the other side: its links to KNX objects, limits and mail
+        /// events are removed and the tree is shown again.
+        /// </summary>
+        internal void DeleteAllSubGrRefs(KnxAddressData deleteObj)
+        {
+            m_DataConnector.RemoveAllAssociatedAddresses(deleteObj);
+            DataFromModel();
+        }
+
+        /// <summary>
         /// Stores the selected item and notifies the observers
         /// </summary>
         public void AfterSelected()
@@ -193,7 +203,7 @@ namespace WelraTia.Ett.Logic.Presenter
 
             sourceKnxAdress = m_DataConnector.GetAdressDataFromAdress(sourceAddress);
             if (destinationDpt == Dpt.None)
-                destinationKnxAdress.Dpt = dragDrop.SourceNodeProperty.Dpt;
+                destinationKnxAdress.Dpt = (Dpt)dragDrop.SourceNodeProperty.Dpt;
 
             m_DataConnector.ChangeBoundedObjects(sourceKnxAdress, sourceAddress);
 
@@ -301,11 +311,11 @@ namespace WelraTia.Ett.Logic.Presenter
                 // A typed source can merge into an untyped target or a target of the same type.
                 // Different types only bring up a message. An untyped source is reported as a
                 // group that already exists.
-                if (dragDrop.SourceNodeProperty.Dpt != Dpt.None)
+                if (dragDrop.SourceNodeProperty.Dpt != SimpleDpt.None)
                 {
                     if (sourceEntity.Dpt != Dpt.None)
                     {
-                        if (sourceEntity.Dpt == dragDrop.SourceNodeProperty.Dpt)
+                        if (sourceEntity.Dpt == (Dpt)dragDrop.SourceNodeProperty.Dpt)
                         {
                             this.Integrieren(dragDrop, sourceEntity);
                         }

@@ -96,14 +96,14 @@ namespace WelraTia.Ett.Logic.Presenter
                 // creates a 1-bit object. Any other index removes the input object.
                 if (m_View.ExtLimitsSelected == 1)
                 {
-                    lio = m_DConDmx.BuildObjectData(Dpt.Type1ByteRelScaled, 8, KnxObjectType.Type2BC);
+                    lio = m_DConDmx.BuildObjectData(Dpt.Wert, 8, KnxObjectType.Value);
                     lio.FlagWrite = true;
                     lio.FlagTransmit = false;
                     m_Limits.LimitInputObj = lio;
                 }
                 else if (m_View.ExtLimitsSelected == 2)
                 {
-                    lio = m_DConDmx.BuildObjectData(Dpt.Type1Bit, 1, KnxObjectType.Type1BC);
+                    lio = m_DConDmx.BuildObjectData(Dpt.Schalter, 1, KnxObjectType.Switch);
                     lio.FlagWrite = true;
                     lio.FlagTransmit = false;
                     m_Limits.LimitInputObj = lio;

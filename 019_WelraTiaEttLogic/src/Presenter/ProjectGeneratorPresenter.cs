@@ -35,17 +35,17 @@ namespace WelraTia.Ett.Logic.Presenter
             int erg = m_View.GruppenTyp;
 
             // Any index other than 0, 1 or 2 keeps the default S1T1M.
-            DmxGroupTyp gruppenTyp = DmxGroupTyp.S1T1M;
+            DmxGroupTyp gruppenTyp = DmxGroupTyp.Switch;
             switch (erg)
             {
                 case 0:
-                    gruppenTyp = DmxGroupTyp.S1T1M;
+                    gruppenTyp = DmxGroupTyp.Switch;
                     break;
                 case 1:
-                    gruppenTyp = DmxGroupTyp.S1;
+                    gruppenTyp = DmxGroupTyp.RGB;
                     break;
                 case 2:
-                    gruppenTyp = DmxGroupTyp.T1;
+                    gruppenTyp = DmxGroupTyp.RGBW;
                     break;
             }
 
@@ -53,7 +53,7 @@ namespace WelraTia.Ett.Logic.Presenter
             {
                 // Each group starts at the first free group, which is asked for again after every
                 // add, so groups follow one another.
-                DmxGroupData dmxGroupData = m_DConDmx.BuildGroup(gruppenTyp, (ushort)(m_DConDmx.GetFirstFreeDmxGroup()), (MainLogic.GetInstance.DmxGwMode == DmxGatewayMode.Light));
+                DmxGroupData dmxGroupData = m_DConDmx.BuildGroup(gruppenTyp, (ushort)(m_DConDmx.GetFirstFreeDmxGroup()), (MainLogic.GetInstance.DmxGwMode == DmxGatewayMode.Master));
 
                 m_DConDmx.DmxRootAddGroup(dmxGroupData);
             }
