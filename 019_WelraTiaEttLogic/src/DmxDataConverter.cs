@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using WelraTia.Ett.Data;
 using WelraTia.Ett.Data.Knx;
-using ETTDataInterface;
-using ETTBase;
 using WelraTia.Ett.Data.Dmx;
 using ZALNOVIO.ALBEZO.Language;
 using WelraTia.Ett.Data.General;
@@ -111,7 +109,7 @@ namespace WelraTia.Ett.Logic
                         oneChannelData.Description);
                     channelNodeProperty.ParentNode = groupNodeProperty;
                     channelNodeProperty.DataObject = oneChannelData;
-                    channelNodeProperty.ChannelNodeTyp = oneChannelData.ChannelType;
+                    channelNodeProperty.ChannelNodeTyp = (ChannelNodeTyp)oneChannelData.ChannelType;
                     groupNodeProperty.ChildNodes.Add(channelNodeProperty);
                     AddObjDataList(oneChannelData, channelNodeProperty, gam);
                     // Must run after ParentNode is set, since SetOverlay walks up two parent
@@ -167,11 +165,11 @@ namespace WelraTia.Ett.Logic
                     {
                         // A DPT other than the two handled below leaves Name unset.
                         NodePropertyDmx guideObject = new NodePropertyDmx(DmxTyp.DmxObj);
-                        if (oneLimit.LimitInputObj.Dpt == Dpt.H1Bit)
+                        if (oneLimit.LimitInputObj.Dpt == Dpt.Wert)
                         {
                             guideObject.Name = string.Format("{0}", NotifyHelper.Translate("LIMITS_GUIDELINE_OBJECT"));
                         }
-                        else if (oneLimit.LimitInputObj.Dpt == Dpt.BoolTrueFalse)
+                        else if (oneLimit.LimitInputObj.Dpt == Dpt.Schalter)
                         {
                             guideObject.Name = string.Format("{0}", NotifyHelper.Translate("LIMITS_TEACH_IN_OBJ"));
                         }

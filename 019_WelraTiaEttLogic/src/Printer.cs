@@ -6,7 +6,6 @@ using System.IO;
 using ZALNOVIO.ALBEZO.Language;
 using WelraTia.Ett.Common;
 using WelraTia.Ett.Data;
-using WelraTia.Ett.Data.Communication;
 using WelraTia.Ett.Data.Dmx;
 using WelraTia.Ett.Data.General;
 using WelraTia.Ett.Data.Knx;
@@ -432,16 +431,16 @@ namespace WelraTia.Ett.Logic
 
             switch (m_DataConnector.GetDataRoot().ProjData.RmpTBase)
             {
-                case RampTimeBase.OneMilliSecond:
+                case RampTimeBase.MilliSec:
                     timeBase = 1;
                     break;
-                case RampTimeBase.HundretMilliSeconds:
+                case RampTimeBase.Decisecond:
                     timeBase = 100;
                     break;
-                case RampTimeBase.OneSecond:
+                case RampTimeBase.Sec:
                     timeBase = 1000;
                     break;
-                case RampTimeBase.OneMinute:
+                case RampTimeBase.Min:
                     timeBase = 60 * 1000;
                     break;
                 default:

@@ -10,7 +10,6 @@ using ZALNOVIO.ALBEZO.Core.Events;
 using ZALNOVIO.ALBEZO.Core.Logging;
 using ZALNOVIO.ALBEZO.Core.Helper;
 using ZALNOVIO.ALBEZO.Language;
-using ZALNOVIO.ALBEZO.Language.WinForms;
 using ZALNOVIO.ALBEZO.Profile;
 using ZALNOVIO.ALBEZO.Net.Communicators;
 using ZALNOVIO.ALBEZO.Gateway.Manager;
@@ -337,7 +336,7 @@ namespace WelraTia.Ett.Logic.Presenter
         {
             XPortData xp = m_DCon.GetXPortData();
 
-            ETTHttpCommunicator httpCommunicator = new ETTHttpCommunicator();
+            ALBEZOHttpCommunicator httpCommunicator = new ALBEZOHttpCommunicator();
             httpCommunicator.IPAddr = xp.IPAddr;
             // HTTP authentication is turned off, so the user and password set below are not used
             // by this communicator.
@@ -350,7 +349,7 @@ namespace WelraTia.Ett.Logic.Presenter
             httpCommunicator.MsgInfo += new EventHandler<EventString>(EventHandler_MsgInfo);
             httpCommunicator.MsgDebug += new EventHandler<EventString>(EventHandler_MsgDebug);
 
-            ETTFtpCommunicator ftpCommunicator = new ETTFtpCommunicator();
+            ALBEZOFtpCommunicator ftpCommunicator = new ALBEZOFtpCommunicator();
             ftpCommunicator.IPAddr = xp.IPAddr;
             ftpCommunicator.MsgException += new EventHandler<EventException>(EventHandler_MsgException);
             ftpCommunicator.MsgError += new EventHandler<EventString>(EventHandler_MsgError);
@@ -363,7 +362,7 @@ namespace WelraTia.Ett.Logic.Presenter
             // Firmware DownloadProject
             ETTGwFwDownloadParameter fwDlParam = new ETTGwFwDownloadParameter();
             fwDlParam.FilePath = _FilePath;
-            fwDlParam.ChecksumType = ETTGwChecksumType.ChecksumUnknown;
+            fwDlParam.ChecksumType = ETTGwChecksumType.ZALNOVIO;
             fwDlParam.Communicator = httpCommunicator;
             // This is the major version the firmware transfer is run against. The project download
             // sets the same value and should stay in line with it.
@@ -401,7 +400,7 @@ namespace WelraTia.Ett.Logic.Presenter
         {
             XPortData xp = m_DCon.GetXPortData();
 
-            ETTHttpCommunicator httpCommunicator = new ETTHttpCommunicator();
+            ALBEZOHttpCommunicator httpCommunicator = new ALBEZOHttpCommunicator();
             httpCommunicator.IPAddr = xp.IPAddr;
             httpCommunicator.UseAuthentication = false;
             httpCommunicator.User = "HTTP_USER_PLACEHOLDER";
@@ -412,7 +411,7 @@ namespace WelraTia.Ett.Logic.Presenter
             httpCommunicator.MsgInfo +=(EventHandler<EventString>) EventHandler_MsgInfo;
             httpCommunicator.MsgDebug += new EventHandler<EventString>(EventHandler_MsgDebug);
 
-            ETTFtpCommunicator ftpCommunicator = new ETTFtpCommunicator();
+            ALBEZOFtpCommunicator ftpCommunicator = new ALBEZOFtpCommunicator();
             ftpCommunicator.IPAddr = xp.IPAddr;
             ftpCommunicator.MsgException += new EventHandler<EventException>(EventHandler_MsgException);
             ftpCommunicator.MsgError += new EventHandler<EventString>(EventHandler_MsgError);
@@ -423,7 +422,7 @@ namespace WelraTia.Ett.Logic.Presenter
             ftpCommunicator.Password = "FTP_PASSWORD_PLACEHOLDER";
 
             DMXGw3ProjectDownloadParameter projectDlPara = new DMXGw3ProjectDownloadParameter();
-            projectDlPara.ChecksumType = ETTGwChecksumType.ChecksumUnknown;
+            projectDlPara.ChecksumType = ETTGwChecksumType.ZALNOVIO;
             projectDlPara.HttpCommunicator = httpCommunicator;
             projectDlPara.FtpCommunicator = ftpCommunicator;
             projectDlPara.MajorVersion = 10;

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using FileHelpers;
 using WelraTia.Ett.Common;
 using WelraTia.Ett.Data;
-using WelraTia.Ett.Data.Gateway;
 using WelraTia.Ett.Data.Knx;
 using WelraTia.Ett.Logic.GuiInterfaces;
 using ZALNOVIO.ALBEZO.Core.Logging;
@@ -78,7 +77,7 @@ namespace WelraTia.Ett.Logic.Presenter
         /// </summary>
         public void PrepareSaveFileDialog()
         {
-            if (m_IEMode == ImportExportMode.CSV)
+            if (m_IEMode == ImportExportMode.Ets3)
             {
                 m_View.FileFilter = "CSV (*.csv)|*.csv";
             }
@@ -92,7 +91,7 @@ namespace WelraTia.Ett.Logic.Presenter
         {
             string filePath = m_View.FilePathTextBox;
 
-            if (m_IEMode == ImportExportMode.CSV)
+            if (m_IEMode == ImportExportMode.Ets3)
             {
                 this.ExportCsvFile(filePath);
             }
@@ -132,7 +131,7 @@ namespace WelraTia.Ett.Logic.Presenter
         public void HelpfileFromProfile()
         {
 
-            if (m_IEMode == ImportExportMode.CSV)
+            if (m_IEMode == ImportExportMode.Ets3)
             {
                 this.HelpfileFromProfile("ETS3_EXPORT");
             }
@@ -163,7 +162,7 @@ namespace WelraTia.Ett.Logic.Presenter
             }
             catch (Exception ex)
             {
-                m_Log.WriteLine(ETTLogLevel.Warning, "Could not read Helpfile: " + ex.StackTrace);
+                m_Log.WriteLine(ETTLogLevel.Info, "Could not read Helpfile: " + ex.StackTrace);
                 m_View.ShowNotification(NotifyHelper.Translate("REGION_HELP_FILES", "REGION_HELP_FILES", "READ_FILE_FAIL"));
             }
         }
@@ -192,7 +191,7 @@ namespace WelraTia.Ett.Logic.Presenter
                 line.Main = this.ReplEmtyString(range.Value.Name);
                 line.Middle = BLANC;
                 line.Sub = BLANC;
-                line.Address = this.ReplEmtyString(AddressCalc.AdressMainAsStringTrippleNoBrack((int)range.Key));
+                line.Address = this.ReplEmtyString(AddressCalc.AdressMainAsStringTrippleNoBrack(range.Key));
                 writeList.Add(line);
 
                 foreach (KeyValuePair<ushort, KnxRangeData> range2 in range.Value.Childelements)
@@ -202,7 +201,7 @@ namespace WelraTia.Ett.Logic.Presenter
                     line2.Main = BLANC;
                     line2.Middle = this.ReplEmtyString(range2.Value.Name);
                     line2.Sub = BLANC;
-                    line2.Address = this.ReplEmtyString(AddressCalc.AdressMidAsStringTrippleNoBrack((int)range2.Key));
+                    line2.Address = this.ReplEmtyString(AddressCalc.AdressMidAsStringTrippleNoBrack(range2.Key));
                     writeList.Add(line2);
 
                     foreach (KeyValuePair<ushort, KnxAddressData> adress in m_DCon.GetAdressListFromRange(range2.Value, false))
@@ -212,7 +211,7 @@ namespace WelraTia.Ett.Logic.Presenter
                         line3.Main = BLANC;
                         line3.Middle = BLANC;
                         line3.Sub = this.ReplEmtyString(adress.Value.Name);
-                        line3.Address = this.ReplEmtyString(AddressCalc.AdressAsStringTrippleNoBrack((int)adress.Key));
+                        line3.Address = this.ReplEmtyString(AddressCalc.AdressAsStringTrippleNoBrack(adress.Key));
                         writeList.Add(line3);
                     }
                 }
@@ -428,10 +427,10 @@ namespace WelraTia.Ett.Logic.Presenter
                 switch (m_MainLogic.GrpAddrMode)
                 {
                     case GroupAddressMode.TrippleLayer:
-                        addrAttr.Value = AddressCalc.AdressAsStringTrippleNoBrack((int)curAdress.Key);
+                        addrAttr.Value = AddressCalc.AdressAsStringTrippleNoBrack(curAdress.Key);
                         break;
                     case GroupAddressMode.DoubleLayer:
-                        addrAttr.Value = AddressCalc.AdressAsStringDoubleNoBrack((int)curAdress.Key);
+                        addrAttr.Value = AddressCalc.AdressAsStringDoubleNoBrack(curAdress.Key);
                         break;
                     case GroupAddressMode.FreeLayer:
                         addrAttr.Value = curAdress.Key.ToString();
