@@ -1,6 +1,14 @@
+using System;
+using System.IO;
 using System.Net;
 using System.Threading;
+using WelraTia.Ett.Common;
+using WelraTia.Ett.Data;
+using WelraTia.Ett.Data.Knx;
 using WelraTia.Ett.EtsConnector;
+using WelraTia.Ett.Logic;
+using WelraTia.Ett.Logic.GuiInterfaces;
+using WelraTia.Ett.Logic.Presenter;
 using WelraTia.Ett.Net;
 using Xunit;
 using Zalnovio.Aldavex.ValbeVel;
@@ -9,48 +17,91 @@ namespace KnxDmxGateway.Tests
 {
     public class EtsPluginTests
     {
-        private class NoMerge : IMerger
+        // stands in for SyncWindow's merge dialog: takes the tool's SyncData, adds 1/2/4 and applies
+        class AddOneMerger : IMerger
         {
-            public void StartMergeProjectData(string data) { }
+            public ToolSynchronisation Sync;
+            public string BaseMeta;
+            public SyncData Received = new SyncData();
+            public void StartMergeProjectData(string data)
+            {
+                Received.ReadFromString(data);
+                SyncData merged = new SyncData();
+                merged.ReadFromString(data);
+                LKSubGroup sg = new LKSubGroup();
+                sg.GroupAddress.Name = "Flur";
+                sg.GroupAddress.Value = AddressCalc.FullAddress(1, 2, 4);
+                sg.Transport.Type = "1 bit";
+                merged.BN.Data.GroupAddressList.SubGroups.Add(sg);
+                Sync.ReturnMergedProjectData(merged.GetAsString(), BaseMeta);
+            }
             public UdpMessageAndIp CheckBaseMetaData(System.Collections.Generic.List<UdpMessageAndIp> l) { return null; }
         }
 
-        // Plug-in discovery over loopback: a listener answers like the desktop (InitCl -> InitSrv with
-        // base metadata, same GUID); a second reply with a foreign GUID must be dropped.
-        [Fact]
-        public void DiscoveryCollectsOnlyTheToolsReplyToOwnBroadcast()
+        static void WaitFor(Func<bool> done)
         {
-            const int toolPort = 43535, pluginPort = 43536;
-            var tool = new UdpServerImpl();
-            tool.StartServer(toolPort, (ip, port, bytes) =>
-            {
-                MessageGateUdp msg = MessageGateUdp.BuildIncomingMessage(bytes);
-                if (msg.Ack && msg.ComStatus == ComState.InitCl)
-                {
-                    msg.ComStatus = ComState.InitSrv;
-                    msg.Text = "<LkSyncBaseMetaData/>";
-                    new UdpClientImpl().Send(msg.GetMsgAsBytes(), ip, pluginPort);
-                    MessageGateUdp other = MessageGateUdp.PrepareOutgoingMsg(new byte[0]);
-                    other.ComStatus = ComState.InitSrv;
-                    new UdpClientImpl().Send(other.GetMsgAsBytes(), ip, pluginPort);
-                }
-                return null;
-            });
-            var sync = new ToolSynchronisation(new NoMerge(), pluginPort, toolPort, 43537, 43538);
+            for (int i = 0; i < 100 && !done(); i++) Thread.Sleep(50);
+        }
+
+        // Plug-in (018 ToolSynchronisation, driven as SyncWindow does) against the desktop's
+        // EtsSyncPresenter over loopback on the real ports: discovery, project data, merged data back.
+        [Fact]
+        public void PluginSynchronisesWithDesktopPresenter()
+        {
+            DataConnector dc = DataConnector.GetInstance();
+            dc.SetDataRoot(new DataRoot());
+            dc.GetDataRoot().EtsBaseData.Name = "Gate3";
+            dc.AddMainGroup(AddressCalc.MainGroupAsFullAdress(1), "Licht");
+            dc.AddMidGroup(AddressCalc.MidGroupAsFullAdress(1, 2), "EG");
+            dc.AddAddress(AddressCalc.FullAddress(1, 2, 3), Dpt.Schalter, "Kueche");
+            dc.BuildSurrRanges(AddressCalc.FullAddress(1, 2, 3));
+            // the main window's views as in the program; the DMX tree refresh decides
+            // MainLogic.Exportable (DmxDataConverter)
+            new InfoViewPresenter(NullView<IInfoView>.Create());
+            new ButtonViewPresenter(NullView<IButtonView>.Create());
+            new DmxViewPresenter(NullView<IDmxView>.Create());
+            MainLogic.GetInstance.RefreshDmxTree();
+            EtsSyncPresenter desktop = new EtsSyncPresenter(NullView<IEtsSync>.Create());
+            desktop.Initialize();
+
+            BMSyncData etsMeta = new BMSyncData();
+            etsMeta.BN.BaseMetaData.BaseData.UnaryDeviceID = Guid.NewGuid().ToString();
+            MemoryStream ms = new MemoryStream();
+            etsMeta.WriteToStream(ms);
+            AddOneMerger merger = new AddOneMerger { BaseMeta = StringUtil.MemorySteamToString(ms) };
+            merger.Sync = new ToolSynchronisation(merger, LkUiKonstanten.nUdpPort, LkUiKonstanten.nUdpRemotePort,
+                LkUiKonstanten.nTcpPort, LkUiKonstanten.nTcpRemotePort);
             try
             {
-                sync.StartTransaction(true, 0);
-                for (int i = 0; i < 40 && sync.GetBaseMetaData().Count == 0; i++) Thread.Sleep(50);
+                // LookForServers maps icmLocalHost to local = true: loopback unicast, no broadcast
+                merger.Sync.StartTransaction(true, 2000.0);
+                // a reply that does not echo the plug-in's GUID is dropped
+                MessageGateUdp foreign = MessageGateUdp.PrepareOutgoingMsg(new byte[0]);
+                new UdpClientImpl().Send(foreign.GetMsgAsBytes(), IPAddress.Loopback, LkUiKonstanten.nUdpPort);
+                WaitFor(() => merger.Sync.GetBaseMetaData().Count > 0);
                 Thread.Sleep(200);
-                UdpMessageAndIp reply = Assert.Single(sync.GetBaseMetaData());
-                Assert.Equal(IPAddress.Loopback, reply.SrcIPAddress);
-                Assert.Equal(ComState.InitSrv, reply.SrcMsg.ComStatus);
-                Assert.Equal("<LkSyncBaseMetaData/>", reply.SrcMsg.Text);
+                UdpServerListEntry server = new UdpServerListEntry(Assert.Single(merger.Sync.GetBaseMetaData()));
+                server.m_SyncBaseMetaData.ReadFromStream(new MemoryStream(server.arrReceiveData));
+                Assert.Equal(1, server.m_SyncBaseMetaData.BN.BaseMetaData.VersionMajor);
+                Assert.Equal("Gate3", server.m_SyncBaseMetaData.BN.BaseMetaData.MetaData.Device.Name);
+
+                merger.Sync.StartGetProjectData(server.IncomingMsg);
+                WaitFor(() => etsMeta.BN.BaseMetaData.BaseData.UnaryDeviceID == dc.GetDataRoot().EtsBaseData.UnaryDeviceID);
+
+                Assert.Equal(1, merger.Received.BN.Data.groupstyle);
+                LKSubGroup sent = Assert.Single(merger.Received.BN.Data.GroupAddressList.SubGroups);
+                Assert.Equal("Kueche", sent.GroupAddress.Name);
+                Assert.Equal(AddressCalc.FullAddress(1, 2, 3), sent.GroupAddress.Value);
+                Assert.Equal("Kueche", dc.GetAdressDataFromAdress(AddressCalc.FullAddress(1, 2, 3)).Name);
+                Assert.Equal("Flur", dc.GetAdressDataFromAdress(AddressCalc.FullAddress(1, 2, 4)).Name);
+                Assert.Equal("EG", dc.GetRangeDataMid3LayerByAdress(AddressCalc.MidGroupAsFullAdress(1, 2)).Name);
+                // the plug-in's confirmation carried its base data into the project
+                Assert.Equal(etsMeta.BN.BaseMetaData.BaseData.UnaryDeviceID, dc.GetDataRoot().EtsBaseData.UnaryDeviceID);
             }
             finally
             {
-                sync.CloseConnections();
-                tool.CloseConnection();
+                merger.Sync.CloseConnections();
+                desktop.CloseConnection();
             }
         }
     }

@@ -289,7 +289,7 @@ namespace WelraTia.Ett.Logic.Presenter
                         m_View.EnableCloseButton = false;
 
                         msgOut = UpdateProjectData(message);
-                        msgOut.ComStatus = ComState.SyncFailReconnect;
+                        msgOut.ComStatus = msgOut.Ack ? ComState.ConfirmSrv : ComState.SyncFailReconnect;
 
                         MainLogic.GetInstance.RefreshDmxTree();
                         MainLogic.GetInstance.RefreshKnxTree();
