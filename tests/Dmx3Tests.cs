@@ -50,10 +50,9 @@ namespace KnxDmxGateway.Tests
             }
         }
 
-        [Fact]
-        public void ProjectDownload_WritesTablesAtTheirAddresses_AndBuildsIndexHtml()
+        // One group, channels 1 and 2, one value object (on channel 1) bound to 1/0/1.
+        internal static void BuildProject()
         {
-            // One group, channels 1 and 2, one value object (on channel 1) bound to 1/0/1.
             DataConnector dcon = DataConnector.GetInstance();
             dcon.SetDataRoot(new DataRoot());
             DataConnectorDmx dmx = DataConnectorDmx.GetInstance();
@@ -65,6 +64,12 @@ namespace KnxDmxGateway.Tests
             KnxObjectData obj = grp.DmxChannelList[0].KnxObjectDataList[0];
             dcon.SetKnxObjRead(obj, true);
             dcon.KnxObjDataAddKnxAddressData(obj, dcon.AddAddress(0x0801, Dpt.Wert, "A"));
+        }
+
+        [Fact]
+        public void ProjectDownload_WritesTablesAtTheirAddresses_AndBuildsIndexHtml()
+        {
+            BuildProject();
 
             FakeGateway gw = new FakeGateway();
             DMXGw3ProjectDownloadParameter para = new DMXGw3ProjectDownloadParameter();

@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using WelraTia.Ett.Data;
+using Xunit;
+using ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Compiler;
+using ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Download;
+using ZALNOVIO.ALBEZO.Gateway.Data;
+using ZALNOVIO.ALBEZO.Gateway.Manager;
+using ZALNOVIO.ALBEZO.Net.Communicators;
+
+namespace KnxDmxGateway.Tests
+{
+    // The gateway jobs against stubs/gateway/gateway_standin.py over HTTP/FTP/XCR (root, for ports 80/21/20).
+    public class GatewayStandinTests : IDisposable
+    {
+        readonly string m_Ip = "127.0.0." + (100 + Process.GetCurrentProcess().Id % 100);
+        readonly string m_Root = Path.Combine(Path.GetTempPath(), "gw" + Guid.NewGuid().ToString("N"));
+        readonly string m_Base = AppDomain.CurrentDomain.BaseDirectory;
+        readonly Process m_Gw;
+
+        public GatewayStandinTests()
+        {
+            // The program's own domain (mono app.exe) has its base folder with a trailing '/', which the
+            // templates' paths rely on; the test domain's lacks it.
+            AppDomainSetup setup = (AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(AppDomain.CurrentDomain);
+            setup.ApplicationBase = m_Base.TrimEnd('/') + "/";
+            string repo = m_Base;
+            while (!File.Exists(Path.Combine(repo, "KnxDmxGateway.sln")))
+                repo = Path.GetDirectoryName(repo);
+            m_Gw = Process.Start(new ProcessStartInfo("/usr/bin/python3", $"{repo}/stubs/gateway/gateway_standin.py {m_Ip} {m_Root}")
+                { UseShellExecute = false, RedirectStandardOutput = true });
+            string line;
+            while ((line = m_Gw.StandardOutput.ReadLine()) != null && !line.StartsWith("READY")) { }
+            m_Gw.StandardOutput.BaseStream.CopyToAsync(Stream.Null);
+            Assert.NotNull(line);
+        }
+
+        public void Dispose()
+        {
+            m_Gw.Kill();
+            m_Gw.WaitForExit();
+            Directory.Delete(m_Root, true);
+        }
+
+        // As ButtonViewPresenter builds them.
+        ALBEZOHttpCommunicator Http() => new ALBEZOHttpCommunicator { IPAddr = m_Ip, UseAuthentication = false, Processor = "/remote/gateway.php?data=" };
+        ALBEZOFtpCommunicator Ftp() => new ALBEZOFtpCommunicator { IPAddr = m_Ip, UseAuthentication = true, User = "ftp", Password = "ftp" };
+        string Read(string _File) => File.ReadAllText(Path.Combine(m_Root, _File));
+
+        [Fact]
+        public void ProjectDownload_ImageWebPageMailProjectFileAndEthernetSettingsReachTheGateway()
+        {
+            Dmx3Tests.BuildProject();
+            DataRoot root = DataConnector.GetInstance().GetDataRoot();
+            root.ProjData.GatewaySettings_Transmit = true;
+            root.ProjData.GatewaySettings_Name = "GW1";
+            root.EMailDatas.EMailSettingArray[1].Host = "smtp.example";
+            DMXGw3ProjectDownload dl = new DMXGw3ProjectDownload();
+            dl.Parameter = new DMXGw3ProjectDownloadParameter { HttpCommunicator = Http(), FtpCommunicator = Ftp(), MajorVersion = 10, RemoteData = new DMXGw3CompilerRemote() };
+
+            Assert.True(dl.Execute(true, false));
+
+            // The gateway's memory holds the compiler's blocks, gaps erased.
+            List<ETTGwData> blocks = new List<ETTGwData>();
+            Func<string, object[], object> make = (t, a) => Activator.CreateInstance(typeof(DMXGw3ProjectDownload).Assembly.GetType("ZALNOVIO.ALBEZO.DMX.Gateway3.Project." + t), a);
+            object compiler = make("Compiler.DMXGw3CompilerGateway", new[] { make("Data.EKnxObjectDictionary", null), make("Data.EDmxSendingTableDict", null), false });
+            compiler.GetType().GetMethod("BuildDlData", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(compiler, new object[] { blocks, dl });
+            byte[] image = Enumerable.Repeat((byte)0xFF, blocks.Where(b => b.Size > 0).Max(b => b.Addr + b.Size)).ToArray();
+            foreach (ETTGwData b in blocks.OrderBy(b => b.Addr))
+                b.Data.CopyTo(image, b.Addr);
+            Assert.Equal(image, File.ReadAllBytes(Path.Combine(m_Root, "project.bin")));
+
+            Assert.Contains("var arrayDMXName = [\"Value\"];", Read("http/remote/index.html"));
+            Assert.Contains("server1=<empty>\nuser1=<empty>\npassword1=<empty>\nport1=25\n", Read("XPortProEMailData.txt"));
+            Assert.Contains("server2=smtp.example\n", Read("XPortProEMailData.txt"));
+            using (FileStream f = File.OpenRead(Path.Combine(m_Root, "ProjectFile.proj")))
+                Assert.Equal("Ch2", new Serializer().Deserialize(f).DmxDataRoot.DmxGroupDataList[0].DmxChannelList[1].Description);
+            Assert.Contains("<configitem name=\"hostname\"><value>GW1</value>", Read("xport_pro.xcr"));
+            Assert.Contains("<value>192.168.0.100 255.255.255.0</value>", Read("xport_pro.xcr"));
+        }
+
+        [Fact]
+        public void FirmwareDownload_WritesHexPagesToFlash_ThenWebDataIsUploaded()
+        {
+            // DE AD BE EF at 0x00FE (across two pages), CA FE at 0x10000 (extended linear address).
+            string hex = Path.Combine(m_Root, "fw.hex");
+            File.WriteAllLines(hex, new[] { ":0400FE00DEADBEEFC6", ":020000040001F9", ":02000000CAFE36", ":00000001FF" });
+            ETTGwFirmwareDownload fw = new ETTGwFirmwareDownload();
+            fw.Parameter = new ETTGwFwDownloadParameter(hex) { Communicator = Http(), MajorVersion = 10 };
+
+            Assert.True(fw.Execute(true));
+
+            string ff = new string('F', 2 * 254);
+            Assert.Equal(new[] { "00000000 " + ff + "DEAD", "00000100 BEEF" + ff, "00010000 CAFE" + ff },
+                File.ReadAllLines(Path.Combine(m_Root, "firmware.txt")));
+
+            ETTGwDownloadWebData web = new ETTGwDownloadWebData(Ftp());
+            web.RootDir(Path.Combine(m_Base, "filesystem"));
+            Assert.True(web.Execute(true));
+            Assert.Equal(File.ReadAllBytes(Path.Combine(m_Base, "filesystem/http/remote/favicon.ico")),
+                File.ReadAllBytes(Path.Combine(m_Root, "http/remote/favicon.ico")));
+        }
+    }
+}
