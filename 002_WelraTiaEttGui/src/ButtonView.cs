@@ -174,7 +174,7 @@ namespace WelraTia.Ett.Gui
                 e.Region + "|" +
                 e.Input;
 
-            m_Presenter.WriteLog( ETTLogLevel.Err, strTraslation );
+            m_Presenter.WriteLog( ETTLogLevel.Error, strTraslation );
         }
 
         /// <summary>
@@ -269,11 +269,11 @@ namespace WelraTia.Ett.Gui
 
         void doMsgDebug( string _Text )
         {
-            m_Presenter.WriteLog( ETTLogLevel.Dbg, _Text );
+            m_Presenter.WriteLog( ETTLogLevel.Debug, _Text );
         }
         void doMsgError( string _Text )
         {
-            m_Presenter.WriteLog( ETTLogLevel.Err, _Text );
+            m_Presenter.WriteLog( ETTLogLevel.Error, _Text );
         }
 
         /// <summary>
@@ -298,15 +298,15 @@ namespace WelraTia.Ett.Gui
         }
         private void menuSetupLogLevelErr_Click( object sender, EventArgs e )
         {
-            m_Presenter.SetLogLevel( ETTLogLevel.Err );
+            m_Presenter.SetLogLevel( ETTLogLevel.Error );
         }
         private void menuSetupLogLevelInfo_Click( object sender, EventArgs e )
         {
-            m_Presenter.SetLogLevel( ETTLogLevel.Inf );
+            m_Presenter.SetLogLevel( ETTLogLevel.Info );
         }
         private void menuSetupLogLevelDebug_Click( object sender, EventArgs e )
         {
-            m_Presenter.SetLogLevel( ETTLogLevel.Dbg );
+            m_Presenter.SetLogLevel( ETTLogLevel.Debug );
         }
 
         private void menuSetupLogShow_Click( object sender, EventArgs e )
@@ -321,9 +321,9 @@ namespace WelraTia.Ett.Gui
         public void LogLevelChanged( ETTLogLevel _LogLevel )
         {
             menuSetupLogLevelOff.Checked = _LogLevel == ETTLogLevel.Off;
-            menuSetupLogLevelErr.Checked = _LogLevel == ETTLogLevel.Err;
-            menuSetupLogLevelInfo.Checked = _LogLevel == ETTLogLevel.Inf;
-            menuSetupLogLevelDebug.Checked = _LogLevel == ETTLogLevel.Dbg;
+            menuSetupLogLevelErr.Checked = _LogLevel == ETTLogLevel.Error;
+            menuSetupLogLevelInfo.Checked = _LogLevel == ETTLogLevel.Info;
+            menuSetupLogLevelDebug.Checked = _LogLevel == ETTLogLevel.Debug;
         }
 
         #region OnlineUpdate
@@ -628,7 +628,7 @@ namespace WelraTia.Ett.Gui
                 
                  // Only the stack trace is logged, not the message, and nothing is shown to the
                  // user.
-                 ETTLog.Instance.WriteLine(ETTLogLevel.Err, exp.StackTrace);
+                 ETTLog.Instance.WriteLine(ETTLogLevel.Error, exp.StackTrace);
             }
 
         }
@@ -777,6 +777,23 @@ namespace WelraTia.Ett.Gui
         public string GetFileLoadPath()
         {
             return m_FileLoadPath;
+        }
+
+        /// <summary>
+        /// Projekt geändert: Speichern freigeben.
+        /// </summary>
+        public void SetDirtyFlag()
+        {
+            EnableSaveButtons( true );
+        }
+
+        /// <summary>
+        /// Lädt das Projekt p wie ein Eintrag der Liste der letzten Projekte.
+        /// </summary>
+        public void ShowLoadProject( string p )
+        {
+            m_FileLoadPath = p;
+            m_Presenter.LoadProjectDepDirtyFlag();
         }
 
         /// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using ZALNOVIO.ALBEZO.Language;
+using WelraTia.Ett.Common;
 using WelraTia.Ett.Logic;
 using WelraTia.Ett.Logic.GuiInterfaces;
 using WelraTia.Ett.Logic.Presenter;
@@ -172,50 +173,50 @@ namespace WelraTia.Ett.Gui
             // once. Values without a case, such as the expand/collapse items, open nothing.
             switch (contextMenuT.DmxTyp)
             {
-                case ContextMenuItem.CmDmxTyp.dmxChannelGroupCreate:
+                case ContextMenuItem.CmDmxTyp.CmDmxGroupAdd:
                     pDmxChannelGroupCreate();
                     break;
-                case ContextMenuItem.CmDmxTyp.dmxChannelGroupEdit:
+                case ContextMenuItem.CmDmxTyp.CmDmxGroupEdit:
                     pDmxChannelGroupEdit();
                     break;
-                case ContextMenuItem.CmDmxTyp.dmxChannelCreate:
+                case ContextMenuItem.CmDmxTyp.CmDmxChannelAdd:
                     pDmxChannelCreate();
                     break;
-                case ContextMenuItem.CmDmxTyp.dmxChannelDelete:
+                case ContextMenuItem.CmDmxTyp.CmDmxChannelDel:
                     pDmxChannelDelete();
                     break;
-                case ContextMenuItem.CmDmxTyp.dmxChannelEdit:
+                case ContextMenuItem.CmDmxTyp.CmDmxChannelEdit:
                     pDmxChannelEdit();
                     break;
-                case ContextMenuItem.CmDmxTyp.dmxGroupDelete:
+                case ContextMenuItem.CmDmxTyp.CmDmxGroupDel:
                     pDmxChannelGroupDelete();
                     break;
-                case ContextMenuItem.CmDmxTyp.dmxObjectBind:
+                case ContextMenuItem.CmDmxTyp.CmDmxObjectEdit:
                     pDmxObjectBind();
                     break;
-                case ContextMenuItem.CmDmxTyp.dmxObjectGroupAddressCreate:
+                case ContextMenuItem.CmDmxTyp.CmDmxGroupAddressAdd:
                     pGroupAddressCreate();
                     break;
-                case ContextMenuItem.CmDmxTyp.dmxObjectGroupAddressChangeTransmitFlag:
+                case ContextMenuItem.CmDmxTyp.CmTransmitting:
                     // setzt das TX Flag direkt
                     m_Presenter.SetTransmitting(contextMenuT);
                     break;
-                case ContextMenuItem.CmDmxTyp.dmxObjectGroupAddressEdit:
+                case ContextMenuItem.CmDmxTyp.CmDmxSubGroupEdit:
                     pGroupAddressEdit();
                     break;
-                case ContextMenuItem.CmDmxTyp.dmxObjectGroupAddressDelete:
+                case ContextMenuItem.CmDmxTyp.CmDmxSubGroupDecouple:
                     pGroupAddressGroupCreate();
                     break;
-                case ContextMenuItem.CmDmxTyp.dmxObjectGroupAddressFreerangeEdit:
+                case ContextMenuItem.CmDmxTyp.CmDmxSubRangeEdit:
                     pDmxObjectGroupAddressFreerangeEdit();
                     break;
-                case ContextMenuItem.CmDmxTyp.dmxChannelMasterEdit:
+                case ContextMenuItem.CmDmxTyp.CmDmxMasterChEdit:
                     pDmxChannelMasterEdit();
                     break;
-                case ContextMenuItem.CmDmxTyp.knxUebergang:
+                case ContextMenuItem.CmDmxTyp.CmDmxKnxSetup:
                     pZalnovioKnxParameter();
                     break;
-                case ContextMenuItem.CmDmxTyp.dmxChannelGroupTreshold:
+                case ContextMenuItem.CmDmxTyp.CmDmxLimitEdit:
                     pSettingsGrenzwertparameter();
                     break;
             }
@@ -416,7 +417,7 @@ namespace WelraTia.Ett.Gui
                     }
                     break;
 
-                case DmxTyp.DmxChannelGroup:
+                case DmxTyp.DmxGroup:
                     if (np.Overlaid)
                     {
                         treeNode.ImageIndex = 11;
@@ -436,7 +437,7 @@ namespace WelraTia.Ett.Gui
 
                     switch (np.ChannelNodeTyp)
                     {
-                        case ChannelNodeTyp.BIT:
+                        case ChannelNodeTyp.Red:
                             if (np.Overlaid)
                             {
                                 treeNode.ImageIndex = 22;
@@ -448,7 +449,7 @@ namespace WelraTia.Ett.Gui
                                 treeNode.SelectedImageIndex = 17;
                             }
                             break;
-                        case ChannelNodeTyp.RED_4bit:
+                        case ChannelNodeTyp.Green:
                             if (np.Overlaid)
                             {
                                 treeNode.ImageIndex = 23;
@@ -460,7 +461,7 @@ namespace WelraTia.Ett.Gui
                                 treeNode.SelectedImageIndex = 18;
                             }
                             break;
-                        case ChannelNodeTyp.GREEN_4bit:
+                        case ChannelNodeTyp.Blue:
                             if (np.Overlaid)
                             {
                                 treeNode.ImageIndex = 24;
@@ -472,7 +473,7 @@ namespace WelraTia.Ett.Gui
                                 treeNode.SelectedImageIndex = 19;
                             }
                             break;
-                        case ChannelNodeTyp.BLUE_4bit:
+                        case ChannelNodeTyp.White:
                             if (np.Overlaid)
                             {
                                 treeNode.ImageIndex = 25;
@@ -484,7 +485,7 @@ namespace WelraTia.Ett.Gui
                                 treeNode.SelectedImageIndex = 20;
                             }
                             break;
-                        case ChannelNodeTyp.WHITE_4bit:
+                        case ChannelNodeTyp.Direct:
                             if (np.Overlaid)
                             {
                                 treeNode.ImageIndex = 26;
@@ -496,36 +497,33 @@ namespace WelraTia.Ett.Gui
                                 treeNode.SelectedImageIndex = 21;
                             }
                             break;
-                        case ChannelNodeTyp.More8Bit:
+                        case ChannelNodeTyp.Master:
                             treeNode.ImageIndex = 2;
                             treeNode.SelectedImageIndex = 2;
                             break;
-
-                        case ChannelNodeTyp.ColorTemp_8bit:
-                        case ChannelNodeTyp.DirectValue_8bit:
                         default:
                             treeNode.ImageIndex = 16;
                             treeNode.SelectedImageIndex = 16;
                             break;
                     }
                     break;
-                case DmxTyp.DmxChannelUndefined:
+                case DmxTyp.DmxObj:
                     treeNode.ImageIndex = 6;
                     treeNode.SelectedImageIndex = 6;
                     break;
-                case DmxTyp.DmxObject:
+                case DmxTyp.KnxGroup:
                     treeNode.ImageIndex = 7;
                     treeNode.SelectedImageIndex = 7;
                     break;
-                case DmxTyp.DmxObjectGroupAddress:
+                case DmxTyp.KnxGroupTransm:
                     treeNode.ImageIndex = 8;
                     treeNode.SelectedImageIndex = 8;
                     break;
-                case DmxTyp.DmxObjectGroupAddressFreeRange:
+                case DmxTyp.LimitGroup:
                     treeNode.ImageIndex = 27;
                     treeNode.SelectedImageIndex = 27;
                     break;
-                case DmxTyp.ThreasholdParameters:
+                case DmxTyp.LimitItem:
                     treeNode.ImageIndex = 27;
                     treeNode.SelectedImageIndex = 27;
                     break;
@@ -584,65 +582,65 @@ namespace WelraTia.Ett.Gui
             switch (t)
             {
                 case DmxTyp.Root:
-                    cs.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.knxUebergang, Properties.Resources.SetupKNX));
+                    cs.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.CmDmxKnxSetup, Properties.Resources.SetupKNX));
                     cs.Items.Add(new ToolStripSeparator());
-                    cs.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.dmxChannelGroupCreate, Properties.Resources.DmxGroup));
+                    cs.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.CmDmxGroupAdd, Properties.Resources.DmxGroup));
                     break;
-                case DmxTyp.DmxChannelGroup:
-                    cs.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.dmxChannelGroupEdit, Properties.Resources.DmxGroup));
-                    cs.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.dmxChannelCreate, Properties.Resources.ChannelDirect));
+                case DmxTyp.DmxGroup:
+                    cs.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.CmDmxGroupEdit, Properties.Resources.DmxGroup));
+                    cs.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.CmDmxChannelAdd, Properties.Resources.ChannelDirect));
                     cs.Items.Add(new ToolStripSeparator());
-                    cs.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.dmxGroupDelete, Properties.Resources.Delete));
+                    cs.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.CmDmxGroupDel, Properties.Resources.Delete));
                     break;
                 case DmxTyp.DmxChannel:
-                    cs.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.dmxChannelEdit, Properties.Resources.ChannelDirect));
+                    cs.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.CmDmxChannelEdit, Properties.Resources.ChannelDirect));
                     cs.Items.Add(new ToolStripSeparator());
-                    cs.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.dmxChannelDelete, Properties.Resources.Delete));
+                    cs.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.CmDmxChannelDel, Properties.Resources.Delete));
                     break;
                 case DmxTyp.DmxChannelMaster:
-                    cs.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.dmxChannelMasterEdit, Properties.Resources.DmxMaster));
+                    cs.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.CmDmxMasterChEdit, Properties.Resources.DmxMaster));
                     cs.Items.Add(new ToolStripSeparator());
-                    cs.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.dmxChannelDelete, Properties.Resources.Delete));
+                    cs.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.CmDmxChannelDel, Properties.Resources.Delete));
                     break;
-                case DmxTyp.DmxChannelUndefined:
-                    cs.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.dmxObjectBind, Properties.Resources.KNXObjectEts));
+                case DmxTyp.DmxObj:
+                    cs.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.CmDmxObjectEdit, Properties.Resources.KNXObjectEts));
                     cs.Items.Add(new ToolStripSeparator());
-                    cs.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.dmxObjectGroupAddressCreate, Properties.Resources.GASub));
+                    cs.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.CmDmxGroupAddressAdd, Properties.Resources.GASub));
                     break;
-                case DmxTyp.DmxObject:
+                case DmxTyp.KnxGroup:
                     // Object nodes need a parent. The transmit-flag item appears only for objects
                     // below an undefined channel.
-                    if (np.ParentNode.Typ == DmxTyp.DmxChannelUndefined)
+                    if (np.ParentNode.Typ == DmxTyp.DmxObj)
                     {
-                        cs.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.dmxObjectGroupAddressChangeTransmitFlag, Properties.Resources.GASubBndTx));
+                        cs.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.CmTransmitting, Properties.Resources.GASubBndTx));
                         cs.Items.Add(new ToolStripSeparator());
                     }
-                    cs.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.dmxObjectGroupAddressEdit, Properties.Resources.GASub));
+                    cs.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.CmDmxSubGroupEdit, Properties.Resources.GASub));
                     cs.Items.Add(new ToolStripSeparator());
-                    cs.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.dmxObjectGroupAddressDelete, Properties.Resources.Delete));
+                    cs.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.CmDmxSubGroupDecouple, Properties.Resources.Delete));
 
                     break;
-                case DmxTyp.DmxObjectGroupAddress:
-                    cs.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.dmxObjectGroupAddressEdit, Properties.Resources.GASubBndTx));
+                case DmxTyp.KnxGroupTransm:
+                    cs.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.CmDmxSubGroupEdit, Properties.Resources.GASubBndTx));
                     cs.Items.Add(new ToolStripSeparator());
-                    cs.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.dmxObjectGroupAddressDelete, Properties.Resources.Delete));
+                    cs.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.CmDmxSubGroupDecouple, Properties.Resources.Delete));
                     break;
-                case DmxTyp.DmxObjectGroupAddressFreeRange:
-                    cs.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.dmxObjectGroupAddressFreerangeDelete, Properties.Resources.Delete));
+                case DmxTyp.LimitGroup:
+                    cs.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.CmDmxDeleteLimits, Properties.Resources.Delete));
                     break;
-                case DmxTyp.ThreasholdParameters:
-                    cs.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.dmxChannelGroupTreshold, Properties.Resources.Grenzwert16x16));
+                case DmxTyp.LimitItem:
+                    cs.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.CmDmxLimitEdit, Properties.Resources.Grenzwert16x16));
                     cs.Items.Add(new ToolStripSeparator());
-                    cs.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.dmxObjectGroupAddressCreate, Properties.Resources.GASub));
+                    cs.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.CmDmxGroupAddressAdd, Properties.Resources.GASub));
                     break;
             }
 
             // Every node type, including ones without a case above, gets the separator and the
             // three expand/collapse items.
             cs.Items.Add(new ToolStripSeparator());
-            cs.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.dmxTreeExpandAll, Properties.Resources.ExpandAll));
-            cs.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.dmxTreeExpand, Properties.Resources.Expand));
-            cs.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.dmxTreeCollapse, Properties.Resources.Collapse));
+            cs.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.CmDmxExpandAll, Properties.Resources.ExpandAll));
+            cs.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.CmDmxExpand, Properties.Resources.Expand));
+            cs.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.CmDmxCollapse, Properties.Resources.Collapse));
 
             // One handler serves all strips. The node it acts on is the tree's selected node, not
             // the strip's owner.
@@ -688,15 +686,15 @@ namespace WelraTia.Ett.Gui
                     m_contextMenuT = new ContextMenuItem(np);
                     // Only object and group-address nodes react to a double-click. In free_range
                     // mode they open the free-range editor instead of the group-address editor.
-                    if ((np.Typ == DmxTyp.DmxObjectGroupAddress) || (np.Typ == DmxTyp.DmxObject))
+                    if ((np.Typ == DmxTyp.KnxGroupTransm) || (np.Typ == DmxTyp.KnxGroup))
                     {
-                        if (Gam != GroupAddressMode.free_range)
+                        if (Gam != GroupAddressMode.FreeLayer)
                         {
-                            m_contextMenuT.DmxTyp = ContextMenuItem.CmDmxTyp.dmxObjectGroupAddressEdit;
+                            m_contextMenuT.DmxTyp = ContextMenuItem.CmDmxTyp.CmDmxSubGroupEdit;
                         }
                         else
                         {
-                            m_contextMenuT.DmxTyp = ContextMenuItem.CmDmxTyp.dmxObjectGroupAddressFreerangeEdit;
+                            m_contextMenuT.DmxTyp = ContextMenuItem.CmDmxTyp.CmDmxSubRangeEdit;
                         }
                         m_Presenter.DoubleClick();
                     }
@@ -714,13 +712,13 @@ namespace WelraTia.Ett.Gui
 
                 switch ((ContextMenuItem.CmDmxTyp)m_ToolStripItem.Tag)
                 {
-                    case ContextMenuItem.CmDmxTyp.dmxTreeExpand:
+                    case ContextMenuItem.CmDmxTyp.CmDmxExpand:
                         treeViewDmx.SelectedNode.Expand();
                         break;
-                    case ContextMenuItem.CmDmxTyp.dmxTreeExpandAll:
+                    case ContextMenuItem.CmDmxTyp.CmDmxExpandAll:
                         treeViewDmx.SelectedNode.ExpandAll();
                         break;
-                    case ContextMenuItem.CmDmxTyp.dmxTreeCollapse:
+                    case ContextMenuItem.CmDmxTyp.CmDmxCollapse:
                         treeViewDmx.SelectedNode.Collapse();
                         break;
                     default:
@@ -912,23 +910,23 @@ namespace WelraTia.Ett.Gui
                     m_ToolStripItem = new ToolStripMenuItem();
                     switch (np.Typ)
                     {
-                        case DmxTyp.DmxChannelGroup:
-                            m_ToolStripItem.Tag = ContextMenuItem.CmDmxTyp.dmxChannelGroupEdit;
+                        case DmxTyp.DmxGroup:
+                            m_ToolStripItem.Tag = ContextMenuItem.CmDmxTyp.CmDmxGroupEdit;
                             break;
                         case DmxTyp.DmxChannel:
-                            m_ToolStripItem.Tag = ContextMenuItem.CmDmxTyp.dmxChannelEdit;
+                            m_ToolStripItem.Tag = ContextMenuItem.CmDmxTyp.CmDmxChannelEdit;
                             break;
                         case DmxTyp.DmxChannelMaster:
-                            m_ToolStripItem.Tag = ContextMenuItem.CmDmxTyp.dmxChannelMasterEdit;
+                            m_ToolStripItem.Tag = ContextMenuItem.CmDmxTyp.CmDmxMasterChEdit;
                             break;
-                        case DmxTyp.DmxChannelUndefined:
-                            m_ToolStripItem.Tag = ContextMenuItem.CmDmxTyp.dmxObjectBind;
+                        case DmxTyp.DmxObj:
+                            m_ToolStripItem.Tag = ContextMenuItem.CmDmxTyp.CmDmxObjectEdit;
                             break;
-                        case DmxTyp.DmxObject:
-                            m_ToolStripItem.Tag = ContextMenuItem.CmDmxTyp.dmxObjectGroupAddressEdit;
+                        case DmxTyp.KnxGroup:
+                            m_ToolStripItem.Tag = ContextMenuItem.CmDmxTyp.CmDmxSubGroupEdit;
                             break;
-                        case DmxTyp.DmxObjectGroupAddress:
-                            m_ToolStripItem.Tag = ContextMenuItem.CmDmxTyp.dmxObjectGroupAddressEdit;
+                        case DmxTyp.KnxGroupTransm:
+                            m_ToolStripItem.Tag = ContextMenuItem.CmDmxTyp.CmDmxSubGroupEdit;
                             break;
                     }
                     m_Presenter.ContextMenuAction();

@@ -153,15 +153,15 @@ namespace WelraTia.Ett.Gui
 
                 if (rbutton == radioButton_Tabulator)
                 {
-                    Seperator = Seperator.TAB;
+                    Seperator = Seperator.Tab;
                 }
                 else if (rbutton == radioButton_Komma)
                 {
-                    Seperator = Seperator.COMMA;
+                    Seperator = Seperator.Comma;
                 }
                 else
                 {
-                    Seperator = Seperator.SEMI;
+                    Seperator = Seperator.Semi;
                 }
             }
         }

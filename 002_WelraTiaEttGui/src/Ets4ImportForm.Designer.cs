@@ -36,7 +36,7 @@ namespace WelraTia.Ett.Gui
             this.ets4Import1.FileFilter = "XML (*.xml)|*.xml";
             this.ets4Import1.Location = new System.Drawing.Point(12, 12);
             this.ets4Import1.Name = "ets4Import1";
-            this.ets4Import1.Seperator = WelraTia.Ett.Logic.Seperator.COMMA;
+            this.ets4Import1.Seperator = WelraTia.Ett.Logic.Seperator.Comma;
             this.ets4Import1.Size = new System.Drawing.Size(383, 352);
             this.ets4Import1.TabIndex = 0;
             // 

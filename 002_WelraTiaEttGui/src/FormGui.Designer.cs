@@ -103,7 +103,7 @@ namespace WelraTia.Ett.Gui
             // 
             this.knxView.AutoSize = true;
             this.knxView.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.knxView.GrpAddrMode = WelraTia.Ett.Logic.GroupAddressMode.ThreeLevel;
+            this.knxView.GrpAddrMode = WelraTia.Ett.Logic.GroupAddressMode.TrippleLayer;
             this.knxView.Location = new System.Drawing.Point(0, 0);
             this.knxView.MinimumSize = new System.Drawing.Size(50, 50);
             this.knxView.Name = "knxView";

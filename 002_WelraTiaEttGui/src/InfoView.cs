@@ -1,4 +1,3 @@
-using ZALNOVIO.ALBEZO.DMX.Gate3.Language;
 using ZALNOVIO.ALBEZO.Language;
 using System;
 using System.Net;

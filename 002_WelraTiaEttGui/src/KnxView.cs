@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
+using WelraTia.Ett.Common;
 using WelraTia.Ett.Logic;
 using WelraTia.Ett.Logic.GuiInterfaces;
 using WelraTia.Ett.Logic.Presenter;
@@ -60,7 +61,7 @@ namespace WelraTia.Ett.Gui
             }
 
             m_KnxPresenter = new KnxViewPresenter(this);
-            SendEvent(ComunicationEventArgs.eventType.TABSELECTED);
+            SendEvent(ComunicationEventArgs.eventType.DataFromModel);
             m_NodeStateList = new Dictionary<GroupAddressMode, System.Windows.Forms.TreeNode>();
             m_TreePosList = new Dictionary<GroupAddressMode, System.Drawing.Point>();
         }
@@ -119,7 +120,7 @@ namespace WelraTia.Ett.Gui
         void addItemToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ShowAddKnxGroup();
-            SendEvent(ComunicationEventArgs.eventType.ADDITEMSELECTED);
+            SendEvent(ComunicationEventArgs.eventType.AddItem);
         }
         #endregion
 
@@ -131,7 +132,7 @@ namespace WelraTia.Ett.Gui
         /// <param name="e"></param>
         private void treeView1_AfterSelect(object sender, TreeViewEventArgs e)
         {
-            SendEvent(ComunicationEventArgs.eventType.KNXNODESELECTED);
+            SendEvent(ComunicationEventArgs.eventType.AfterSelected);
         }
         #endregion	//OnTreeViewSelectionChanged
 
@@ -449,7 +450,7 @@ namespace WelraTia.Ett.Gui
             // m_ToolStripItem.
             NodePropertyKnx o = (NodePropertyKnx)this.treeViewKnx.SelectedNode.Tag;
             if (null == o)
-                return new ContextMenuItem(ContextMenuItem.TypEnum.KNXTEMPLATE);
+                return new ContextMenuItem(ContextMenuItem.TypEnum.AddRoot);
 
             // The presenter receives the node's display path through the tag object.
             o.FullPath = this.treeViewKnx.SelectedNode.FullPath;
@@ -457,39 +458,39 @@ namespace WelraTia.Ett.Gui
             // The Tag must hold a CmKnxTyp, as set by CreateToolStripMenuItem or ProcessCmdKey.
             // Types not listed below keep the type the constructor gave the item.
             ContextMenuItem.CmKnxTyp typ = (ContextMenuItem.CmKnxTyp)m_ToolStripItem.Tag;
-            if (typ == WelraTia.Ett.Logic.ContextMenuItem.CmKnxTyp.AddMainGroup ||
-                typ == WelraTia.Ett.Logic.ContextMenuItem.CmKnxTyp.AddMidGroup ||
-                typ == WelraTia.Ett.Logic.ContextMenuItem.CmKnxTyp.AddSubGroup ||
-                typ == WelraTia.Ett.Logic.ContextMenuItem.CmKnxTyp.AddMainSubGroup)
+            if (typ == WelraTia.Ett.Logic.ContextMenuItem.CmKnxTyp.cmAddMainGroup ||
+                typ == WelraTia.Ett.Logic.ContextMenuItem.CmKnxTyp.cmAddMidGroup ||
+                typ == WelraTia.Ett.Logic.ContextMenuItem.CmKnxTyp.cmAddSubGroup ||
+                typ == WelraTia.Ett.Logic.ContextMenuItem.CmKnxTyp.cmAddSubGroupfromDouble)
             {
-                cmi.Typ = ContextMenuItem.TypEnum.KNX;
+                cmi.Typ = ContextMenuItem.TypEnum.Add;
             }
-            else if (typ == WelraTia.Ett.Logic.ContextMenuItem.CmKnxTyp.FreeRangeAddSubGroup)
+            else if (typ == WelraTia.Ett.Logic.ContextMenuItem.CmKnxTyp.cmAddSubFree)
             {
-                cmi.Typ = ContextMenuItem.TypEnum.KNXFREERANGESUBGROUP;
+                cmi.Typ = ContextMenuItem.TypEnum.AddAdress;
             }
-            else if (typ == WelraTia.Ett.Logic.ContextMenuItem.CmKnxTyp.AddFreeValue)
+            else if (typ == WelraTia.Ett.Logic.ContextMenuItem.CmKnxTyp.cmAddRange)
             {
-                cmi.Typ = ContextMenuItem.TypEnum.KNXFREERANGE;
+                cmi.Typ = ContextMenuItem.TypEnum.AddRange;
             }
-            else if (typ == WelraTia.Ett.Logic.ContextMenuItem.CmKnxTyp.DeleteValue)
+            else if (typ == WelraTia.Ett.Logic.ContextMenuItem.CmKnxTyp.cmDelGroup)
             {
-                cmi.Typ = ContextMenuItem.TypEnum.KNXTHERESTDELETE;
+                cmi.Typ = ContextMenuItem.TypEnum.Delete;
             }
-            else if (typ == WelraTia.Ett.Logic.ContextMenuItem.CmKnxTyp.DeleteFreeValue)
+            else if (typ == WelraTia.Ett.Logic.ContextMenuItem.CmKnxTyp.cmDelRange)
             {
-                cmi.Typ = ContextMenuItem.TypEnum.KNXTHERESTDELETE;
+                cmi.Typ = ContextMenuItem.TypEnum.Delete;
             }
-            else if (typ == WelraTia.Ett.Logic.ContextMenuItem.CmKnxTyp.MainGroupEdit ||
-                typ == WelraTia.Ett.Logic.ContextMenuItem.CmKnxTyp.MidGroupEdit ||
-                typ == WelraTia.Ett.Logic.ContextMenuItem.CmKnxTyp.MapSubGroups)
+            else if (typ == WelraTia.Ett.Logic.ContextMenuItem.CmKnxTyp.cmEditMainGroup ||
+                typ == WelraTia.Ett.Logic.ContextMenuItem.CmKnxTyp.cmEditMidGroup ||
+                typ == WelraTia.Ett.Logic.ContextMenuItem.CmKnxTyp.cmEditSubGroup)
             {
-                cmi.Typ = ContextMenuItem.TypEnum.KNXEDIT;
+                cmi.Typ = ContextMenuItem.TypEnum.Edit;
             }
-            else if (typ == WelraTia.Ett.Logic.ContextMenuItem.CmKnxTyp.FreeRangeEdit ||
-                     typ == WelraTia.Ett.Logic.ContextMenuItem.CmKnxTyp.SubGroupEdit)
+            else if (typ == WelraTia.Ett.Logic.ContextMenuItem.CmKnxTyp.cmEditRange ||
+                     typ == WelraTia.Ett.Logic.ContextMenuItem.CmKnxTyp.cmEditSubFree)
             {
-                cmi.Typ = ContextMenuItem.TypEnum.KNXFREERANGEEDIT;
+                cmi.Typ = ContextMenuItem.TypEnum.EditRange;
             }
             return cmi;
         }
@@ -560,7 +561,7 @@ namespace WelraTia.Ett.Gui
         /// <param name="caption"></param>
         public void ShowCustomDialog(string text, string caption)
         {
-            CustomDialogResult cdr = MessageBox.Show(text, caption, MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
+            CustomDialogResult cdr = (CustomDialogResult)MessageBox.Show(text, caption, MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
         }
 
         /// <summary>
@@ -629,7 +630,7 @@ namespace WelraTia.Ett.Gui
         {
             // Only the root gets its image here, and it depends on the mode. Children get theirs
             // inside the loop.
-            if (np.Typ == RangeTyp.KNXTemplateRoot)
+            if (np.Typ == RangeTyp.Root)
             {
                 GetImage(np, tn);
             }
@@ -637,7 +638,7 @@ namespace WelraTia.Ett.Gui
             foreach (NodePropertyKnx npEntry in np.ChildNodes)
             {
                 DateTime workStart = DateTime.Now;
-                if (npEntry.Typ == RangeTyp.SubGroup || npEntry.Typ == RangeTyp.SubGroupBinding)
+                if (npEntry.Typ == RangeTyp.SubGroup || npEntry.Typ == RangeTyp.ReferencedSubGroup)
                 {
                     m_TmpTreeNode = new TreeNode(KnxDataConverter.BuildGroupAddressSubString(npEntry.FullAddress, npEntry.Name, m_Gam));
                 }
@@ -649,7 +650,7 @@ namespace WelraTia.Ett.Gui
                 {
                     m_TmpTreeNode = new TreeNode(KnxDataConverter.BuildGroupAddressMainString(npEntry.FullAddress, npEntry.Name, m_Gam));
                 }
-                else if (npEntry.Typ == RangeTyp.KNXUserDefined)
+                else if (npEntry.Typ == RangeTyp.FreeGroup)
                 {
                     m_TmpTreeNode = new TreeNode(BuildGroupAddressFreeString(npEntry, npEntry.Name));
                 }
@@ -665,7 +666,7 @@ namespace WelraTia.Ett.Gui
                 tn.Nodes.Add(m_TmpTreeNode);
 
                 // Sub groups are always leaves. Any ChildNodes they hold are not shown.
-                if (npEntry.Typ != RangeTyp.SubGroup && npEntry.Typ != RangeTyp.SubGroupBinding)
+                if (npEntry.Typ != RangeTyp.SubGroup && npEntry.Typ != RangeTyp.ReferencedSubGroup)
                 {
                     // The field m_TmpTreeNode is overwritten by this recursive call, so the node
                     // must already have its Tag and be added to tn before it. The node is passed
@@ -690,7 +691,7 @@ namespace WelraTia.Ett.Gui
             // format as empty text.
             switch (gamode)
             {
-                case GroupAddressMode.NO_GROUP_MODE:
+                case GroupAddressMode.FreeLayer:
                     szaddr_start = String.Format("({0})", npEntry.Address);
                     // The end address is inclusive. Address 100 with Size 16 gives "(100)..(115)
                     // 'name'".
@@ -714,7 +715,7 @@ namespace WelraTia.Ett.Gui
             // quoted name.
             switch (m_Gam)
             {
-                case GroupAddressMode.MAIN_MID_MODE:
+                case GroupAddressMode.TrippleLayer:
                     sadr = WelraTia.Ett.Common.AddressCalc.AdressMidAsStringTripple(address);
                     break;
             }
@@ -730,8 +731,8 @@ namespace WelraTia.Ett.Gui
         {
             switch (np.Typ)
             {
-                case RangeTyp.KNXTemplateRoot:
-                    if (m_Gam == GroupAddressMode.NO_GROUP_MODE)
+                case RangeTyp.Root:
+                    if (m_Gam == GroupAddressMode.FreeLayer)
                     {
                         treeNode.ImageIndex = 0;
                         treeNode.SelectedImageIndex = 0;
@@ -754,11 +755,11 @@ namespace WelraTia.Ett.Gui
                     treeNode.ImageIndex = 3;
                     treeNode.SelectedImageIndex = 3;
                     break;
-                case RangeTyp.KNXUserDefined:
+                case RangeTyp.FreeGroup:
                     treeNode.ImageIndex = 4;
                     treeNode.SelectedImageIndex = 4;
                     break;
-                case RangeTyp.SubGroupBinding:
+                case RangeTyp.ReferencedSubGroup:
                     treeNode.ImageIndex = 5;
                     treeNode.SelectedImageIndex = 5;
                     break;
@@ -777,48 +778,48 @@ namespace WelraTia.Ett.Gui
             #region NO_GROUP_MODE
             // In NO_GROUP_MODE only free ranges and their sub groups are offered. The main, mid
             // and sub entries belong to the other modes.
-            if (m_Gam == GroupAddressMode.NO_GROUP_MODE)
+            if (m_Gam == GroupAddressMode.FreeLayer)
             {
-                if (rt == RangeTyp.KNXTemplateRoot)
+                if (rt == RangeTyp.Root)
                 {
-                    cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.AddFreeValue, Properties.Resources.GAFree));
+                    cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.cmAddRange, Properties.Resources.GAFree));
                 }
-                else if (rt == RangeTyp.SubGroup || rt == RangeTyp.SubGroupBinding)
+                else if (rt == RangeTyp.SubGroup || rt == RangeTyp.ReferencedSubGroup)
                 {
-                    cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.SubGroupEdit, Properties.Resources.GASub));
+                    cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.cmEditSubFree, Properties.Resources.GASub));
                     cms.Items.Add(new ToolStripSeparator());
-                    cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.DeleteFreeValue, Properties.Resources.Delete));
+                    cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.cmDelRange, Properties.Resources.Delete));
                 }
                 else
                 {
-                    cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.AddFreeValue, Properties.Resources.GAFree));
-                    cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.FreeRangeEdit, Properties.Resources.GAFree));
+                    cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.cmAddRange, Properties.Resources.GAFree));
+                    cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.cmEditRange, Properties.Resources.GAFree));
                     cms.Items.Add(new ToolStripSeparator());
-                    cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.FreeRangeAddSubGroup, Properties.Resources.GASub));
+                    cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.cmAddSubFree, Properties.Resources.GASub));
                     cms.Items.Add(new ToolStripSeparator());
-                    cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.DeleteFreeValue, Properties.Resources.Delete));
+                    cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.cmDelRange, Properties.Resources.Delete));
                 }
             }
             #endregion
             else
             {
                 #region add Template-Range
-                if (rt == RangeTyp.KNXTemplateRoot)
+                if (rt == RangeTyp.Root)
                 {
-                    cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.AddMainGroup, Properties.Resources.GAMain));
+                    cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.cmAddMainGroup, Properties.Resources.GAMain));
                 }
                 else if (rt == RangeTyp.MidGroup)
                 {
-                    cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.MidGroupEdit, Properties.Resources.GAMid));
-                    cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.AddSubGroup, Properties.Resources.GASub));
+                    cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.cmEditMidGroup, Properties.Resources.GAMid));
+                    cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.cmAddSubGroup, Properties.Resources.GASub));
                     cms.Items.Add(new ToolStripSeparator());
-                    cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.DeleteValue, Properties.Resources.Delete));
+                    cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.cmDelGroup, Properties.Resources.Delete));
                 }
-                if (rt == RangeTyp.SubGroup || rt == RangeTyp.SubGroupBinding)
+                if (rt == RangeTyp.SubGroup || rt == RangeTyp.ReferencedSubGroup)
                 {
-                    cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.MapSubGroups, Properties.Resources.GASub));
+                    cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.cmEditSubGroup, Properties.Resources.GASub));
                     cms.Items.Add(new ToolStripSeparator());
-                    cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.DeleteValue, Properties.Resources.Delete));
+                    cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.cmDelGroup, Properties.Resources.Delete));
                 }
                 #endregion
 
@@ -826,33 +827,33 @@ namespace WelraTia.Ett.Gui
                 // A main group's add entry depends on the mode: AddMidGroup in MAIN_MID_MODE and
                 // AddMainSubGroup in MAIN_MODE. In any other group mode a main group gets only the
                 // common tail.
-                if (m_Gam == GroupAddressMode.MAIN_MID_MODE)
+                if (m_Gam == GroupAddressMode.TrippleLayer)
                 {
                     if (rt == RangeTyp.MainGroup)
                     {
-                        cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.MainGroupEdit, Properties.Resources.GAMain));
-                        cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.AddMidGroup, Properties.Resources.GAMid));
+                        cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.cmEditMainGroup, Properties.Resources.GAMain));
+                        cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.cmAddMidGroup, Properties.Resources.GAMid));
                         cms.Items.Add(new ToolStripSeparator());
-                        cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.DeleteValue, Properties.Resources.Delete));
+                        cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.cmDelGroup, Properties.Resources.Delete));
                     }
                 }
-                else if (m_Gam == GroupAddressMode.MAIN_MODE)
+                else if (m_Gam == GroupAddressMode.DoubleLayer)
                 {
                     if (rt == RangeTyp.MainGroup)
                     {
-                        cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.MainGroupEdit, Properties.Resources.GAMain));
-                        cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.AddMainSubGroup, Properties.Resources.GASub));
+                        cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.cmEditMainGroup, Properties.Resources.GAMain));
+                        cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.cmAddSubGroupfromDouble, Properties.Resources.GASub));
                         cms.Items.Add(new ToolStripSeparator());
-                        cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.DeleteValue, Properties.Resources.Delete));
+                        cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.cmDelGroup, Properties.Resources.Delete));
                     }
                 }
                 #endregion
             }
             // Every range type ends with the same separator and the expand/collapse entries.
             cms.Items.Add(new ToolStripSeparator());
-            cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.ExpandAll, Properties.Resources.ExpandAll));
-            cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.Expand, Properties.Resources.Expand));
-            cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.Collapse, Properties.Resources.Collapse));
+            cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.CmExpandAll, Properties.Resources.ExpandAll));
+            cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.CmExpand, Properties.Resources.Expand));
+            cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.CmCollapse, Properties.Resources.Collapse));
 
             // A new strip and handler are built for each right click. Nothing is cached on the
             // node.
@@ -912,7 +913,7 @@ namespace WelraTia.Ett.Gui
                     if (null == np)
                     {
                         np = new NodePropertyKnx();
-                        np.Typ = RangeTyp.KNXTemplateRoot;
+                        np.Typ = RangeTyp.Root;
                     }
                     ContextMenuStrip cms = CreateContextMenu(np.Typ);
                     ETTTranslator.Instance.Translate(NameSpace, cms);
@@ -939,17 +940,17 @@ namespace WelraTia.Ett.Gui
                 switch ((ContextMenuItem.CmKnxTyp)m_ToolStripItem.Tag)
                 {
                     // Expand and collapse are handled here and never reach the presenter.
-                    case ContextMenuItem.CmKnxTyp.Expand:
+                    case ContextMenuItem.CmKnxTyp.CmExpand:
                         this.treeViewKnx.SelectedNode.Expand();
                         break;
-                    case ContextMenuItem.CmKnxTyp.ExpandAll:
+                    case ContextMenuItem.CmKnxTyp.CmExpandAll:
                         this.treeViewKnx.SelectedNode.ExpandAll();
                         break;
-                    case ContextMenuItem.CmKnxTyp.Collapse:
+                    case ContextMenuItem.CmKnxTyp.CmCollapse:
                         this.treeViewKnx.SelectedNode.Collapse();
                         break;
                     default:
-                        SendEvent(ComunicationEventArgs.eventType.KNXNODECONTEXTSELECTED);
+                        SendEvent(ComunicationEventArgs.eventType.ContextMenu);
                         break;
                 }
             }
@@ -1095,21 +1096,21 @@ namespace WelraTia.Ett.Gui
                     // FreeRangeEdit and SubGroupEdit map to KNXFREERANGEEDIT there, and
                     // MainGroupEdit maps to KNXEDIT.
                     m_ToolStripItem = new ToolStripMenuItem();
-                    if (npk.Typ == RangeTyp.KNXUserDefined)
+                    if (npk.Typ == RangeTyp.FreeGroup)
                     {
-                        m_ToolStripItem.Tag = (Object)ContextMenuItem.CmKnxTyp.FreeRangeEdit;
+                        m_ToolStripItem.Tag = (Object)ContextMenuItem.CmKnxTyp.cmEditRange;
                     }
-                    else if ((m_Gam == GroupAddressMode.NO_GROUP_MODE) &&
-                        (npk.Typ == RangeTyp.SubGroupBinding || npk.Typ == RangeTyp.SubGroup))
+                    else if ((m_Gam == GroupAddressMode.FreeLayer) &&
+                        (npk.Typ == RangeTyp.ReferencedSubGroup || npk.Typ == RangeTyp.SubGroup))
                     {
-                        m_ToolStripItem.Tag = (Object)ContextMenuItem.CmKnxTyp.SubGroupEdit;
+                        m_ToolStripItem.Tag = (Object)ContextMenuItem.CmKnxTyp.cmEditSubFree;
                     }
                     else
                     {
-                        m_ToolStripItem.Tag = (Object)ContextMenuItem.CmKnxTyp.MainGroupEdit;
+                        m_ToolStripItem.Tag = (Object)ContextMenuItem.CmKnxTyp.cmEditMainGroup;
                     }
 
-                    SendEvent(ComunicationEventArgs.eventType.KNXNODECONTEXTSELECTED);
+                    SendEvent(ComunicationEventArgs.eventType.ContextMenu);
                 }
             }
             else
@@ -1139,17 +1140,17 @@ namespace WelraTia.Ett.Gui
                     // GetDoubleClickInfo.
                     m_contextMenuT = new ContextMenuItem(npk);
                     if (npk.Typ == RangeTyp.SubGroup ||
-                        npk.Typ == RangeTyp.SubGroupBinding)
+                        npk.Typ == RangeTyp.ReferencedSubGroup)
                     {
                         // The same sub group node is edited as a free-range entry in NO_GROUP_MODE
                         // and as a group entry in the other modes.
-                        if (m_Gam == GroupAddressMode.NO_GROUP_MODE)
+                        if (m_Gam == GroupAddressMode.FreeLayer)
                         {
-                            m_contextMenuT.Typ = ContextMenuItem.TypEnum.KNXFREERANGEEDIT;
+                            m_contextMenuT.Typ = ContextMenuItem.TypEnum.EditRange;
                         }
                         else
                         {
-                            m_contextMenuT.Typ = ContextMenuItem.TypEnum.KNXEDIT;
+                            m_contextMenuT.Typ = ContextMenuItem.TypEnum.Edit;
                         }
                         m_KnxPresenter.DoubleClick();
                     }

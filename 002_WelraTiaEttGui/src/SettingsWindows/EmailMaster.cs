@@ -4,12 +4,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
-using WelraTia.Ett.Logic.Devices.Gateway;
 using WelraTia.Ett.Logic.Presenter;
 using ZALNOVIO.ALBEZO.Language;
-using ZALNOVIO.ETTGateway;
-using ETT.Profile;
-using ZALNOVIO.IImageServer;
 using System.Resources;
 using WelraTia.Ett.Logic.GuiInterfaces;
 

@@ -1,17 +1,6 @@
 using System;
 using System.Windows.Forms;
-using WelraTia.Ett.Common.Logic;
-using WelraTia.Ett.Common.MailProtocol;
-using WelraTia.Ett.Common.Types;
-using WelraTia.Ett.Controls.WinForms.Base;
-using WelraTia.Ett.CoreService.Devices;
-using WelraTia.Ett.CoreService.Devices.FunctionalDescriptions;
-using WelraTia.Ett.CoreService.Language;
-using WelraTia.Ett.CoreService.OnlineDatabase.ProxyBases;
-using WelraTia.Ett.Logic.Data;
-using WelraTia.Ett.Logic.FunctionalDescriptionLogic.RegisterWindows;
 using WelraTia.Ett.Logic.Presenter;
-using XmlDataConverter = WelraTia.Ett.Logic.Data.XmlDataConverter;
 
 namespace WelraTia.Ett.Gui.SettingsWindows
 {
