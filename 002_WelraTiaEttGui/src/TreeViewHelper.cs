@@ -358,6 +358,9 @@ namespace WelraTia.Ett.Gui
             {
                 // The handle is cast to int, which is enough for 32-bit processes; on a 64-bit
                 // handle the cast throws OverflowException.
+                // user32 gibt es nur unter Windows (wie TreeViewVista); sonst bleibt 0/0.
+                if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                    return;
                 x = GetScrollPos((int)treeView.Handle, SB_HORZ);
                 y = GetScrollPos((int)treeView.Handle, SB_VERT);
             }));
@@ -377,6 +380,8 @@ namespace WelraTia.Ett.Gui
             {
                 // This moves only the scrollbar thumbs; whether the tree content follows depends
                 // on the control itself.
+                if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                    return;
                 SetScrollPos(treeView.Handle, SB_HORZ, scrollPosition.X, true);
                 SetScrollPos(treeView.Handle, SB_VERT, scrollPosition.Y, true);
             }));
