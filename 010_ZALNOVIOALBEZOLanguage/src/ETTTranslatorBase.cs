@@ -268,15 +268,15 @@ namespace ZALNOVIO.ALBEZO.Language
         public void TranslateUserControl(string _NameSpace,
                                         UserControl _UserControl)
         {
-            // Translates every non-public field declared by the control's own class (designer-generated
-            // child fields; Mono's inherited internal Control fields have no Name), using the control's Name as the region. The checks in TranslateObject throw
+            // Translates every non-public field of the control, including designer-generated child
+            // fields, using the control's Name as the region. The checks in TranslateObject throw
             // for unnamed items, so one unnamed member stops the pass.
             if (string.IsNullOrEmpty(_UserControl.Name))
                 throw new Exception("UserControl without Name");
 
             foreach (FieldInfo fiInfo in _UserControl.GetType().
                      GetFields(BindingFlags.NonPublic | BindingFlags.Instance |
-                               BindingFlags.Static | BindingFlags.DeclaredOnly))
+                               BindingFlags.Static))
             {
                 this.TranslateObject(_NameSpace, 
                                      _UserControl.Name, 
@@ -295,7 +295,7 @@ namespace ZALNOVIO.ALBEZO.Language
             // TranslateObject.
             foreach (FieldInfo fiInfo in _Control.GetType().
                      GetFields(BindingFlags.NonPublic | BindingFlags.Instance |
-                               BindingFlags.Static | BindingFlags.DeclaredOnly))
+                               BindingFlags.Static))
             {
                 this.TranslateObject(_NameSpace,
                                      _Control.Name,
