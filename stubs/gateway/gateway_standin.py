@@ -14,7 +14,7 @@ usage: python3 gateway_standin.py [ADDR] [ROOT] [--version 0A01] [--bcast ADDR .
   --bcast: also take discovery queries sent to these broadcast addresses (only inside a netns).
 Prints "READY" on stdout once all ports listen.
 """
-import argparse, os, queue, socket, socketserver, sys, threading, time
+import argparse, os, queue, re, socket, socketserver, sys, threading, time
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 from urllib.parse import urlparse, parse_qs
 
@@ -240,7 +240,7 @@ class Ftp(socketserver.StreamRequestHandler):
                     data += chunk
             os.makedirs(os.path.dirname(fs), exist_ok=True)
             with open(fs, "wb") as f:
-                f.write(data)
+                f.write(cidr(data) if xcr else data)
             if not xcr:
                 self.reply("226 Transfer complete")
         else:
@@ -252,6 +252,12 @@ class Ftp(socketserver.StreamRequestHandler):
         st = os.stat(fs)
         kind = "drwxr-xr-x" if os.path.isdir(fs) else "-rw-r--r--"
         return "%s 1 ftp ftp %10d %s %s" % (kind, st.st_size, time.strftime("%b %d %H:%M", time.gmtime(st.st_mtime)), name)
+
+
+def cidr(xcr):
+    """As the XPort keeps it: an "ip address" uploaded as "a.b.c.d m.m.m.m" is stored as "a.b.c.d/n"."""
+    return re.sub(rb'(name="ip address"><value>[0-9.]+) ([0-9.]+)(?=</value>)', lambda m: b"%s/%d" % (
+        m.group(1), sum(bin(int(b)).count("1") for b in m.group(2).split(b"."))), xcr)
 
 
 class FtpServer(socketserver.ThreadingTCPServer):
