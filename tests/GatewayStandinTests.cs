@@ -80,7 +80,7 @@ namespace KnxDmxGateway.Tests
             using (FileStream f = File.OpenRead(Path.Combine(m_Root, "ProjectFile.proj")))
                 Assert.Equal("Ch2", new Serializer().Deserialize(f).DmxDataRoot.DmxGroupDataList[0].DmxChannelList[1].Description);
             Assert.Contains("<configitem name=\"hostname\"><value>GW1</value>", Read("xport_pro.xcr"));
-            Assert.Contains("<value>192.168.0.100 255.255.255.0</value>", Read("xport_pro.xcr"));
+            Assert.Contains("<value>192.168.0.100/24</value>", Read("xport_pro.xcr"));
         }
 
         [Fact]
