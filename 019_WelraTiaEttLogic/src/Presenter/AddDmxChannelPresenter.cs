@@ -140,6 +140,8 @@ namespace WelraTia.Ett.Logic.Presenter
                 channels[iCount] = m_Texte.Value(item.ToString());
                 iCount++;
             }
+            // Extern (003 compiler only) is not chosen in the dialog: the list ends with Master as before
+            System.Array.Resize(ref channels, (int)WelraTia.Ett.Data.Dmx.DmxChannelType.Extern);
 
             // Dmxgate3 limits do not have masterchannels
             if ((((DmxGroupData)m_ContextMenuT.NodePropertyDmx.DataObject).MasterChannel != null && m_MainLogic.DmxGwMode == DmxGatewayMode.Master)

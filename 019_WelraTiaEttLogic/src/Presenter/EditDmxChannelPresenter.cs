@@ -96,6 +96,8 @@ namespace WelraTia.Ett.Logic.Presenter {
 				chType[i] = m_Texte.Value(o.ToString());
 				i++;
 			}
+			// Extern (003 compiler only) is not chosen in the dialog: the list ends with Master as before
+			Array.Resize(ref chType, (int)DmxChannelType.Extern);
 
 			string[] dimBehav	= Enum.GetNames(typeof(DmxChDimBehavior));
 			i					= 0;
