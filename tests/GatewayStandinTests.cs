@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Reflection;
 using WelraTia.Ett.Data;
 using Xunit;
@@ -75,6 +76,8 @@ namespace KnxDmxGateway.Tests
             Assert.Equal(image, File.ReadAllBytes(Path.Combine(m_Root, "project.bin")));
 
             Assert.Contains("var arrayDMXName = [\"Value\"];", Read("http/remote/index.html"));
+            // InfoView's link http://<ip> reaches the uploaded page.
+            Assert.Equal(File.ReadAllBytes(Path.Combine(m_Root, "http/remote/index.html")), new WebClient().DownloadData($"http://{m_Ip}"));
             Assert.Contains("server1=<empty>\nuser1=<empty>\npassword1=<empty>\nport1=25\n", Read("XPortProEMailData.txt"));
             Assert.Contains("server2=smtp.example\n", Read("XPortProEMailData.txt"));
             using (FileStream f = File.OpenRead(Path.Combine(m_Root, "ProjectFile.proj")))
@@ -101,8 +104,9 @@ namespace KnxDmxGateway.Tests
             ETTGwDownloadWebData web = new ETTGwDownloadWebData(Ftp());
             web.RootDir(Path.Combine(m_Base, "filesystem"));
             Assert.True(web.Execute(true));
+            // Uploaded below http, the page's icon link /remote/favicon.ico reaches it.
             Assert.Equal(File.ReadAllBytes(Path.Combine(m_Base, "filesystem/http/remote/favicon.ico")),
-                File.ReadAllBytes(Path.Combine(m_Root, "http/remote/favicon.ico")));
+                new WebClient().DownloadData($"http://{m_Ip}/remote/favicon.ico"));
         }
     }
 }

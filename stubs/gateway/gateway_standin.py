@@ -2,7 +2,8 @@
 """Stand-in for the KNX/DMX gateway device (XPort Pro with gateway controller); not the device.
 
 It serves, on one address (default 127.0.0.1), the four channels the program uses:
-  HTTP  :80    GET /remote/gateway.php?data=HEX  gateway frames (ETTGwProtocol), reply body = HEX
+  HTTP  :80    GET /remote/gateway.php?data=HEX  gateway frames (ETTGwProtocol), reply body = HEX;
+               GET of any other path: the files uploaded below ROOT/http, read-only (/ -> /remote/)
   FTP   :21    STOR/RETR/LIST/DELE below ROOT (any user/password), plus the XCR upload of
   TCP   :20    xport_pro.xcr (ALBEZOXcrRequest: STOR without PASV, data comes in on port 20)
   UDP   :30718 discovery query 00 00 00 F6 -> 30-byte reply 00 00 00 F7 (XPort Pro "E5")
@@ -15,7 +16,7 @@ usage: python3 gateway_standin.py [ADDR] [ROOT] [--version 0A01] [--bcast ADDR .
 Prints "READY" on stdout once all ports listen.
 """
 import argparse, os, queue, re, socket, socketserver, sys, threading, time
-from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
+from http.server import SimpleHTTPRequestHandler, ThreadingHTTPServer
 from urllib.parse import urlparse, parse_qs
 
 PAGE_SIZE, ERASED = 256, 0xFF
@@ -96,10 +97,15 @@ class Gateway:
         raise ValueError("unknown frame 0x%02X len %d" % (fn, len(d) + 1))
 
 
-def http_handler(gw):
-    class Handler(BaseHTTPRequestHandler):
+def http_handler(gw, root):
+    class Handler(SimpleHTTPRequestHandler):
+        def __init__(self, *args, **kwargs):     # the web root is the FTP folder http (index.html in http/remote)
+            super().__init__(*args, directory=os.path.join(root, "http"), **kwargs)
+
         def do_GET(self):
             url = urlparse(self.path)
+            if url.path != "/remote/gateway.php":
+                return super().do_GET()
             data = parse_qs(url.query).get("data", [""])[0]
             try:
                 rx = bytes.fromhex(data)
@@ -112,6 +118,14 @@ def http_handler(gw):
             self.send_header("Content-Length", str(len(raw)))
             self.end_headers()
             self.wfile.write(raw)
+
+        def list_directory(self, path):          # no listings; the program's link http://<ip> opens the page
+            if self.path.split("?")[0] != "/":
+                return self.send_error(404)
+            self.send_response(302)
+            self.send_header("Location", "/remote/")
+            self.send_header("Content-Length", "0")
+            self.end_headers()
 
         def log_message(self, fmt, *args):
             print("HTTP " + fmt % args, flush=True)
@@ -303,7 +317,7 @@ def main():
     version = int(a.version, 16)
     gw = Gateway(root, version)
 
-    http = HttpServer((a.addr, 80), http_handler(gw))
+    http = HttpServer((a.addr, 80), http_handler(gw, root))
     ftp = FtpServer((a.addr, 21), Ftp)
     ftp.root, ftp.port20 = root, queue.Queue()
     p20 = socket.socket()
