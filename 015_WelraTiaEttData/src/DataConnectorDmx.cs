@@ -128,13 +128,14 @@ namespace WelraTia.Ett.Data
 
         /// <summary>
         /// Adds a group to the project; false, and nothing added, when one of its channels lies
-        /// outside 1..MAX_DMX_CHANNELS.
+        /// outside 1..MAX_DMX_CHANNELS or is already used by another group.
         /// </summary>
         public bool DmxRootAddGroup(DmxGroupData groupData)
         {
             foreach (DmxChannelData chl in groupData.DmxChannelList)
             {
-                if (!ValidChannel(chl.ChannelNumber))
+                if (!ValidChannel(chl.ChannelNumber)
+                    || Groups.Exists(grp => grp.DmxChannelList.Exists(used => used.ChannelNumber == chl.ChannelNumber)))
                     return false;
             }
             Groups.Add(groupData);
@@ -464,6 +465,9 @@ namespace WelraTia.Ett.Data
             chl.SChannelType = channelType.ToString();
             chl.TransValue1 = 255;
             chl.MaxLimit = 255;
+            // the edit dialogs' ramp steppers start at 1
+            chl.DimUp = 1;
+            chl.DimDown = 1;
             return chl;
         }
 

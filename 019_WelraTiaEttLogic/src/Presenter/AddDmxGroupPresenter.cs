@@ -142,19 +142,19 @@ namespace WelraTia.Ett.Logic.Presenter
                 switch (iSelection)
                 {
                     case 0:
-                        groupData = m_DConDmx.BuildGroup(DmxGroupTyp.RGB, startChannel, master);
-                        break;
-                    case 1:
-                        groupData = m_DConDmx.BuildGroup(DmxGroupTyp.RGBW, startChannel, master);
-                        break;
-                    case 2:
-                        groupData = m_DConDmx.BuildGroup(DmxGroupTyp.Dimming, startChannel, master);
-                        break;
-                    case 3:
                         groupData = m_DConDmx.BuildGroup(DmxGroupTyp.Switch, startChannel, master);
                         break;
-                    case 4:
+                    case 1:
+                        groupData = m_DConDmx.BuildGroup(DmxGroupTyp.Dimming, startChannel, master);
+                        break;
+                    case 2:
                         groupData = m_DConDmx.BuildGroup(DmxGroupTyp.Value, startChannel, master);
+                        break;
+                    case 3:
+                        groupData = m_DConDmx.BuildGroup(DmxGroupTyp.RGB, startChannel, master);
+                        break;
+                    case 4:
+                        groupData = m_DConDmx.BuildGroup(DmxGroupTyp.RGBW, startChannel, master);
                         break;
                     case 5:
                         // Sets up the four limits in place of a group; there is nothing to add, so
@@ -171,16 +171,16 @@ namespace WelraTia.Ett.Logic.Presenter
                 switch (iSelection)
                 {
                     case 0:
-                        groupData = m_DConDmx.BuildGroup(DmxGroupTyp.RGB, startChannel, master);
+                        groupData = m_DConDmx.BuildGroup(DmxGroupTyp.Switch, startChannel, master);
                         break;
                     case 1:
                         groupData = m_DConDmx.BuildGroup(DmxGroupTyp.Dimming, startChannel, master);
                         break;
                     case 2:
-                        groupData = m_DConDmx.BuildGroup(DmxGroupTyp.Switch, startChannel, master);
+                        groupData = m_DConDmx.BuildGroup(DmxGroupTyp.Value, startChannel, master);
                         break;
                     case 3:
-                        groupData = m_DConDmx.BuildGroup(DmxGroupTyp.Value, startChannel, master);
+                        groupData = m_DConDmx.BuildGroup(DmxGroupTyp.RGB, startChannel, master);
                         break;
                     case 4:
                         m_DConDmx.InitLimits(4);

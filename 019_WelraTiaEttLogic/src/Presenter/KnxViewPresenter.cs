@@ -1,4 +1,5 @@
 using ZALNOVIO.ALBEZO.Core.Logging;
+using WelraTia.Ett.Common;
 using WelraTia.Ett.Data;
 using WelraTia.Ett.Data.Dmx;
 using WelraTia.Ett.Data.Knx;
@@ -256,7 +257,7 @@ namespace WelraTia.Ett.Logic.Presenter
         /// <summary>
         /// Checks whether the destination main group already has a child with the same mid group
         /// number as the one being dragged. If it does not, the move goes directly to MoveMidGroup.
-        /// Otherwise MoveValidate is called with step 0x100.
+        /// Otherwise the two are merged by MergeMidGroup.
         /// </summary>
         private void MidGroupMove()
         {
@@ -279,8 +280,7 @@ namespace WelraTia.Ett.Logic.Presenter
                 MoveMidGroup(sourceKnxRangeData, destinationKnxRangeData);
                 return;
             }
-            m_KnxValidator.MoveValidate(sourceKnxRangeData, destinationKnxRangeData, 0x100);
-
+            MergeMidGroup(sourceKnxRangeData, destinationKnxRangeData);
         }
 
         private void CheckMidGroupMove(DragDrop dragDrop)
@@ -288,9 +288,44 @@ namespace WelraTia.Ett.Logic.Presenter
 
         }
 
+        /// <summary>
+        /// Moves the mid group with its addresses under dest, keeping its number, as the edit
+        /// dialog's move does; both trees show the result.
+        /// </summary>
         private void MoveMidGroup(KnxRangeData source, KnxRangeData dest)
         {
-            
+            m_DataConnector.MoveMidGroup(source, (ushort)(dest.StartAddress | AddressCalc.ClearFromMain(source.StartAddress)), false);
+            RefreshTree(m_Gam);
+            ((MainLogic)m_MainLogic).RefreshDmxTree();
+        }
+
+        /// <summary>
+        /// dest already holds a mid group of that number: each address goes to its sub number there
+        /// as a dragged address would (moved when free, merged into a free or same-typed address).
+        /// Addresses that cannot merge stay, and so does the source group then.
+        /// </summary>
+        private void MergeMidGroup(KnxRangeData source, KnxRangeData dest)
+        {
+            ushort destMid = (ushort)(dest.StartAddress | AddressCalc.ClearFromMain(source.StartAddress));
+            foreach (KeyValuePair<ushort, KnxAddressData> entry in m_DataConnector.GetAdressListFromRange(source, false))
+            {
+                ushort adr = (ushort)(destMid | AddressCalc.ClearFromMainMid(entry.Key));
+                KnxAddressData destAdr = m_DataConnector.GetAdressDataFromAdress(adr);
+                if (destAdr == null)
+                {
+                    m_DataConnector.ChangeAdressFromAdressData(entry.Key, adr);
+                }
+                else if (entry.Value.Dpt != Dpt.None && (destAdr.Dpt == Dpt.None || destAdr.Dpt == entry.Value.Dpt))
+                {
+                    destAdr.Dpt = entry.Value.Dpt;
+                    m_DataConnector.ChangeBoundedObjects(destAdr, entry.Key);
+                    m_DataConnector.RemoveAdressData(entry.Key);
+                }
+            }
+            if (m_DataConnector.GetAdressListFromRange(source, false).Count == 0)
+                m_DataConnector.RemoveRange(source, false);
+            RefreshTree(m_Gam);
+            ((MainLogic)m_MainLogic).RefreshDmxTree();
         }
         /// <summary>
         /// The address that would result from the drop (source part plus target full address) is
