@@ -100,10 +100,7 @@ namespace KnxDmxGateway.Tests
         [Fact]
         public void AddDmxGroup_BuildsTheTypeChosenInTheList()
         {
-            // the program's texts, as FormGui loads them at start; the runner shadow-copies the assemblies but not deutsch.lan
-            string lan = Path.Combine(Path.GetDirectoryName(new Uri(typeof(TreeJobTests).Assembly.CodeBase).LocalPath), "deutsch.lan");
-            string used = Path.Combine(Path.GetDirectoryName(ZALNOVIO.ALBEZO.Core.Helper.AssemblyInfo.AssemblyPath()), "deutsch.lan");
-            if (lan != used) File.Copy(lan, used, true);
+            // the program's texts, as FormGui loads them at start (tests/xunit.runner.json: no shadow copy, deutsch.lan is found)
             ETTTranslator.Instance.Load("deutsch");
             OnSta(() =>
             {
