@@ -4,13 +4,17 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using WelraTia.Ett.Data;
+using WelraTia.Ett.Gui;
 using Xunit;
 using ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Compiler;
 using ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Download;
 using ZALNOVIO.ALBEZO.Gateway.Data;
 using ZALNOVIO.ALBEZO.Gateway.Manager;
 using ZALNOVIO.ALBEZO.Net.Communicators;
+using ZALNOVIO.ALBEZO.XPort;
+using ZALNOVIO.ALBEZO.XPort.WinForms;
 
 namespace KnxDmxGateway.Tests
 {
@@ -103,6 +107,53 @@ namespace KnxDmxGateway.Tests
             Assert.True(web.Execute(true));
             Assert.Equal(File.ReadAllBytes(Path.Combine(m_Base, "filesystem/http/remote/favicon.ico")),
                 File.ReadAllBytes(Path.Combine(m_Root, "http/remote/favicon.ico")));
+        }
+
+        // Setup > gateway selection with the address typed, then Diagnostics > gateway info on it.
+        [Fact]
+        public void GatewayTyped_ThenInfoShowsItsVersion_AndRestartsIt()
+        {
+            DataConnector.GetInstance().ClearProject();
+            SetupJobTests.InFormGui(form =>
+            {
+                SetupJobTests.Answer<FormXPortProSelect>(dialog =>
+                {
+                    dialog.Controls.Find("textBoxIPAddr", true)[0].Text = m_Ip;
+                    ((Button)dialog.Controls.Find("buttonOk", true)[0]).PerformClick();
+                });
+                SetupJobTests.Click(form, "menuSetupPcEthernet");
+                Assert.Equal(m_Ip, DataConnector.GetInstance().GetXPortData().IPAddr);
+                Assert.True(DataConnector.GetInstance().IsDirty);
+                Assert.EndsWith(m_Ip, ((StatusStrip)form.Controls.Find("statusStrip1", true)[0]).Items["status_IPAddr"].Text);
+
+                SetupJobTests.Click(form, "menuGwInfoToolStripMenuItem");
+                Form info = Application.OpenForms.OfType<FormDiagnostics>().Single();
+                Control version = info.Controls.Find("label_Version", true)[0];
+                SetupJobTests.Until(() => version.Text == "10.01");
+                Assert.Equal("10.01", version.Text);
+                Assert.Equal(m_Ip, info.Controls.Find("label_IPAddr", true)[0].Text);
+                ((Button)info.Controls.Find("button_Restart", true)[0]).PerformClick();
+                Assert.Equal(new[] { "01", "08" }, File.ReadAllLines(Path.Combine(m_Root, "frames.txt")));
+                info.Close();
+            });
+        }
+
+        // File > reconstruct: the project file a download left on the gateway becomes the open, unsaved project.
+        [Fact]
+        public void ReconstructProject_OpensTheProjectFileFromTheGateway()
+        {
+            Dmx3Tests.BuildProject();
+            DataConnector dc = DataConnector.GetInstance();
+            Assert.True(new Serializer().Serialize(dc.GetDataRoot(), Path.Combine(m_Root, "ProjectFile.proj")));
+            dc.ClearProject();
+            dc.SetXPortData(new XPortData { IPAddr = m_Ip });
+            SetupJobTests.InFormGui(form =>
+            {
+                SetupJobTests.Click(form, "menuReconstructProjectToolStripMenuItem");
+                Assert.Equal("Ch2", dc.GetDataRoot().DmxDataRoot.DmxGroupDataList[0].DmxChannelList[1].Description);
+                Assert.True(dc.IsDirty);
+                Assert.DoesNotContain(" - ", form.Text);
+            });
         }
     }
 }
