@@ -8,7 +8,7 @@ namespace WelraTia.Ett.Logic.Presenter
 {
     /// <summary>
     /// Presenter for switching the gateway mode. It asks whether to save unsaved changes and then
-    /// reloads the project in the other mode.
+    /// starts a new project in the chosen mode.
     /// </summary>
     public class GatewayModeSelectorPresenter
     {
@@ -57,15 +57,13 @@ namespace WelraTia.Ett.Logic.Presenter
 
         public void ConfirmDiscardingChanges( )
         {
-            // The checkbox shows the current mode, so its state is inverted here: when master is
-            // checked, the switch goes to standalone.
             if (m_View.GetMasterMode())
             {
-                m_MainLogic.LoadProject( DmxGatewayMode.Slave );
+                m_MainLogic.LoadProject( DmxGatewayMode.Master );
             }
             else
             {
-                m_MainLogic.LoadProject( DmxGatewayMode.Master );
+                m_MainLogic.LoadProject( DmxGatewayMode.Slave );
             }
         }
 
