@@ -166,9 +166,9 @@ namespace WelraTia.Ett.Logic.Presenter
         }
 
         /// <summary>
-        /// This saves to the last entry of the recent-projects list. It returns true when a save-as
-        /// dialog has been shown or the file was written, and false when the target file no longer
-        /// exists.
+        /// This saves to the last entry of the recent-projects list, the project last loaded or saved
+        /// as. It returns true when a save-as dialog has been shown or the file was written, and
+        /// false when the target file no longer exists.
         /// </summary>
         public bool SaveProject()
         {
@@ -206,15 +206,14 @@ namespace WelraTia.Ett.Logic.Presenter
         {
             string path = m_View.GetFileLoadPath();
 
-            // The path is added to the recent list before the load is attempted, so a path that
-            // fails to load is still recorded.
-            m_MainLogic.FillLastLoadedProjects(path);
-            m_View.FillLastLoadedProjects(m_Profile.GetStringList("LAST_OPEN_PROJECTS"));
-
             if (!m_MainLogic.LoadProject(path))
             {
                 m_View.ShowNotification(NotifyHelper.Translate(GetType().Namespace, "REGION_BUTTON_VIEW_PRESENTER", "PROJECT_LOAD_FAIL"));
+                return;
             }
+
+            m_MainLogic.FillLastLoadedProjects(path);
+            m_View.FillLastLoadedProjects(m_Profile.GetStringList("LAST_OPEN_PROJECTS"));
         }
 
         /// <summary>
