@@ -1,0 +1,174 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Threading;
+using System.Windows.Forms;
+using WelraTia.Ett.Data;
+using WelraTia.Ett.Data.Dmx;
+using WelraTia.Ett.Gui;
+using WelraTia.Ett.Logic;
+using WelraTia.Ett.Logic.GuiInterfaces;
+using WelraTia.Ett.Logic.Presenter;
+using Xunit;
+using ZALNOVIO.ALBEZO.Language;
+using ZALNOVIO.ALBEZO.Profile;
+
+namespace KnxDmxGateway.Tests
+{
+    // a 002 view that answers the given members and keeps the last notification shown
+    class ViewStub<T> : RealProxy
+    {
+        public Dictionary<string, object> Returns = new Dictionary<string, object>();
+        public string Notification;
+        public ViewStub() : base(typeof(T)) { }
+        public T View { get { return (T)GetTransparentProxy(); } }
+        public override IMessage Invoke(IMessage msg)
+        {
+            IMethodCallMessage call = (IMethodCallMessage)msg;
+            Type ret = ((MethodInfo)call.MethodBase).ReturnType;
+            object value = ret.IsValueType && ret != typeof(void) ? Activator.CreateInstance(ret) : null;
+            if (Returns.ContainsKey(call.MethodName)) value = Returns[call.MethodName];
+            if (call.MethodName == "ShowNotification") Notification = (string)call.InArgs[0];
+            return new ReturnMessage(value, null, 0, call.LogicalCallContext, call);
+        }
+    }
+
+    public class FileMenuTests
+    {
+        // runs a job with the program's main window shown, as the program joins its presenters
+        static void WithMainWindow(Action job)
+        {
+            Exception error = null;
+            Thread sta = new Thread(() =>
+            {
+                try
+                {
+                    FormGui form = new FormGui(new string[0]);
+                    form.Show();
+                    Application.DoEvents();
+                    job();
+                    form.Dispose();
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                }
+            });
+            sta.SetApartmentState(ApartmentState.STA);
+            sta.Start();
+            sta.Join();
+            // the disposed views leave MainLogic: later tests get views that do nothing
+            new DmxViewPresenter(NullView<IDmxView>.Create());
+            new KnxViewPresenter(NullView<IKnxView>.Create());
+            new MainWindowPresenter(NullView<IMainWindow>.Create());
+            new ButtonViewPresenter(NullView<IButtonView>.Create());
+            new InfoViewPresenter(NullView<IInfoView>.Create());
+            new FormGuiPresenter(NullView<IFormGui>.Create());
+            Assert.True(error == null, error?.ToString());
+        }
+
+        // File > New project: the radio button chosen in the dialog is the new project's gateway mode
+        [Fact]
+        public void NewProject_StartsInTheChosenGatewayMode()
+        {
+            WithMainWindow(() =>
+            {
+                DataConnector dc = DataConnector.GetInstance();
+                foreach (string choice in new[] { "radioButton_DmxSlave", "radioButton_DmxMaster" })
+                {
+                    dc.IsDirty = false;
+                    GatewayModeSelectorForm form = new GatewayModeSelectorForm();
+                    form.Show();
+                    ((RadioButton)form.Controls.Find(choice, true)[0]).Checked = true;
+                    ((Button)form.Controls.Find("btn_Ok", true)[0]).PerformClick();
+                    Assert.Equal(choice == "radioButton_DmxMaster" ? DmxGatewayMode.Master : DmxGatewayMode.Slave, dc.GetDmxGatewayMode());
+                    form.Dispose();
+                }
+            });
+        }
+
+        // File > Open on a file that is no project, then File > Save: the loaded project is written, not the failed file
+        [Fact]
+        public void SaveAfterFailedOpen_WritesTheLoadedProject()
+        {
+            ETTProfile profile = ETTProfile.Instance;
+            List<string> recent = profile.GetStringList("LAST_OPEN_PROJECTS");
+            string good = Path.Combine(Path.GetTempPath(), "FileMenuTests_" + Guid.NewGuid().ToString("N") + ".dmxgw3");
+            string bad = Path.ChangeExtension(good, ".bad.dmxgw3");
+            File.WriteAllText(bad, "this is not a project\n");
+            try
+            {
+                WithMainWindow(() =>
+                {
+                    Assert.True(DataConnector.GetInstance().PersistAllData(good));
+                    ViewStub<IButtonView> view = new ViewStub<IButtonView>();
+                    ButtonViewPresenter presenter = new ButtonViewPresenter(view.View);
+
+                    view.Returns["GetFileLoadPath"] = good;
+                    presenter.LoadProject();
+                    view.Returns["GetFileLoadPath"] = bad;
+                    presenter.LoadProject();
+                    Assert.Equal(NotifyHelper.Translate(typeof(ButtonViewPresenter).Namespace, "REGION_BUTTON_VIEW_PRESENTER", "PROJECT_LOAD_FAIL"), view.Notification);
+                    // the failed load leaves its file stream to the finalizer (015 Serializer.Deserialize)
+                    GC.Collect();
+                    GC.WaitForPendingFinalizers();
+
+                    Assert.True(presenter.SaveProject());
+                    Assert.Equal("this is not a project\n", File.ReadAllText(bad));
+                    List<string> after = profile.GetStringList("LAST_OPEN_PROJECTS");
+                    Assert.Equal(good, after[after.Count - 1]);
+                });
+            }
+            finally
+            {
+                profile.SetStringList("LAST_OPEN_PROJECTS", "LAST_OPEN_PROJECTS", recent);
+                File.Delete(good);
+                File.Delete(bad);
+            }
+        }
+
+        // Help > About: the program's product name and version, not the placeholders
+        [Fact]
+        public void About_ShowsProductAndVersion()
+        {
+            WithMainWindow(() =>
+            {
+                FormAbout about = new FormAbout();
+                about.Show();
+                Assert.Equal("DMX-Gate4", about.Controls.Find("labelProductValue", true)[0].Text);
+                Assert.NotEqual(ZALNOVIO.ALBEZO.Core.Helper.AssemblyInfo.DEFAULT_VERSION, about.Controls.Find("labelVersionValue", true)[0].Text);
+                about.Dispose();
+            });
+        }
+
+        // Help > documentation, ETS import, ETS export, ETS sync: each entry names a help page next to the program
+        [Fact]
+        public void HelpMenuEntries_NameHelpPagesNextToTheProgram()
+        {
+            string programDir = AppDomain.CurrentDomain.BaseDirectory;
+            // the translator reads deutsch.lan from its own folder, which xunit's shadow copy moves away from the build output
+            string translatorDir = Path.GetDirectoryName(typeof(ZALNOVIO.ALBEZO.Core.Helper.AssemblyInfo).Assembly.Location);
+            if (Path.GetFullPath(translatorDir + "/") != Path.GetFullPath(programDir))
+                File.Copy(Path.Combine(programDir, "deutsch.lan"), Path.Combine(translatorDir, "deutsch.lan"), true);
+            ETTTranslator tr = ETTTranslator.Instance;
+            string before = tr.Language;
+            tr.Load("deutsch");
+            try
+            {
+                foreach (string entry in new[] { "DMX_GATE_4_DOCUMENTATION", "ETS4_IMPORT", "ETS4_EXPORT", "ETS4_SYNCRONISATION" })
+                {
+                    string path = NotifyHelper.Translate("REGION_HELP_FILES", "REGION_HELP_FILES", entry);
+                    Assert.True(File.Exists(Path.Combine(programDir, path)), entry + " -> " + path);
+                }
+            }
+            finally
+            {
+                if (!string.IsNullOrEmpty(before))
+                    tr.Load(before);
+            }
+        }
+    }
+}
