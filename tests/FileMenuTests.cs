@@ -118,6 +118,10 @@ namespace KnxDmxGateway.Tests
 
                     Assert.True(presenter.SaveProject());
                     Assert.Equal("this is not a project\n", File.ReadAllText(bad));
+                    // File > New project, "save changes?" Yes: the same file, though the open dialog's "Last" is the failed one
+                    profile.SetString("OpenFileDialog_Project", "Last", bad);
+                    new GatewayModeSelectorPresenter(NullView<IGatewayModeSelector>.Create()).SaveProject();
+                    Assert.Equal("this is not a project\n", File.ReadAllText(bad));
                     List<string> after = profile.GetStringList("LAST_OPEN_PROJECTS");
                     Assert.Equal(good, after[after.Count - 1]);
                 });
@@ -144,21 +148,17 @@ namespace KnxDmxGateway.Tests
             });
         }
 
-        // Help > documentation, ETS import, ETS export, ETS sync: each entry names a help page next to the program
+        // Help > documentation, ETS import, ETS export, ETS sync, and the import/export windows' Help: each entry names a help page next to the program
         [Fact]
         public void HelpMenuEntries_NameHelpPagesNextToTheProgram()
         {
             string programDir = AppDomain.CurrentDomain.BaseDirectory;
-            // the translator reads deutsch.lan from its own folder, which xunit's shadow copy moves away from the build output
-            string translatorDir = Path.GetDirectoryName(typeof(ZALNOVIO.ALBEZO.Core.Helper.AssemblyInfo).Assembly.Location);
-            if (Path.GetFullPath(translatorDir + "/") != Path.GetFullPath(programDir))
-                File.Copy(Path.Combine(programDir, "deutsch.lan"), Path.Combine(translatorDir, "deutsch.lan"), true);
             ETTTranslator tr = ETTTranslator.Instance;
             string before = tr.Language;
             tr.Load("deutsch");
             try
             {
-                foreach (string entry in new[] { "DMX_GATE_4_DOCUMENTATION", "ETS4_IMPORT", "ETS4_EXPORT", "ETS4_SYNCRONISATION" })
+                foreach (string entry in new[] { "DMX_GATE_4_DOCUMENTATION", "ETS4_IMPORT", "ETS4_EXPORT", "ETS4_SYNCRONISATION", "ETS3_IMPORT", "ETS3_EXPORT" })
                 {
                     string path = NotifyHelper.Translate("REGION_HELP_FILES", "REGION_HELP_FILES", entry);
                     Assert.True(File.Exists(Path.Combine(programDir, path)), entry + " -> " + path);

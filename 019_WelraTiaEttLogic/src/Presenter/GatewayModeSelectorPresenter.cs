@@ -2,6 +2,8 @@ using ZALNOVIO.ALBEZO.Profile;
 using WelraTia.Ett.Data;
 using WelraTia.Ett.Data.Dmx;
 using WelraTia.Ett.Logic.GuiInterfaces;
+using System;
+using System.Collections.Generic;
 using System.IO;
 
 namespace WelraTia.Ett.Logic.Presenter
@@ -69,8 +71,9 @@ namespace WelraTia.Ett.Logic.Presenter
 
         public void SaveProject( )
         {
-            string filedialogOpenproject = "OpenFileDialog_Project";
-            string filename = ETTProfile.Instance.GetString( filedialogOpenproject, "Last" );
+            // the project last loaded or saved as, as File > Save takes it (not a file whose load failed)
+            List<String> lastOpenProjecs = ETTProfile.Instance.GetStringList( "LAST_OPEN_PROJECTS" );
+            string filename = (lastOpenProjecs.Count > 0) ? lastOpenProjecs[lastOpenProjecs.Count - 1] : string.Empty;
 
             // A project that has never been saved has no file path, so the user is asked for one.
             if (m_MainLogic.UnsavedUnknown)
@@ -80,9 +83,8 @@ namespace WelraTia.Ett.Logic.Presenter
             }
             else
             {
-                // Overwrites the last file chosen in the open dialog, which is taken from the
-                // profile. If that file no longer exists, a notification is shown and nothing is
-                // saved.
+                // Overwrites that file. If it no longer exists, a notification is shown and
+                // nothing is saved.
                 if (File.Exists( filename ) && !m_MainLogic.UnsavedUnknown)
                 {
                     // existierende Datei überschreiben
