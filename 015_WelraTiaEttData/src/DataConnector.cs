@@ -396,7 +396,7 @@ namespace WelraTia.Ett.Data
             if (exceptRange == null || rangeData.Key != exceptRange.StartAddress) { //don't check if it's him self;
               ushort childStart = rangeData.Value.StartAddress;
               ushort childEnd = (ushort)(childStart + rangeData.Value.Size - 1);
-              if (startAddress < childEnd && startPS > childStart) {
+              if (startAddress <= childEnd && startPS >= childStart) {
                 result = false;
               }
             }
