@@ -205,7 +205,7 @@ namespace WelraTia.Ett.Logic.Presenter
             if (destinationDpt == Dpt.None)
                 destinationKnxAdress.Dpt = (Dpt)dragDrop.SourceNodeProperty.Dpt;
 
-            m_DataConnector.ChangeBoundedObjects(sourceKnxAdress, sourceAddress);
+            m_DataConnector.ChangeBoundedObjects(destinationKnxAdress, sourceAddress);
 
             m_DataConnector.RemoveAdressData(sourceAddress);
 
