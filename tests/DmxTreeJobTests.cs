@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -200,8 +199,8 @@ namespace KnxDmxGateway.Tests
                 KnxObjectData obj = Group(0).DmxChannelList[0].KnxObjectDataList[0];
                 bool read = obj.FlagRead, write = obj.FlagWrite;
                 Form dialog = Click(DmxTree(form), obj, ContextMenuItem.CmDmxTyp.CmDmxObjectEdit);
-                MainWindowHost.Find<CheckBox>(dialog, "checkBox_Read").Checked = !read;
-                MainWindowHost.Find<CheckBox>(dialog, "checkBox_Write").Checked = !write;
+                foreach (string flag in new[] { "checkBox_Read", "checkBox_Write" })
+                    MainWindowHost.Find<CheckBox>(dialog, flag).Checked ^= true; // clicked once each
                 MainWindowHost.Find<CheckBox>(dialog, "checkBox_ReadOnInit").Checked = true;
                 Assert.Null(MainWindowHost.Ok(dialog));
                 Assert.Equal(!read, obj.FlagRead);

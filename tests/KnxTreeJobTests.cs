@@ -76,8 +76,11 @@ namespace KnxDmxGateway.Tests
             Point p = tree.PointToScreen(new Point(b.X + b.Width / 2, b.Y + b.Height / 2));
             DragEventArgs e = new DragEventArgs(new DataObject(MainWindowHost.Node(tree, source)), 0, p.X, p.Y,
                 DragDropEffects.Move | DragDropEffects.Copy, DragDropEffects.None);
-            foreach (string raise in new[] { "OnDragOver", "OnDragDrop" })
-                typeof(Control).GetMethod(raise, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { e });
+            MethodInfo raise = typeof(Control).GetMethod("OnDragOver", BindingFlags.NonPublic | BindingFlags.Instance);
+            raise.Invoke(tree, new object[] { e });
+            // the drop comes only where DragOver allowed it
+            if (e.Effect != DragDropEffects.None)
+                typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { e });
             MainWindowHost.Pump();
         }
 
@@ -107,7 +110,7 @@ namespace KnxDmxGateway.Tests
                 Assert.Null(Dc.GetAdressDataFromAdress(AddressCalc.FullAddress(1, 1, 5)));
                 Assert.Same(a, Dc.GetAdressDataFromAdress(AddressCalc.FullAddress(1, 3, 5)));
                 Assert.Equal(AddressCalc.FullAddress(1, 3, 5), obj.AssociatedKnxAdressList.Single().Address);
-                Assert.Equal("M3", MainWindowHost.Node(tree, a).Parent.Tag is NodePropertyKnx np ? np.Name : null);
+                Assert.Equal("M3", ((NodePropertyKnx)MainWindowHost.Node(tree, a).Parent.Tag).Name);
 
                 Drag(tree, a, Dc.GetRangeDataMid3LayerByAdress(AddressCalc.MidGroupAsFullAdress(1, 2)));
                 Assert.Null(Dc.GetAdressDataFromAdress(AddressCalc.FullAddress(1, 3, 5)));
