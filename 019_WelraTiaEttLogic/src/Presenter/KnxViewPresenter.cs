@@ -212,6 +212,7 @@ namespace WelraTia.Ett.Logic.Presenter
 
 
             m_KnxView.RefreshDataInvoke(KnxDataConverter.NpFromKnxData(m_DataRoot, m_Gam), m_Gam);
+            ((MainLogic)m_MainLogic).RefreshDmxTree();
         }
         /// <summary>
         /// Meldet ungleiche Typen
