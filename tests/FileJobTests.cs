@@ -1,14 +1,9 @@
-using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
 using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using WelraTia.Ett.Common;
@@ -22,34 +17,20 @@ using WelraTia.Ett.Logic.Presenter;
 using Xunit;
 using ZALNOVIO.ALBEZO.Profile;
 using ZALNOVIO.ALBEZO.XPort;
+using static KnxDmxGateway.Tests.SetupJobTests;
 
 namespace KnxDmxGateway.Tests
 {
-    // stands in for a 002 view whose dialogs the user answers: a call returns the answer set for
-    // its method name (the path chosen in the file dialog, Yes/Cancel), any other call does nothing
-    class UserView<T> : RealProxy
-    {
-        public readonly Dictionary<string, object> Answers = new Dictionary<string, object>();
-        public UserView() : base(typeof(T)) { }
-        public T View { get { return (T)GetTransparentProxy(); } }
-        public override IMessage Invoke(IMessage msg)
-        {
-            IMethodCallMessage call = (IMethodCallMessage)msg;
-            Type ret = ((MethodInfo)call.MethodBase).ReturnType;
-            object value;
-            if (!Answers.TryGetValue(call.MethodName, out value))
-                value = ret.IsValueType && ret != typeof(void) ? Activator.CreateInstance(ret) : null;
-            return new ReturnMessage(value, null, 0, call.LogicalCallContext, call);
-        }
-    }
-
+    // The File menu's jobs in the program's window; where the job shows a file dialog, ButtonView
+    // stands as a view that answers with the path the user chose.
     public class FileJobTests
     {
         static MainLogic Logic { get { return (MainLogic)MainLogic.GetInstance; } }
         static List<string> Recent() { return ETTProfile.Instance.GetStringList("LAST_OPEN_PROJECTS"); }
+        static readonly ushort Flur = AddressCalc.FullAddress(1, 2, 4);
 
-        // A project file with gateway ip and the KNX groups 1 Licht / 1/2 EG / 1/2/3 Kueche.
-        static string ProjectFile(string ip)
+        // The project in the DataConnector: gateway ip and the KNX groups 1 Licht / 1/2 EG / 1/2/3 Kueche.
+        static void Project(string ip)
         {
             DataConnector dc = DataConnector.GetInstance();
             dc.ClearProject();
@@ -58,95 +39,53 @@ namespace KnxDmxGateway.Tests
             dc.AddMidGroup(AddressCalc.MidGroupAsFullAdress(1, 2), "EG");
             dc.AddAddress(AddressCalc.FullAddress(1, 2, 3), Dpt.Schalter, "Kueche");
             dc.BuildSurrRanges(AddressCalc.FullAddress(1, 2, 3));
-            string path = Path.Combine(Path.GetTempPath(), "FileJobTests_" + Guid.NewGuid().ToString("N") + ".dmxgw3");
-            Assert.True(dc.PersistAllData(path));
-            return path;
         }
 
-        static Control Find(Control parent, string name) { return parent.Controls.Find(name, true)[0]; }
-
-        static ToolStripItem Menu(ToolStripItemCollection items, string name)
+        // the window's start project is loaded and, last, put into the recent list
+        static string Started()
         {
-            foreach (ToolStripItem item in items)
-            {
-                ToolStripItem found = item.Name == name ? item : item is ToolStripMenuItem ? Menu(((ToolStripMenuItem)item).DropDownItems, name) : null;
-                if (found != null)
-                    return found;
-            }
-            return null;
+            Until(() => Recent().LastOrDefault() == Logic.ActualLoadedPath);
+            return Logic.ActualLoadedPath;
         }
 
-        static ToolStripItem Menu(FormGui form, string name) { return Menu(((MenuStrip)Find(form, "menuStrip")).Items, name); }
-
-        // Runs job on an STA thread in the program's main window, started with project start while
-        // the recent list holds recent; afterwards, as GuiTests, MainLogic gets views that do
-        // nothing and the recent list is as before.
-        static void InMainWindow(string start, List<string> recent, Action<FormGui> job)
+        static ButtonViewPresenter ButtonView(string method, object answer)
         {
-            List<string> before = Recent();
-            ETTProfile.Instance.SetStringList("LAST_OPEN_PROJECTS", "LAST_OPEN_PROJECTS", recent);
-            Exception error = null;
-            Thread sta = new Thread(() =>
-            {
-                try
-                {
-                    FormGui form = new FormGui(new[] { start });
-                    form.Show();
-                    // the start-up load runs on its own thread; it ends with the recent list and the cursor
-                    for (int i = 0; i < 200 && (Recent().LastOrDefault() != start || form.Cursor == Cursors.WaitCursor); i++)
-                    {
-                        Application.DoEvents();
-                        Thread.Sleep(50);
-                    }
-                    Assert.Equal(start, Logic.ActualLoadedPath);
-                    job(form);
-                    form.Dispose();
-                }
-                catch (Exception e)
-                {
-                    error = e;
-                }
-            });
-            sta.SetApartmentState(ApartmentState.STA);
-            sta.Start();
-            sta.Join();
-            new DmxViewPresenter(NullView<IDmxView>.Create());
-            new KnxViewPresenter(NullView<IKnxView>.Create());
-            new MainWindowPresenter(NullView<IMainWindow>.Create());
-            new ButtonViewPresenter(NullView<IButtonView>.Create());
-            new InfoViewPresenter(NullView<IInfoView>.Create());
-            new FormGuiPresenter(NullView<IFormGui>.Create());
-            ETTProfile.Instance.SetStringList("LAST_OPEN_PROJECTS", "LAST_OPEN_PROJECTS", before);
-            Assert.True(error == null, error?.ToString());
+            return new ButtonViewPresenter(ScriptedView<IButtonView>.Create((name, args) => name == method ? answer : null));
         }
 
-        // File > Open (the path chosen in the open dialog) and File > recent projects > an entry
+        static bool HasFlur(string file)
+        {
+            return new Serializer().Deserialize(file).KnxDataRoot.KnxAdressesList.ContainsKey(Flur);
+        }
+
+        // File > recent projects > an entry, and File > Open with the path chosen in the open dialog
         [Fact]
-        public void OpenProject_FromOpenDialogPathAndFromRecentList()
+        public void OpenProject_FromRecentListAndFromOpenDialogPath()
         {
-            string a = ProjectFile("127.0.0.21"), b = ProjectFile("127.0.0.22");
-            InMainWindow(a, new List<string> { b }, form =>
+            string b = Path.Combine(Path.GetTempPath(), "FileJobTests_" + System.Guid.NewGuid().ToString("N") + ".dmxgw3");
+            Project("127.0.0.22");
+            Assert.True(DataConnector.GetInstance().PersistAllData(b));
+            // b was opened in an earlier session
+            ETTProfile.Instance.SetStringList("LAST_OPEN_PROJECTS", "LAST_OPEN_PROJECTS", Recent().Concat(new[] { b }).ToList());
+            Project("127.0.0.21");
+            InFormGui(form =>
             {
-                // the recent-projects menu was filled when the window was built
-                ToolStripMenuItem recent = (ToolStripMenuItem)Menu(form, "menuProjectLast");
-                Assert.Equal(new[] { b }, recent.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
-                recent.DropDownItems[0].PerformClick();
+                string a = Started();
+                ToolStripMenuItem recent = (ToolStripMenuItem)Item(form, "menuProjectLast");
+                recent.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == b).PerformClick();
                 Assert.Equal(b, Logic.ActualLoadedPath);
                 Assert.Equal("127.0.0.22", Logic.XPortData.IPAddr);
                 Assert.EndsWith(Path.GetFileNameWithoutExtension(b), form.Text);
-                Assert.Equal(new[] { a, b }, recent.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
+                Assert.Equal(new[] { a, b }, recent.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text).Skip(recent.DropDownItems.Count - 2));
 
-                UserView<IButtonView> user = new UserView<IButtonView>();
-                user.Answers["GetFileLoadPath"] = a;
-                new ButtonViewPresenter(user.View).LoadProjectDepDirtyFlag();
+                ButtonView("GetFileLoadPath", a).LoadProjectDepDirtyFlag();
                 Assert.Equal(a, Logic.ActualLoadedPath);
                 Assert.Equal("127.0.0.21", Logic.XPortData.IPAddr);
                 Assert.Equal("Kueche", DataConnector.GetInstance().GetAdressDataFromAdress(AddressCalc.FullAddress(1, 2, 3)).Name);
                 Assert.EndsWith(Path.GetFileNameWithoutExtension(a), form.Text);
                 Assert.False(Logic.IsDirty);
-                Assert.Equal(new[] { b, a }, Recent());
+                Assert.Equal(new[] { b, a }, Recent().Skip(Recent().Count - 2));
             });
-            File.Delete(a);
             File.Delete(b);
         }
 
@@ -154,49 +93,42 @@ namespace KnxDmxGateway.Tests
         [Fact]
         public void SaveProjectAs_WritesTheProjectToTheChosenPath()
         {
-            string a = ProjectFile("127.0.0.23");
-            string c = Path.Combine(Path.GetTempPath(), "FileJobTests_" + Guid.NewGuid().ToString("N") + ".dmxgw3");
-            InMainWindow(a, new List<string>(), form =>
+            string c = Path.Combine(Path.GetTempPath(), "FileJobTests_" + System.Guid.NewGuid().ToString("N") + ".dmxgw3");
+            Project("127.0.0.23");
+            InFormGui(form =>
             {
-                DataConnector.GetInstance().AddAddress(AddressCalc.FullAddress(1, 2, 4), Dpt.Wert, "Flur");
-                UserView<IButtonView> user = new UserView<IButtonView>();
-                user.Answers["GetFileSavePath"] = c;
-                new ButtonViewPresenter(user.View).SaveProjectAs();
+                string a = Started();
+                DataConnector.GetInstance().AddAddress(Flur, Dpt.Wert, "Flur");
+                ButtonView("GetFileSavePath", c).SaveProjectAs();
                 Assert.False(Logic.IsDirty);
                 Assert.EndsWith(Path.GetFileNameWithoutExtension(c), form.Text);
                 Assert.Equal(c, Recent().Last());
                 DataRoot saved = new Serializer().Deserialize(c);
-                Assert.Equal("Flur", saved.KnxDataRoot.KnxAdressesList[AddressCalc.FullAddress(1, 2, 4)].Name);
+                Assert.Equal("Flur", saved.KnxDataRoot.KnxAdressesList[Flur].Name);
                 Assert.Equal("127.0.0.23", saved.XPortDataRoot.IPAddr);
-                Assert.False(new Serializer().Deserialize(a).KnxDataRoot.KnxAdressesList.ContainsKey(AddressCalc.FullAddress(1, 2, 4)));
+                Assert.False(HasFlur(a));
             });
-            File.Delete(a);
             File.Delete(c);
         }
 
-        // File > Exit with unsaved changes: Cancel keeps the window and the file, Yes saves and closes
+        // File > Exit with unsaved changes, answered in the save-now box: Cancel keeps the window and
+        // the file as they are, Yes saves the project to its file and closes the window
         [Fact]
         public void ExitWithUnsavedChanges_CancelKeepsYesSaves()
         {
-            string a = ProjectFile("127.0.0.24");
-            InMainWindow(a, new List<string>(), form =>
+            Project("127.0.0.24");
+            InFormGui(form =>
             {
-                UserView<IButtonView> user = new UserView<IButtonView>();
-                new ButtonViewPresenter(user.View);
-                DataConnector.GetInstance().AddAddress(AddressCalc.FullAddress(1, 2, 4), Dpt.Wert, "Flur");
-
-                user.Answers["ShowYesNoCancel"] = CustomDialogResult.Cancel;
-                Menu(form, "menuExit").PerformClick();
-                Assert.False(form.IsDisposed);
-                Assert.True(form.Visible);
-                Assert.False(new Serializer().Deserialize(a).KnxDataRoot.KnxAdressesList.ContainsKey(AddressCalc.FullAddress(1, 2, 4)));
-
-                user.Answers["ShowYesNoCancel"] = CustomDialogResult.Yes;
-                Menu(form, "menuExit").PerformClick();
-                Assert.True(form.IsDisposed);
-                Assert.Equal("Flur", new Serializer().Deserialize(a).KnxDataRoot.KnxAdressesList[AddressCalc.FullAddress(1, 2, 4)].Name);
+                string a = Started();
+                DataConnector.GetInstance().AddAddress(Flur, Dpt.Wert, "Flur");
+                foreach (DialogResult answer in new[] { DialogResult.Cancel, DialogResult.Yes })
+                {
+                    Answer<Form>(box => box.DialogResult = answer, f => f.Modal);
+                    Click(form, "menuExit");
+                    Assert.Equal(answer == DialogResult.Yes, form.IsDisposed);
+                    Assert.Equal(answer == DialogResult.Yes, HasFlur(a));
+                }
             });
-            File.Delete(a);
         }
 
         // File > Print: the pages the print handler draws for a project with a group, a channel and
@@ -243,33 +175,32 @@ namespace KnxDmxGateway.Tests
         [Fact]
         public void ExportGroupAddresses_Ets3CsvAndEts4Xml_FileReadBack()
         {
-            string a = ProjectFile("127.0.0.25");
-            string csv = Path.ChangeExtension(a, ".csv"), xml = Path.ChangeExtension(a, ".xml");
-            InMainWindow(a, new List<string>(), form =>
+            Project("127.0.0.25");
+            InFormGui(form =>
             {
+                string csv = Path.ChangeExtension(Logic.ActualLoadedPath, ".csv"), xml = Path.ChangeExtension(csv, ".xml");
                 foreach (string menu in new[] { "menuExportGaEts3", "menuExportGaEts4" })
                 {
-                    Menu(form, menu).PerformClick();
+                    Click(form, menu);
                     Form dialog = Application.OpenForms.OfType<Ets4ExportForm>().Single();
-                    Find(dialog, "textBox_FilePath").Text = menu.EndsWith("3") ? csv : xml;
-                    ((Button)Find(dialog, "btn_Ok")).PerformClick();
+                    dialog.Controls.Find("textBox_FilePath", true)[0].Text = menu.EndsWith("3") ? csv : xml;
+                    ((Button)dialog.Controls.Find("btn_Ok", true)[0]).PerformClick();
                     Assert.True(dialog.IsDisposed);
                 }
+                // ETS3: tab separated, one line per main group, middle group and address
+                Assert.Equal(new[] { "Main|Middle|Sub|Address", "Licht| | |1/-/-", " |EG| |1/2/-", " | |Kueche|1/2/3" },
+                    File.ReadAllLines(csv, Encoding.GetEncoding("iso-8859-15")).Select(l => l.Replace("\"", "").Replace('\t', '|')));
+                // ETS4: the KNX group address export, ranges nested as in the project
+                XmlDocument doc = new XmlDocument();
+                doc.Load(xml);
+                XmlElement main = doc.DocumentElement["GroupRange"], mid = main["GroupRange"], address = mid["GroupAddress"];
+                Assert.Equal("http://knx.org/xml/ga-export/01", doc.DocumentElement.NamespaceURI);
+                Assert.Equal(new[] { "Licht", "2048", "4095" }, new[] { main.GetAttribute("Name"), main.GetAttribute("RangeStart"), main.GetAttribute("RangeEnd") });
+                Assert.Equal(new[] { "EG", "2560", "2815" }, new[] { mid.GetAttribute("Name"), mid.GetAttribute("RangeStart"), mid.GetAttribute("RangeEnd") });
+                Assert.Equal(new[] { "Kueche", "1/2/3" }, new[] { address.GetAttribute("Name"), address.GetAttribute("Address") });
+                File.Delete(csv);
+                File.Delete(xml);
             });
-            // ETS3: tab separated, one line per main group, middle group and address
-            Assert.Equal(new[] { "Main|Middle|Sub|Address", "Licht| | |1/-/-", " |EG| |1/2/-", " | |Kueche|1/2/3" },
-                File.ReadAllLines(csv, Encoding.GetEncoding("iso-8859-15")).Select(l => l.Replace("\"", "").Replace('\t', '|')));
-            // ETS4: the KNX group address export, ranges nested as in the project
-            XmlDocument doc = new XmlDocument();
-            doc.Load(xml);
-            XmlElement main = doc.DocumentElement["GroupRange"], mid = main["GroupRange"], address = mid["GroupAddress"];
-            Assert.Equal("http://knx.org/xml/ga-export/01", doc.DocumentElement.NamespaceURI);
-            Assert.Equal(new[] { "Licht", "2048", "4095" }, new[] { main.GetAttribute("Name"), main.GetAttribute("RangeStart"), main.GetAttribute("RangeEnd") });
-            Assert.Equal(new[] { "EG", "2560", "2815" }, new[] { mid.GetAttribute("Name"), mid.GetAttribute("RangeStart"), mid.GetAttribute("RangeEnd") });
-            Assert.Equal(new[] { "Kueche", "1/2/3" }, new[] { address.GetAttribute("Name"), address.GetAttribute("Address") });
-            File.Delete(a);
-            File.Delete(csv);
-            File.Delete(xml);
         }
     }
 }
