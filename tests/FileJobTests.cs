@@ -41,13 +41,6 @@ namespace KnxDmxGateway.Tests
             dc.BuildSurrRanges(AddressCalc.FullAddress(1, 2, 3));
         }
 
-        // the window's start project is loaded and, last, put into the recent list
-        static string Started()
-        {
-            Until(() => Recent().LastOrDefault() == Logic.ActualLoadedPath);
-            return Logic.ActualLoadedPath;
-        }
-
         static ButtonViewPresenter ButtonView(string method, object answer)
         {
             return new ButtonViewPresenter(ScriptedView<IButtonView>.Create((name, args) => name == method ? answer : null));
@@ -70,7 +63,7 @@ namespace KnxDmxGateway.Tests
             Project("127.0.0.21");
             InFormGui(form =>
             {
-                string a = Started();
+                string a = Logic.ActualLoadedPath;
                 ToolStripMenuItem recent = (ToolStripMenuItem)Item(form, "menuProjectLast");
                 recent.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == b).PerformClick();
                 Assert.Equal(b, Logic.ActualLoadedPath);
@@ -97,7 +90,7 @@ namespace KnxDmxGateway.Tests
             Project("127.0.0.23");
             InFormGui(form =>
             {
-                string a = Started();
+                string a = Logic.ActualLoadedPath;
                 DataConnector.GetInstance().AddAddress(Flur, Dpt.Wert, "Flur");
                 ButtonView("GetFileSavePath", c).SaveProjectAs();
                 Assert.False(Logic.IsDirty);
@@ -119,7 +112,7 @@ namespace KnxDmxGateway.Tests
             Project("127.0.0.24");
             InFormGui(form =>
             {
-                string a = Started();
+                string a = Logic.ActualLoadedPath;
                 DataConnector.GetInstance().AddAddress(Flur, Dpt.Wert, "Flur");
                 foreach (DialogResult answer in new[] { DialogResult.Cancel, DialogResult.Yes })
                 {

@@ -41,7 +41,8 @@ namespace KnxDmxGateway.Tests
                     using (FormGui form = new FormGui(new[] { path }))
                     {
                         form.Show();
-                        Until(() => ((MainLogic)MainLogic.GetInstance).ActualLoadedPath == path);
+                        // loaded, then put into the recent list, by the start-up thread
+                        Until(() => ETTProfile.Instance.GetStringList("LAST_OPEN_PROJECTS").LastOrDefault() == path);
                         job(form);
                     }
                 }
