@@ -122,6 +122,16 @@ namespace KnxDmxGateway.Tests
                     Assert.Equal(answer == DialogResult.Yes, HasFlur(a));
                 }
             });
+            // a project never saved: Yes opens the save-as dialog, and cancelled there the window stays
+            Logic.UnsavedUnknown = true;
+            DataConnector.GetInstance().IsDirty = true;
+            ButtonView("ShowYesNoCancel", CustomDialogResult.Yes);
+            bool cancel = false;
+            Logic.GuiClosing(ref cancel);
+            Assert.True(cancel);
+            Logic.UnsavedUnknown = false;
+            DataConnector.GetInstance().IsDirty = false;
+            new ButtonViewPresenter(NullView<IButtonView>.Create());
         }
 
         // File > Print: the pages the print handler draws for a project with a group, a channel and

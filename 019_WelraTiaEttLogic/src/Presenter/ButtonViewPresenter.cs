@@ -167,8 +167,8 @@ namespace WelraTia.Ett.Logic.Presenter
 
         /// <summary>
         /// This saves to the last entry of the recent-projects list, the project last loaded or saved
-        /// as. It returns true when a save-as dialog has been shown or the file was written, and
-        /// false when the target file no longer exists.
+        /// as. It returns true when the file was written (by the save-as dialog for a project never
+        /// saved), and false when that dialog was cancelled or the target file no longer exists.
         /// </summary>
         public bool SaveProject()
         {
@@ -180,10 +180,10 @@ namespace WelraTia.Ett.Logic.Presenter
 
             if (m_MainLogic.UnsavedUnknown)
             {
-                // A project that has never been saved goes to the save-as dialog instead. The
-                // method reports true before the user has chosen anything.
+                // A project that has never been saved goes to the save-as dialog instead; saved
+                // only when the user chose a file there.
                 m_View.ShowSaveAsDialog(true);
-                return true;
+                return !m_MainLogic.UnsavedUnknown;
             }
             else
             {
