@@ -23,42 +23,15 @@ namespace KnxDmxGateway.Tests
     {
         internal static void Run(Action buildProject, Action<FormGui> body)
         {
-            string path = Path.Combine(Path.GetTempPath(), "TreeJob_" + Guid.NewGuid().ToString("N") + ".dmxgw3");
-            Exception error = null;
-            Thread sta = new Thread(() =>
+            DataConnector.GetInstance().SetDataRoot(new DataRoot());
+            buildProject();
+            SetupJobTests.InFormGui(form =>
             {
-                try
-                {
-                    DataConnector.GetInstance().SetDataRoot(new DataRoot());
-                    buildProject();
-                    Assert.True(DataConnector.GetInstance().PersistAllData(path));
-                    FormGui form = new FormGui(new[] { path });
-                    form.Show();
-                    for (int i = 0; i < 200 && ((MainLogic)MainLogic.GetInstance).ActualLoadedPath != path; i++)
-                        Pump();
-                    Pump();
-                    body(form);
-                }
-                catch (Exception e)
-                {
-                    error = e;
-                }
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                body(form);
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
                     f.Dispose();
             });
-            sta.SetApartmentState(ApartmentState.STA);
-            sta.Start();
-            sta.Join();
-            File.Delete(path);
             DataConnector.GetInstance().SetDataRoot(new DataRoot());
-            // the disposed views leave MainLogic: later tests get views that do nothing
-            new DmxViewPresenter(NullView<IDmxView>.Create());
-            new KnxViewPresenter(NullView<IKnxView>.Create());
-            new MainWindowPresenter(NullView<IMainWindow>.Create());
-            new ButtonViewPresenter(NullView<IButtonView>.Create());
-            new InfoViewPresenter(NullView<IInfoView>.Create());
-            new FormGuiPresenter(NullView<IFormGui>.Create());
-            Assert.True(error == null, error?.ToString());
         }
 
         internal static void Pump()

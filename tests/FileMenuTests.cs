@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
-using System.Threading;
 using System.Windows.Forms;
 using WelraTia.Ett.Data;
 using WelraTia.Ett.Data.Dmx;
@@ -15,66 +11,17 @@ using WelraTia.Ett.Logic.Presenter;
 using Xunit;
 using ZALNOVIO.ALBEZO.Language;
 using ZALNOVIO.ALBEZO.Profile;
+using static KnxDmxGateway.Tests.SetupJobTests;
 
 namespace KnxDmxGateway.Tests
 {
-    // a 002 view that answers the given members and keeps the last notification shown
-    class ViewStub<T> : RealProxy
-    {
-        public Dictionary<string, object> Returns = new Dictionary<string, object>();
-        public string Notification;
-        public ViewStub() : base(typeof(T)) { }
-        public T View { get { return (T)GetTransparentProxy(); } }
-        public override IMessage Invoke(IMessage msg)
-        {
-            IMethodCallMessage call = (IMethodCallMessage)msg;
-            Type ret = ((MethodInfo)call.MethodBase).ReturnType;
-            object value = ret.IsValueType && ret != typeof(void) ? Activator.CreateInstance(ret) : null;
-            if (Returns.ContainsKey(call.MethodName)) value = Returns[call.MethodName];
-            if (call.MethodName == "ShowNotification") Notification = (string)call.InArgs[0];
-            return new ReturnMessage(value, null, 0, call.LogicalCallContext, call);
-        }
-    }
-
     public class FileMenuTests
     {
-        // runs a job with the program's main window shown, as the program joins its presenters
-        static void WithMainWindow(Action job)
-        {
-            Exception error = null;
-            Thread sta = new Thread(() =>
-            {
-                try
-                {
-                    FormGui form = new FormGui(new string[0]);
-                    form.Show();
-                    Application.DoEvents();
-                    job();
-                    form.Dispose();
-                }
-                catch (Exception e)
-                {
-                    error = e;
-                }
-            });
-            sta.SetApartmentState(ApartmentState.STA);
-            sta.Start();
-            sta.Join();
-            // the disposed views leave MainLogic: later tests get views that do nothing
-            new DmxViewPresenter(NullView<IDmxView>.Create());
-            new KnxViewPresenter(NullView<IKnxView>.Create());
-            new MainWindowPresenter(NullView<IMainWindow>.Create());
-            new ButtonViewPresenter(NullView<IButtonView>.Create());
-            new InfoViewPresenter(NullView<IInfoView>.Create());
-            new FormGuiPresenter(NullView<IFormGui>.Create());
-            Assert.True(error == null, error?.ToString());
-        }
-
         // File > New project: the radio button chosen in the dialog is the new project's gateway mode
         [Fact]
         public void NewProject_StartsInTheChosenGatewayMode()
         {
-            WithMainWindow(() =>
+            InFormGui(main =>
             {
                 DataConnector dc = DataConnector.GetInstance();
                 foreach (string choice in new[] { "radioButton_DmxSlave", "radioButton_DmxMaster" })
@@ -101,17 +48,20 @@ namespace KnxDmxGateway.Tests
             File.WriteAllText(bad, "this is not a project\n");
             try
             {
-                WithMainWindow(() =>
+                InFormGui(form =>
                 {
                     Assert.True(DataConnector.GetInstance().PersistAllData(good));
-                    ViewStub<IButtonView> view = new ViewStub<IButtonView>();
-                    ButtonViewPresenter presenter = new ButtonViewPresenter(view.View);
+                    string loadPath = good, notification = null;
+                    ButtonViewPresenter presenter = new ButtonViewPresenter(ScriptedView<IButtonView>.Create((name, args) =>
+                    {
+                        if (name == "ShowNotification") notification = (string)args[0];
+                        return name == "GetFileLoadPath" ? loadPath : null;
+                    }));
 
-                    view.Returns["GetFileLoadPath"] = good;
                     presenter.LoadProject();
-                    view.Returns["GetFileLoadPath"] = bad;
+                    loadPath = bad;
                     presenter.LoadProject();
-                    Assert.Equal(NotifyHelper.Translate(typeof(ButtonViewPresenter).Namespace, "REGION_BUTTON_VIEW_PRESENTER", "PROJECT_LOAD_FAIL"), view.Notification);
+                    Assert.Equal(NotifyHelper.Translate(typeof(ButtonViewPresenter).Namespace, "REGION_BUTTON_VIEW_PRESENTER", "PROJECT_LOAD_FAIL"), notification);
                     // the failed load leaves its file stream to the finalizer (015 Serializer.Deserialize)
                     GC.Collect();
                     GC.WaitForPendingFinalizers();
@@ -138,7 +88,7 @@ namespace KnxDmxGateway.Tests
         [Fact]
         public void About_ShowsProductAndVersion()
         {
-            WithMainWindow(() =>
+            InFormGui(form =>
             {
                 FormAbout about = new FormAbout();
                 about.Show();
