@@ -87,9 +87,9 @@ namespace WelraTia.Ett.Logic.Presenter {
 			m_ResultList					= new List<KnxAddressData>();
  
 			DataTable table					= new DataTable();
-			table.Columns.Add("col_Address");
-			table.Columns.Add("col_Type");
-			table.Columns.Add("col_Name");
+			table.Columns.Add(NotifyHelper.Translate("col_Address"));
+			table.Columns.Add(NotifyHelper.Translate("col_Type"));
+			table.Columns.Add(NotifyHelper.Translate("col_Name"));
 
 			int i					= 0;
 
