@@ -32,6 +32,7 @@ public class LanguageTests
         tr.Translate("NS", form);
         Assert.Equal("Titel", form.Text);
         Assert.Equal("Gut", form.buttonOk.Text);
+        tr.Load("deutsch"); // the program's language again, for the tests that follow
     }
 
     class FormX : Form
