@@ -144,9 +144,10 @@ namespace WelraTia.Ett.Gui
                     }
                     ++index;
                 }
-                this.dataGridView_Main.Refresh();
-                // Translation runs last, after the columns have been rebuilt.
+                // Translation runs last, after the columns have been rebuilt; the grid is drawn
+                // after it (Mono does not redraw a header whose text changes).
                 Translate();
+                this.dataGridView_Main.Refresh();
             }
         }
 
