@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using WelraTia.Ett.Data;
 using WelraTia.Ett.Gui;
 using WelraTia.Ett.Logic;
-using WelraTia.Ett.Logic.GuiInterfaces;
-using WelraTia.Ett.Logic.Presenter;
 using Xunit;
 using ZALNOVIO.ALBEZO.XPort;
 
@@ -52,13 +50,7 @@ namespace KnxDmxGateway.Tests
             sta.Start();
             sta.Join();
             File.Delete(path);
-            // the disposed views leave MainLogic: later tests get views that do nothing
-            new DmxViewPresenter(NullView<IDmxView>.Create());
-            new KnxViewPresenter(NullView<IKnxView>.Create());
-            new MainWindowPresenter(NullView<IMainWindow>.Create());
-            new ButtonViewPresenter(NullView<IButtonView>.Create());
-            new InfoViewPresenter(NullView<IInfoView>.Create());
-            new FormGuiPresenter(NullView<IFormGui>.Create());
+            NullViews.Restore();
             Assert.True(error == null, error?.ToString());
         }
     }

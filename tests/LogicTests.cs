@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
 using WelraTia.Ett.Common;
 using WelraTia.Ett.Data;
 using WelraTia.Ett.Data.Knx;
@@ -31,16 +28,22 @@ namespace KnxDmxGateway.Tests
     }
 
     // stands in for any other 002 view: every call does nothing, returns the default value
-    class NullView<T> : RealProxy
+    static class NullView<T>
     {
-        NullView() : base(typeof(T)) { }
-        public static T Create() { return (T)new NullView<T>().GetTransparentProxy(); }
-        public override IMessage Invoke(IMessage msg)
+        public static T Create() { return ScriptedView<T>.Create((name, args) => null); }
+    }
+
+    static class NullViews
+    {
+        // the main window's views leave MainLogic (disposed or never made): later tests get views that do nothing
+        internal static void Restore()
         {
-            IMethodCallMessage call = (IMethodCallMessage)msg;
-            Type ret = ((MethodInfo)call.MethodBase).ReturnType;
-            object value = ret.IsValueType && ret != typeof(void) ? Activator.CreateInstance(ret) : null;
-            return new ReturnMessage(value, null, 0, call.LogicalCallContext, call);
+            new DmxViewPresenter(NullView<IDmxView>.Create());
+            new KnxViewPresenter(NullView<IKnxView>.Create());
+            new MainWindowPresenter(NullView<IMainWindow>.Create());
+            new ButtonViewPresenter(NullView<IButtonView>.Create());
+            new InfoViewPresenter(NullView<IInfoView>.Create());
+            new FormGuiPresenter(NullView<IFormGui>.Create());
         }
     }
 

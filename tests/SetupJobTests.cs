@@ -13,8 +13,6 @@ using WelraTia.Ett.Gui;
 using WelraTia.Ett.Gui.DmxWindows;
 using WelraTia.Ett.Gui.KnxWindows;
 using WelraTia.Ett.Logic;
-using WelraTia.Ett.Logic.GuiInterfaces;
-using WelraTia.Ett.Logic.Presenter;
 using Xunit;
 using ZALNOVIO.ALBEZO.Core.Helper;
 using ZALNOVIO.ALBEZO.Core.Logging;
@@ -55,12 +53,7 @@ namespace KnxDmxGateway.Tests
             sta.Start();
             sta.Join();
             File.Delete(path);
-            new DmxViewPresenter(NullView<IDmxView>.Create());
-            new KnxViewPresenter(NullView<IKnxView>.Create());
-            new MainWindowPresenter(NullView<IMainWindow>.Create());
-            new ButtonViewPresenter(NullView<IButtonView>.Create());
-            new InfoViewPresenter(NullView<IInfoView>.Create());
-            new FormGuiPresenter(NullView<IFormGui>.Create());
+            NullViews.Restore();
             Assert.True(error == null, error?.ToString());
         }
 
