@@ -14,6 +14,7 @@ using WelraTia.Ett.Gui.DmxWindows;
 using WelraTia.Ett.Gui.KnxWindows;
 using WelraTia.Ett.Logic;
 using Xunit;
+using static KnxDmxGateway.Tests.MainWindowHost;
 using ZALNOVIO.ALBEZO.Core.Helper;
 using ZALNOVIO.ALBEZO.Core.Logging;
 using ZALNOVIO.ALBEZO.Language;
@@ -93,11 +94,6 @@ namespace KnxDmxGateway.Tests
                 user(dialog);
             };
             timer.Start();
-        }
-
-        static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true)[0];
         }
 
         static IEnumerable<string> Texts(TreeNodeCollection nodes)
