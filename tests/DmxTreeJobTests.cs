@@ -149,6 +149,7 @@ namespace KnxDmxGateway.Tests
                 Assert.False(add.Visible);
 
                 Form edit = Click(tree, master, ContextMenuItem.CmDmxTyp.CmDmxMasterChEdit);
+                Assert.Equal("0", MainWindowHost.Find<NumericUpDown>(edit, "numericUpDown_InitValue").Text);
                 MainWindowHost.Find<TextBox>(edit, "textBox_Name").Text = "Saal";
                 MainWindowHost.Set(edit, "numericUpDown_Max", 200);
                 MainWindowHost.Set(edit, "numericUpDown_DimUp", 10);
@@ -247,7 +248,8 @@ namespace KnxDmxGateway.Tests
             });
         }
 
-        // Selecting a DMX group or a KNX address shows it in the main window's table; the status
+        // Selecting a DMX group, a KNX address or its middle group (types as deutsch.lan names them)
+        // shows it in the main window's table; the status
         // bar counts KNX objects, links and master channels against the gateway's limits.
         [Fact]
         public void SelectedNodeShownInMainTable_StatusBarCounts()
@@ -285,6 +287,11 @@ namespace KnxDmxGateway.Tests
                 DataGridViewRow row = table.Rows[0];
                 Assert.Equal(new object[] { "Dimming", "(1) Direct", "1 Bit" }, new[] { row.Cells[0].Value, row.Cells[1].Value, row.Cells[2].Value });
                 Assert.Equal("(1/0/1) 'Licht'", MainWindowHost.Find<Label>(main, "label_Caption").Text);
+
+                knxTree.SelectedNode = MainWindowHost.Node(knxTree, DataConnector.GetInstance().GetAdressDataFromAdress(AddressCalc.FullAddress(1, 0, 1))).Parent;
+                MainWindowHost.Pump();
+                row = table.Rows[0];
+                Assert.Equal(new object[] { "(1/0/1)", "Switch (1 bit)", "Licht" }, new[] { row.Cells[0].Value, row.Cells[1].Value, row.Cells[2].Value });
             });
         }
     }

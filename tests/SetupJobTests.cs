@@ -192,6 +192,7 @@ namespace KnxDmxGateway.Tests
             });
         }
 
+        // Off, then another level: the log is written again in the same run.
         [Fact]
         public void LogLevelMenu_LevelSetAndKept()
         {
@@ -200,8 +201,10 @@ namespace KnxDmxGateway.Tests
             DataConnector.GetInstance().ClearProject();
             InFormGui(form =>
             {
+                Click(form, "menuSetupLogLevelOff");
                 Click(form, "menuSetupLogLevelDebug");
                 Assert.Equal(ETTLogLevel.Debug, ETTLog.Instance.LogLevel);
+                Assert.True(ETTLog.Instance.WriteLine(ETTLogLevel.Info, "test", "written after Off"));
                 Assert.Equal((int)ETTLogLevel.Debug, new ETTProfile().GetInt32("Log", "Level", -1));
                 Assert.True(((ToolStripMenuItem)Item(form, "menuSetupLogLevelDebug")).Checked);
                 Assert.False(((ToolStripMenuItem)Item(form, "menuSetupLogLevelErr")).Checked);

@@ -185,6 +185,9 @@ namespace ZALNOVIO.ALBEZO.Language
             if (_Object is ComboBox)
                 return;
 
+            if (_Object is UpDownBase)
+                return;
+
             if (_Object is SplitContainer)
                 return;
 

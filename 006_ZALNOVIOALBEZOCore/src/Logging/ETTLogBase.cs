@@ -54,9 +54,12 @@ namespace ZALNOVIO.ALBEZO.Core.Logging
                     // -- close stream, if unwriteable
                     if (value == ETTLogLevel.Off)
                     {
-                        // Switching to Off closes the file, but switching back on does not reopen
-                        // it; IsWriteable stays false until Open is called again.
                         Close();
+                    }
+                    // -- reopen stream, if the level leaves Off
+                    else if (m_LogLevel == ETTLogLevel.Off && m_swLog == null)
+                    {
+                        Open();
                     }
 
                     // -- Set the App Loge Level with out log file

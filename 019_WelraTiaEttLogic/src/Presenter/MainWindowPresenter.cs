@@ -443,7 +443,7 @@ namespace WelraTia.Ett.Logic.Presenter
                         dataTable.Rows[cnt][0] = pair.Value.Address;
                         break;
                 }
-                dataTable.Rows[cnt][1] = pair.Value.Dpt;
+                dataTable.Rows[cnt][1] = NotifyHelper.Translate(@"REGION_MAIN_WINDOW", @"REGION_MAIN_WINDOW", pair.Value.Dpt.ToString());
                 dataTable.Rows[cnt][2] = pair.Value.Name;
                 cnt++;
             }
