@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
@@ -5,6 +6,7 @@ using System.Windows.Forms;
 using WelraTia.Ett.Common;
 using WelraTia.Ett.Data;
 using WelraTia.Ett.Data.Dmx;
+using WelraTia.Ett.Data.General;
 using WelraTia.Ett.Data.Knx;
 using WelraTia.Ett.Gui;
 using WelraTia.Ett.Logic;
@@ -85,7 +87,9 @@ namespace KnxDmxGateway.Tests
         }
 
         // 1/1/5 dragged onto middle group 1/3 moves to 1/3/5; dragged on onto 1/2, where 1/2/5 of the
-        // same type exists, it merges into 1/2/5. The DMX object linked to it follows both times.
+        // same type exists, it merges into 1/2/5. The DMX object linked to it follows both times; on
+        // the merge so do the links of master channel objects, limit objects and e-mail events, an
+        // object holding both keeps 1/2/5 once, and one that sent on 1/1/5 sends on 1/2/5.
         [Fact]
         public void AddressDragAndDrop_MovesAndMerges()
         {
@@ -97,8 +101,18 @@ namespace KnxDmxGateway.Tests
                 KnxAddressData a = Dc.AddAddress(AddressCalc.FullAddress(1, 1, 5), Dpt.Schalter, "A");
                 Dc.AddAddress(AddressCalc.FullAddress(1, 2, 5), Dpt.Schalter, "B");
                 DataConnectorDmx dmx = DataConnectorDmx.GetInstance();
-                dmx.DmxRootAddGroup(dmx.BuildGroup(DmxGroupTyp.Switch, 1, false));
+                dmx.DmxRootAddGroup(dmx.BuildGroup(DmxGroupTyp.Switch, 1, true));
                 Dc.KnxObjDataAddKnxAddressData(Dc.GetDataRoot().DmxDataRoot.DmxGroupDataList[0].DmxChannelList[0].KnxObjectDataList[0], a);
+                KnxAddressData b = Dc.GetAdressDataFromAdress(AddressCalc.FullAddress(1, 2, 5));
+                KnxAddressData c = Dc.AddAddress(AddressCalc.FullAddress(1, 2, 6), Dpt.Wert, "C");
+                List<KnxObjectData> master = Dc.GetDataRoot().DmxDataRoot.DmxGroupDataList[0].MasterChannel.KnxObjectDataList;
+                master[0].AssociatedKnxAdressList.Add(a);
+                master[1].AssociatedKnxAdressList.AddRange(new[] { b, a });
+                master[2].AssociatedKnxAdressList.AddRange(new[] { c, a });
+                master[2].TransmittingKnxAdress = a;
+                Dc.GetDataRoot().LimitListe.Add(new LimitsData());
+                Dc.GetDataRoot().LimitListe[0].LimitOutputObj.AssociatedKnxAdressList.Add(a);
+                Dc.GetDataRoot().EMailDatas.EMailMasterEventsArray[0].Address = a;
             }, form =>
             {
                 TreeView tree = MainWindowHost.Find<TreeView>(MainWindowHost.Find<KnxView>(form));
@@ -116,6 +130,13 @@ namespace KnxDmxGateway.Tests
                 Assert.Null(Dc.GetAdressDataFromAdress(AddressCalc.FullAddress(1, 3, 5)));
                 Assert.Same(b, Dc.GetAdressDataFromAdress(AddressCalc.FullAddress(1, 2, 5)));
                 Assert.Same(b, obj.AssociatedKnxAdressList.Single());
+                List<KnxObjectData> master = Dc.GetDataRoot().DmxDataRoot.DmxGroupDataList[0].MasterChannel.KnxObjectDataList;
+                Assert.Equal(new[] { b }, master[0].AssociatedKnxAdressList);
+                Assert.Equal(new[] { b }, master[1].AssociatedKnxAdressList);
+                Assert.Equal(new[] { Dc.GetAdressDataFromAdress(AddressCalc.FullAddress(1, 2, 6)), b }, master[2].AssociatedKnxAdressList);
+                Assert.Same(b, master[2].TransmittingKnxAdress);
+                Assert.Same(b, Dc.GetDataRoot().LimitListe[0].LimitOutputObj.AssociatedKnxAdressList.Single());
+                Assert.Same(b, Dc.GetDataRoot().EMailDatas.EMailMasterEventsArray[0].Address);
                 Assert.Equal("(1/2/5) 'B'", MainWindowHost.Node(tree, b).Text);
             });
         }

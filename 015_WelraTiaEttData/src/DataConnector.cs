@@ -750,25 +750,47 @@ namespace WelraTia.Ett.Data
       public void ChangeBoundedObjects(KnxAddressData newObject, ushort oldAdress)
       {
         List<DmxGroupData> objPts = m_DataSource.DataRoot.DmxDataRoot.DmxGroupDataList;
+        List<KnxObjectData> objects = new List<KnxObjectData>();
+        // The same places RemoveAllAssociatedAddresses unlinks the old address from.
+        foreach (DmxGroupData group in objPts) {
+          if (group.MasterChannel != null) {
+            objects.AddRange(group.MasterChannel.KnxObjectDataList);
+          }
+          foreach (DmxChannelData chl in group.DmxChannelList) {
+            objects.AddRange(chl.KnxObjectDataList);
+          }
+        }
+        foreach (LimitsData limData in GetDataRoot().LimitListe) {
+          objects.Add(limData.LimitOutputObj);
+          if (limData.LimitInputObj != null) {
+            objects.Add(limData.LimitInputObj);
+          }
+        }
         List<KnxAddressData> removeList = new List<KnxAddressData>();
         List<KnxAddressData> addList = new List<KnxAddressData>();
-        foreach (DmxGroupData group in objPts) {
-          foreach (DmxChannelData chl in group.DmxChannelList) {
-            foreach (KnxObjectData obj in chl.KnxObjectDataList) {
-              // Changes are collected and applied after the inner foreach, because changing
-              // AssociatedKnxAdressList while enumerating it throws InvalidOperationException. The
-              // replacement is appended, so it moves to the end of the object's list.
-              removeList.Clear();
-              addList.Clear();
-              foreach (KnxAddressData adr in obj.AssociatedKnxAdressList) {
-                if (adr.Address == oldAdress) {
-                  addList.Add(newObject);
-                  removeList.Add(adr);
-                }
+        foreach (KnxObjectData obj in objects) {
+          // Changes are collected and applied after the inner foreach, because changing
+          // AssociatedKnxAdressList while enumerating it throws InvalidOperationException. The
+          // replacement is appended, so it moves to the end of the object's list.
+          removeList.Clear();
+          addList.Clear();
+          foreach (KnxAddressData adr in obj.AssociatedKnxAdressList) {
+            if (adr.Address == oldAdress) {
+              if (!obj.AssociatedKnxAdressList.Contains(newObject)) {
+                addList.Add(newObject);
               }
-              RemoveListFromList(removeList, obj.AssociatedKnxAdressList);
-              AddListFromList(addList, obj.AssociatedKnxAdressList);
+              removeList.Add(adr);
             }
+          }
+          if (obj.TransmittingKnxAdress != null && obj.TransmittingKnxAdress.Address == oldAdress) {
+            obj.TransmittingKnxAdress = newObject;
+          }
+          RemoveListFromList(removeList, obj.AssociatedKnxAdressList);
+          AddListFromList(addList, obj.AssociatedKnxAdressList);
+        }
+        foreach (EMailMasterEvents masEvent in m_DataSource.DataRoot.EMailDatas.EMailMasterEventsArray) {
+          if (masEvent.Address != null && masEvent.Address.Address == oldAdress) {
+            masEvent.Address = newObject;
           }
         }
         IsDirty = true;
