@@ -65,7 +65,7 @@ namespace KnxDmxGateway.Tests
                 : n.Tag is NodePropertyKnx && ((NodePropertyKnx)n.Tag).DataObject == data);
         }
 
-        static IEnumerable<TreeNode> All(TreeNodeCollection nodes)
+        internal static IEnumerable<TreeNode> All(TreeNodeCollection nodes)
         {
             foreach (TreeNode n in nodes)
             {

@@ -1,12 +1,11 @@
 using System;
 using System.IO;
-using System.Threading;
-using System.Windows.Forms;
 using WelraTia.Ett.Data;
 using WelraTia.Ett.Gui;
 using WelraTia.Ett.Logic;
 using Xunit;
 using ZALNOVIO.ALBEZO.XPort;
+using static KnxDmxGateway.Tests.SetupJobTests;
 
 namespace KnxDmxGateway.Tests
 {
@@ -17,8 +16,7 @@ namespace KnxDmxGateway.Tests
         public void FormGuiLoadsTheProjectGivenAsArgument()
         {
             string path = Path.Combine(Path.GetTempPath(), "GuiTests_" + Guid.NewGuid().ToString("N") + ".dmxgw3");
-            Exception error = null;
-            Thread sta = new Thread(() =>
+            OnSta(() =>
             {
                 try
                 {
@@ -30,28 +28,17 @@ namespace KnxDmxGateway.Tests
                     FormGui form = new FormGui(new[] { path });
                     form.Show();
                     MainLogic logic = (MainLogic)MainLogic.GetInstance;
-                    for (int i = 0; i < 200 && logic.ActualLoadedPath != path; i++)
-                    {
-                        Application.DoEvents();
-                        Thread.Sleep(50);
-                    }
-                    Application.DoEvents();
+                    Until(() => logic.ActualLoadedPath == path);
                     Assert.Equal(path, logic.ActualLoadedPath);
                     Assert.Equal("127.0.0.7", logic.XPortData.IPAddr);
                     Assert.EndsWith(Path.GetFileNameWithoutExtension(path), form.Text);
                     form.Dispose();
                 }
-                catch (Exception e)
+                finally
                 {
-                    error = e;
+                    File.Delete(path);
                 }
             });
-            sta.SetApartmentState(ApartmentState.STA);
-            sta.Start();
-            sta.Join();
-            File.Delete(path);
-            NullViews.Restore();
-            Assert.True(error == null, error?.ToString());
         }
     }
 }

@@ -31,8 +31,7 @@ namespace KnxDmxGateway.Tests
         internal static void InFormGui(Action<FormGui> job)
         {
             string path = Path.Combine(Path.GetTempPath(), "SetupJobTests_" + Guid.NewGuid().ToString("N") + ".dmxgw3");
-            Exception error = null;
-            Thread sta = new Thread(() =>
+            OnSta(() =>
             {
                 try
                 {
@@ -45,15 +44,22 @@ namespace KnxDmxGateway.Tests
                         job(form);
                     }
                 }
-                catch (Exception e)
+                finally
                 {
-                    error = e;
+                    File.Delete(path);
                 }
             });
+        }
+
+        // Runs the job on a thread of its own as WinForms wants it (STA); afterwards MainLogic gets
+        // views that do nothing again, and what the job threw fails the test.
+        internal static void OnSta(Action job)
+        {
+            Exception error = null;
+            Thread sta = new Thread(() => { try { job(); } catch (Exception e) { error = e; } });
             sta.SetApartmentState(ApartmentState.STA);
             sta.Start();
             sta.Join();
-            File.Delete(path);
             NullViews.Restore();
             Assert.True(error == null, error?.ToString());
         }
@@ -96,11 +102,6 @@ namespace KnxDmxGateway.Tests
             timer.Start();
         }
 
-        static IEnumerable<string> Texts(TreeNodeCollection nodes)
-        {
-            return nodes.Cast<TreeNode>().SelectMany(n => new[] { n.Text }.Concat(Texts(n.Nodes)));
-        }
-
         [Fact]
         public void GroupAddressLayoutMenu_SwitchesProjectAndKnxTree()
         {
@@ -114,10 +115,10 @@ namespace KnxDmxGateway.Tests
                 TreeView tree = Find<TreeView>(form, "treeViewKnx");
                 Click(form, "menuGroupAddrDual");
                 Assert.Equal("DoubleLayer", dc.GetGroupAddressMode());
-                Assert.Contains("(1/515) 'Kueche'", Texts(tree.Nodes));
+                Assert.Contains("(1/515) 'Kueche'", MainWindowHost.All(tree.Nodes).Select(n => n.Text));
                 Click(form, "menuGroupAddrTripple");
                 Assert.Equal("TrippleLayer", dc.GetGroupAddressMode());
-                Assert.Contains("(1/2/3) 'Kueche'", Texts(tree.Nodes));
+                Assert.Contains("(1/2/3) 'Kueche'", MainWindowHost.All(tree.Nodes).Select(n => n.Text));
             });
         }
 

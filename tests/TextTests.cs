@@ -22,18 +22,13 @@ namespace KnxDmxGateway.Tests
             {
                 ETTTranslator.Instance.Load("deutsch");
                 TreeView tree = (TreeView)form.Controls.Find("treeViewDmx", true)[0];
-                tree.SelectedNode = Nodes(tree.Nodes).First(n => (n.Tag as NodePropertyDmx)?.Typ == DmxTyp.DmxObj);
+                tree.SelectedNode = MainWindowHost.All(tree.Nodes).First(n => (n.Tag as NodePropertyDmx)?.Typ == DmxTyp.DmxObj);
                 Application.DoEvents();
                 DataGridView grid = (DataGridView)form.Controls.Find("dataGridView_Main", true)[0];
                 shown = grid.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText)
                     .Concat(grid.Rows[0].Cells.Cast<DataGridViewCell>().Select(c => c.Value.ToString())).ToArray();
             });
             Assert.Equal(new[] { "Type", "Flags", "Priority", "Value (1 byte)", "C-R-W-T", "Low" }, shown);
-        }
-
-        static TreeNode[] Nodes(TreeNodeCollection nodes)
-        {
-            return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes))).ToArray();
         }
     }
 }

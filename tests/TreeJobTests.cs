@@ -4,7 +4,6 @@ using System.IO;
 using System.Reflection;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
-using System.Threading;
 using System.Windows.Forms;
 using WelraTia.Ett.Common;
 using WelraTia.Ett.Data;
@@ -17,6 +16,7 @@ using WelraTia.Ett.Logic.Presenter;
 using Xunit;
 using ZALNOVIO.ALBEZO.Language;
 using DragDrop = WelraTia.Ett.Logic.DragDrop;
+using static KnxDmxGateway.Tests.SetupJobTests;
 
 namespace KnxDmxGateway.Tests
 {
@@ -54,18 +54,6 @@ namespace KnxDmxGateway.Tests
                 if (name == "ShowModalWindow") openDialog();
                 return name == "GetSelectedContextMenuItem" ? item : null;
             })).ContextMenuAction();
-        }
-
-        static void OnSta(Action job)
-        {
-            Exception error = null;
-            Thread sta = new Thread(() => { try { job(); } catch (Exception e) { error = e; } });
-            sta.SetApartmentState(ApartmentState.STA);
-            sta.Start();
-            sta.Join();
-            new DmxViewPresenter(NullView<IDmxView>.Create());
-            new KnxViewPresenter(NullView<IKnxView>.Create());
-            Assert.True(error == null, error?.ToString());
         }
 
         [Fact]
