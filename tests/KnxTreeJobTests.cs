@@ -133,7 +133,7 @@ namespace KnxDmxGateway.Tests
                 List<KnxObjectData> master = Dc.GetDataRoot().DmxDataRoot.DmxGroupDataList[0].MasterChannel.KnxObjectDataList;
                 Assert.Equal(new[] { b }, master[0].AssociatedKnxAdressList);
                 Assert.Equal(new[] { b }, master[1].AssociatedKnxAdressList);
-                Assert.Equal(new[] { Dc.GetAdressDataFromAdress(AddressCalc.FullAddress(1, 2, 6)), b }, master[2].AssociatedKnxAdressList);
+                Assert.Equal(new[] { b, Dc.GetAdressDataFromAdress(AddressCalc.FullAddress(1, 2, 6)) }, master[2].AssociatedKnxAdressList);
                 Assert.Same(b, master[2].TransmittingKnxAdress);
                 Assert.Same(b, Dc.GetDataRoot().LimitListe[0].LimitOutputObj.AssociatedKnxAdressList.Single());
                 Assert.Same(b, Dc.GetDataRoot().EMailDatas.EMailMasterEventsArray[0].Address);

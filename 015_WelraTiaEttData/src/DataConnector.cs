@@ -782,11 +782,13 @@ namespace WelraTia.Ett.Data
               removeList.Add(adr);
             }
           }
+          RemoveListFromList(removeList, obj.AssociatedKnxAdressList);
+          AddListFromList(addList, obj.AssociatedKnxAdressList);
+          // Set after the list has changed: the setter moves the sending address to the front
+          // only when it is in the list, as loading a saved project does.
           if (obj.TransmittingKnxAdress != null && obj.TransmittingKnxAdress.Address == oldAdress) {
             obj.TransmittingKnxAdress = newObject;
           }
-          RemoveListFromList(removeList, obj.AssociatedKnxAdressList);
-          AddListFromList(addList, obj.AssociatedKnxAdressList);
         }
         foreach (EMailMasterEvents masEvent in m_DataSource.DataRoot.EMailDatas.EMailMasterEventsArray) {
           if (masEvent.Address != null && masEvent.Address.Address == oldAdress) {
