@@ -898,10 +898,10 @@ namespace WelraTia.Ett.Gui
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             // Return and F2 open the editor for the selected node, as its context menu would. A
-            // node must be selected. All other keys return false without reaching the base class.
+            // node need not be selected. All other keys are passed to the base class.
             if (keyData == Keys.Return || keyData == Keys.F2)
             {
-                NodePropertyDmx np = (NodePropertyDmx)treeViewDmx.SelectedNode.Tag;
+                NodePropertyDmx np = treeViewDmx.SelectedNode != null ? (NodePropertyDmx)treeViewDmx.SelectedNode.Tag : null;
                 if (np != null)
                 {
                     // This item only carries the Tag for GetSelectedContextMenuItem and is never
@@ -934,7 +934,7 @@ namespace WelraTia.Ett.Gui
             }
             else
             {
-                return false;
+                return base.ProcessCmdKey(ref msg, keyData);
             }
 
             // Returning true marks Return and F2 as handled, even when the node has no property.

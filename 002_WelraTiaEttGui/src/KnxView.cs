@@ -1116,7 +1116,7 @@ namespace WelraTia.Ett.Gui
             else
             {
                 // Every other key goes on to normal processing.
-                return false;
+                return base.ProcessCmdKey(ref msg, keyData);
             }
             return true;
         }
