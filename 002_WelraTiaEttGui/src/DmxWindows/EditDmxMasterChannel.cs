@@ -83,7 +83,8 @@ namespace WelraTia.Ett.Gui.DmxWindows
             presenter = new EditDmxMasterChPresenter(this);
 
             comboBox_Typ.Enabled = false;
-            comboBox_Typ.SelectedText = "Master";
+            comboBox_Typ.Items.Add("Master");
+            comboBox_Typ.SelectedItem = "Master";
         }
 
         /// <summary>
@@ -163,7 +164,7 @@ namespace WelraTia.Ett.Gui.DmxWindows
 
         public string GetDmxChannelType()
         {
-            return comboBox_Typ.SelectedText;
+            return comboBox_Typ.Text;
         }
 
         public int GetDmxChannelIndex()
