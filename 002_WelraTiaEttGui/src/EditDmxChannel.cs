@@ -456,7 +456,10 @@ namespace WelraTia.Ett.Gui
                 // Enter starts the same save as the OK button, even while focus is inside a text
                 // box or combo box. Returning true keeps the key from reaching the focused
                 // control.
-                btn_Ok_Click(new object(), new EventArgs());
+                if (btn_Ok.Enabled)
+                {
+                    btn_Ok_Click(new object(), new EventArgs());
+                }
                 
                 return true;
             }
@@ -483,9 +486,9 @@ namespace WelraTia.Ett.Gui
             {
                 numericUpDown_Wert0.BackColor = Color.White;
                 numericUpDown_Wert1.BackColor = Color.White;
-                // btn_Ok.Enabled is also set by UserHintMinMaxValue, and whichever hint ran last
-                // decides its state.
-                btn_Ok.Enabled = true;
+                // btn_Ok.Enabled is also set by UserHintMinMaxValue, so OK stays disabled while
+                // the min and max values are marked red.
+                btn_Ok.Enabled = numericUpDown_Min.BackColor != Color.Red;
             }
             else
             {
@@ -506,7 +509,7 @@ namespace WelraTia.Ett.Gui
             {
                 numericUpDown_Min.BackColor = Color.White;
                 numericUpDown_Max.BackColor = Color.White;
-                btn_Ok.Enabled = true;
+                btn_Ok.Enabled = numericUpDown_Wert0.BackColor != Color.Red;
             }
             else
             {
