@@ -69,7 +69,10 @@ namespace WelraTia.Ett.Gui
         {
             saveFileDialog_SaveProject.Filter = "DMX-Gate4 Project|*.dmxgw3";
             saveFileDialog_SaveProject.Title = "title_SaveProject";
-            saveFileDialog_SaveProject.ShowDialog();
+            if (saveFileDialog_SaveProject.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
             // Stored before SaveProjectAs so that GetFileSavePath returns this name while the
             // presenter saves.
             m_FileSavePath = saveFileDialog_SaveProject.FileName;
