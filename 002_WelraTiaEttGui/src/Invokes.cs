@@ -133,9 +133,9 @@ namespace WelraTia.Ett.Gui
         {
             _RichTextBox.Invoke(new System.EventHandler((e, p) =>
             {
-                // Replacing the current selection with nothing first removes any text the user has
-                // selected, so the appended text is not mixed with it.
-                _RichTextBox.SelectedText = string.Empty;
+                // Moving the caret to the end first leaves any text the user has selected in
+                // place, so the appended text is not mixed with it.
+                _RichTextBox.Select(_RichTextBox.TextLength, 0);
                 _RichTextBox.AppendText(_AppendText);
                 // The caret sits at the end after AppendText, so this scrolls the newest text into
                 // view.
