@@ -1088,7 +1088,7 @@ namespace WelraTia.Ett.Gui
             // true consumes the key, even when the root is selected, so the tree never sees it.
             if (keyData == Keys.Return || keyData == Keys.F2)
             {
-                NodePropertyKnx npk = (NodePropertyKnx)this.treeViewKnx.SelectedNode.Tag;
+                NodePropertyKnx npk = this.treeViewKnx.SelectedNode == null ? null : (NodePropertyKnx)this.treeViewKnx.SelectedNode.Tag;
                 if (npk != null)
                 {
                     // This is a detached menu item that only carries a Tag, so
