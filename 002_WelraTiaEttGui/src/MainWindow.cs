@@ -238,7 +238,7 @@ namespace WelraTia.Ett.Gui
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.AutoSize = true;
-            this.Controls.Add(this.label_Caption);
+            this.tableLayoutPanel1.Controls.Add(this.label_Caption, 0, 0);
             this.Controls.Add(this.tableLayoutPanel1);
             this.Name = "MainWindow";
             this.Size = new Size(1133, 952);
