@@ -104,11 +104,17 @@ namespace WelraTia.Ett.Gui.SettingsWindows
 
             if (checkDone == true)
             {
-                // This panel saves first, then every page is told to save, then the window closes;
-                // a failed check leaves it open and unsaved.
-                this.m_Presenter.Save();
-                this.SaveEvent(this, new SaveMailEventArgs("save"));
-                ((Form)this.TopLevelControl).Close();
+                // This panel saves first, then every page is told to save, and the window closes only
+                // if every save succeeded; a failed check leaves it open and unsaved.
+                bool saveDone = this.m_Presenter.Save();
+                foreach (SaveEventHandler handler in this.SaveEvent.GetInvocationList())
+                {
+                    saveDone = handler(this, new SaveMailEventArgs("save")) && saveDone;
+                }
+                if (saveDone == true)
+                {
+                    ((Form)this.TopLevelControl).Close();
+                }
             }
         }
     }
