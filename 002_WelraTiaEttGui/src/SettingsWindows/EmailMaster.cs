@@ -387,6 +387,13 @@ namespace WelraTia.Ett.Gui.SettingsWindows
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                if (m_SaveEvent != null)
+                    m_SaveEvent.SaveEvent -= incEvent;
+                if (m_SaveEventSetup != null)
+                    m_SaveEventSetup.SaveEvent -= incEvent;
+            }
             if (disposing && components != null)
             {
                 components.Dispose();
