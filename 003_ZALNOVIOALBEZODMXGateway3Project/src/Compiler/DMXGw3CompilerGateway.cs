@@ -437,15 +437,21 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Compiler
                 if (slaveParamsArray[i].SwitchOn != null)
                 {
                     int count = 0;
+                    bool found = false;
                     foreach (EMailSettings item in settingArray)
                     {
                         if (slaveParamsArray[i].SwitchOn == item)
                         {
                             emailTable.Add(TypeConvert.Int32ToByte(count + 1));
+                            found = true;
                         }
 
                         count++;
 
+                    }
+                    if (!found)
+                    {
+                        emailTable.Add(0);
                     }
 
                 }
@@ -456,15 +462,21 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Compiler
                 if (slaveParamsArray[i].SwitchOff != null)
                 {
                     int count = 0;
+                    bool found = false;
                     foreach (EMailSettings item in settingArray)
                     {
                         if (slaveParamsArray[i].SwitchOff == item)
                         {
                             emailTable.Add(TypeConvert.Int32ToByte(count + 1));
+                            found = true;
                         }
 
                         count++;
 
+                    }
+                    if (!found)
+                    {
+                        emailTable.Add(0);
                     }
 
                 }
@@ -1230,7 +1242,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Compiler
                 foreach (DmxChannelData dmxChannel in item.DmxChannelList)
                 {
                     if (dmxChannel.ChannelType == DmxChannelType.Extern && !m_DconDmx.CheckIfChannelHasAssociations(dmxChannel))
-                        break;
+                        continue;
                     // Adding a channel number that is already in the list throws
                     // ArgumentException. The list is sorted, so parameter records follow channel
                     // number order and not group order.
