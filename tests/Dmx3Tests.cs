@@ -92,8 +92,8 @@ namespace KnxDmxGateway.Tests
             // channel groups: one per channel, each referring to its parameter record
             Assert.Equal(new byte[] { 0x00, 0x01, 0x00, 0x56, 0x02, 0x00, 0x01, 0x00, 0x56, 0x0E, 0xFF, 0xFF }, gw.Read(0x4300, 12));
             Assert.Equal(new byte[] { 0x00, 0x02 }, gw.Read(0x5600, 2));                         // parameter records
-            // channel 0 with both start flags (jump), limits/convert 0..255, value object 0
-            Assert.Equal(new byte[] { 0x00, 0x50, 0x00, 0xFF, 0x00, 0xFF, 0xFF, 0xFF, 0x00, 0x00 }, gw.Read(0x5602, 10));
+            // channel 0 with both start flags (jump) in its high byte, limits/convert 0..255, value object 0
+            Assert.Equal(new byte[] { 0x50, 0x00, 0x00, 0xFF, 0x00, 0xFF, 0xFF, 0xFF, 0x00, 0x00 }, gw.Read(0x5602, 10));
             Assert.Equal(0x01, gw.Read(0x560E, 2)[1] & 0x0F);                                   // channel 1
             Assert.Equal(1, gw.Memory[0x8000]);                                                 // master mode
 

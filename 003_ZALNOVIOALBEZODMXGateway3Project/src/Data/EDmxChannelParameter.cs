@@ -54,17 +54,17 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Data
                 this.parameters[i++] = this.DimUp;
                 this.parameters[i++] = this.DimDown;
 
-                // The starting-behaviour flags are ORed into byte 1, the low byte of the channel
+                // The starting-behaviour flags are ORed into byte 0, the high byte of the channel
                 // number, after it is written.
                 if (this.StartingBehaveSwitch)
                 {
-                    // Example: channel 0x0005 with this flag gives bytes 00 45.
-                    this.parameters[1] = (byte)(this.parameters[1] | 0x40); // 64 (2^6)
+                    // Example: channel 0x0005 with this flag gives bytes 40 05.
+                    this.parameters[0] = (byte)(this.parameters[0] | 0x40); // 64 (2^6)
                 }
 
                 if (this.StartingBehaveValue)
                 {
-                    this.parameters[1] = (byte)(this.parameters[1] | 0x10); // 16 (2^4)
+                    this.parameters[0] = (byte)(this.parameters[0] | 0x10); // 16 (2^4)
                 }
 
                 return this.parameters;
