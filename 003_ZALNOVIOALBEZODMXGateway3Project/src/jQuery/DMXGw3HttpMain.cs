@@ -119,11 +119,16 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.jQuery
                     length = 0;
                 }
 
-                str = str + "\"" + group.Name + "\"";
+                str = str + "\"" + EscapeJsString(group.Name) + "\"";
                 length = length + group.Name.Length + 3;
             }
 
             _Parent.AddContent("var arrayDMXName = [" + str + "];\n");
+        }
+
+        private static string EscapeJsString(string _Text)
+        {
+            return _Text.Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("<", "\\u003c").Replace(">", "\\u003e").Replace("\r", "\\r").Replace("\n", "\\n");
         }
 
         private static void ScriptConstJSDMXChannelNrs(Token _Parent, DMXGroupCollection _DMXGroups)
@@ -140,9 +145,10 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.jQuery
 
                 // The later checks override earlier ones, so a channel with several objects
                 // reports the value object first, then switch, then dimming. A channel with none
-                // repeats the previous channel's number, or 0 for the first.
+                // reports 0.
                 foreach (DMXChannel m_Channel in group.Channels)
                 {
+                    knxNr = 0;
                     if (m_Channel.KNXObjDimming != null)
                     {
                         knxNr = m_Channel.KNXObjDimming.Nummer;
