@@ -40,12 +40,12 @@ namespace ZALNOVIO.ALBEZO.Core.AppConfig
                 Doc.XmlResolver = null;
 
                 Doc.Load(strSearch);
-                // Unused; the search below finds every "add" element in the document, not only
-                // those under appSettings.
+                // The search below is limited to the "add" elements under appSettings when that
+                // section exists.
                 XmlNode resultsNode = Doc.SelectSingleNode(XMLNODE);
                 // The list is read once here, so edits to the file after construction are not
                 // seen.
-                List = Doc.GetElementsByTagName(XMLTAG);
+                List = resultsNode != null ? resultsNode.SelectNodes(XMLTAG) : Doc.GetElementsByTagName(XMLTAG);
             }
             catch
             {
