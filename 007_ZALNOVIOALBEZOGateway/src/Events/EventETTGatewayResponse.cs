@@ -38,7 +38,7 @@ namespace ZALNOVIO.ALBEZO.Gateway.Events
         /// <param name="_ACK"></param>
         public EventETTGatewayResponse(byte _ACK)
             {
-            Type = ETTGwResponseType.Data;
+            Type = ETTGwResponseType.Ack;
             Data = null;
             ACK = _ACK;
             Errors = INVALID_ERRORS;
