@@ -185,19 +185,18 @@ namespace ZALNOVIO.ALBEZO.Gateway.Manager
         private bool CheckGwVersion(ETTGwFwDownloadParameter _Parameter, ETTGwVersion _GwVersion)
             {
             // Firmware für alle Versionen gültig ?
-            if (_Parameter.VersionMin.Value == 0)
-                return true;
-            if (_Parameter.VersionMax.Value == 0)
+            if (_Parameter.VersionMin.Value == 0
+                && _Parameter.VersionMax.Value == 0)
                 return true;
 
             //--------------------------------------
             // Version prüfen
-            if (_GwVersion.Value < _Parameter.VersionMin.Value)
+            if (_Parameter.VersionMin.Value != 0 && _GwVersion.Value < _Parameter.VersionMin.Value)
                 {
                 fireMsgError(string.Format("_GwVersion.V{0} < _Parameter.VersionMin.V{1}", _GwVersion.ToString(), _Parameter.VersionMin.ToString()));
                 return false;
                 }
-            if (_GwVersion.Value > _Parameter.VersionMax.Value)
+            if (_Parameter.VersionMax.Value != 0 && _GwVersion.Value > _Parameter.VersionMax.Value)
                 {
                 fireMsgError(string.Format("_GwVersion.V{0} < _Parameter.VersionMax.V{1}", _GwVersion.ToString(), _Parameter.VersionMax.ToString()));
                 return false;
