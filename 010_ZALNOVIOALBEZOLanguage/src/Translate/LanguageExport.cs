@@ -89,6 +89,9 @@ namespace ZALNOVIO.ALBEZO.Language.Translate
 
                 foreach (XmlNode xnlNode in _xnlNodes)
                 {
+                    if (xnlNode.NodeType != XmlNodeType.Element)
+                        continue;
+
                     sPath = _Key;
 
                     if (!string.IsNullOrEmpty(sPath))
