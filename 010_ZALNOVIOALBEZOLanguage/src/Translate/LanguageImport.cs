@@ -114,10 +114,9 @@ namespace ZALNOVIO.ALBEZO.Language.Translate
                 XmlNode[] xmlNodes = new XmlElement[Tags.Length];
                 for (int i = 0; i < Tags.Length; i++)
                 {
-                    // SelectSingleNode takes the bare tag as an XPath relative to the document, so
-                    // it only finds an element when that name is the document element; otherwise a
-                    // new element is created.
-                    xmlNodes[i] = _xmlDoc.SelectSingleNode(Tags[i]);
+                    // SelectSingleNode takes the bare tag as an XPath relative to the parent, so an
+                    // existing child of that name is reused; otherwise a new element is created.
+                    xmlNodes[i] = (i == 0 ? xmlBase : xmlNodes[i - 1]).SelectSingleNode(Tags[i]);
                     if (xmlNodes[i] == null)
                     {
                         xmlNodes[i] = _xmlDoc.CreateElement(Tags[i], string.Empty);
