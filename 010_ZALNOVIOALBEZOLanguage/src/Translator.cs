@@ -118,7 +118,7 @@ namespace ZALNOVIO.ALBEZO.Language
 		{
 			for (int i = _sData.IndexOf(_c); i != -1; i = _sData.IndexOf(_c))
 			{
-				_sData = _sData.Substring(0, i - 1) + _sReplace + _sData.Substring(i + 1);
+				_sData = _sData.Substring(0, i) + _sReplace + _sData.Substring(i + _c.Length);
 			}
 		}
 
