@@ -94,8 +94,9 @@ namespace ZALNOVIO.ALBEZO.Memory.Flash
 
                     if (memAddrStart == memAddrEnd)
                     {
-                        int blockAddrStart = memAddrStart;
+                        int blockAddrStart = memAddrStart & blockAddrMask;
                         int blockAddrEnd = blockAddrStart + _BlockSize - 1;
+                        if (IsBlockInPool(_BlockPool, blockAddrStart)) continue;
                         if (Debug) fireMsgDebug(string.Format("Block: 0x{0:X6}..0x{1:X6}", blockAddrStart, blockAddrEnd));
 
                         _BlockPool.Add(new BinMemory(blockAddrStart, _BlockSize, _ErasedValue));
