@@ -82,7 +82,6 @@ namespace KnxDmxGateway.Tests
                 ":020000040001F9",                        // linear base 0x10000
                 ":0400000001020304F2",                    // 0x10000: 01 02 03 04
                 ":0400040005060708DE",                    // 0x10004: 05 06 07 08 (joins the block)
-                ":04001000AABBCCDDFF",                    // bad checksum: refused
                 ":040020001122334432",                    // 0x10020: second block
                 ":00000001FF");
             List<BinMemory> mem;
@@ -92,6 +91,10 @@ namespace KnxDmxGateway.Tests
             Assert.Equal(new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 }, mem[0].Data);
             Assert.Equal(0x10020, mem[1].Address);
             Assert.Equal(new byte[] { 0x11, 0x22, 0x33, 0x44 }, mem[1].Data);
+
+            // a record with a bad checksum fails the whole file
+            Assert.False(new ETTIntel().ReadFromStream(Reader(hex.Replace(":040020001122334432", ":04002000112233443F")), out mem));
+            Assert.Empty(mem);
 
             // without an end record the file is not taken
             Assert.False(new ETTIntel().ReadFromStream(Reader(":0400000001020304F2"), out mem));

@@ -9,8 +9,9 @@ namespace ZALNOVIO.ALBEZO.Memory.Intel
     public class ETTIntel : ReadHexBasic
     {
         /// <summary>
-        /// Parses one ":LLAAAATT&lt;data&gt;CC" line and returns its record type. A malformed line,
-        /// bad checksum or unsupported type is logged and returned as NoIntelHex, never thrown.
+        /// Parses one ":LLAAAATT&lt;data&gt;CC" line and returns its record type. A bad checksum is
+        /// logged and returned as ErrChecksum. A malformed line or unsupported type is logged and
+        /// returned as NoIntelHex, never thrown.
         /// </summary>
         private ETTRecordTyp ReadLine(string _Line, int _LineNr, out byte[] _Data, out int _Address, out int _Offset)
         {
@@ -48,7 +49,11 @@ namespace ZALNOVIO.ALBEZO.Memory.Intel
                 }
                 // The sum of all bytes, checksum included, wraps modulo 256 and is 0 only for a
                 // valid record.
-                if (checkSum != 0) throw new Exception("Wrong checksum in IntelHex record!");
+                if (checkSum != 0)
+                {
+                    fireMsgInfo("#" + _LineNr.ToString() + ": Wrong checksum in IntelHex record! - Line: " + _Line);
+                    return ETTRecordTyp.ErrChecksum;
+                }
                 temp = data[0];
                 _Address = (data[1] << 8) + data[2];
                 _Data = new byte[temp];
