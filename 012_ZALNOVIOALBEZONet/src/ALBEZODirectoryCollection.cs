@@ -6,8 +6,8 @@ namespace ZALNOVIO.ALBEZO.Net
     using System.Linq;
 
     /// <summary>
-    /// The collection is its own enumerator, so it keeps a single shared cursor and GetEnumerator
-    /// never rewinds it; Reset must be called before a second pass.
+    /// The collection is its own enumerator, so it keeps a single shared cursor, which GetEnumerator
+    /// rewinds at the start of each pass.
     /// </summary>
     public class ALBEZODirectoryCollection : IEnumerable, IEnumerator
     {
@@ -40,6 +40,7 @@ namespace ZALNOVIO.ALBEZO.Net
 
         public IEnumerator GetEnumerator()
         {
+            this.Reset();
             return this;
         }
 
