@@ -15,8 +15,8 @@ namespace ZALNOVIO.ALBEZO.Net
         }
 
         /// <summary>
-        /// Expects a Unix-style LIST line with at least nine fields, so a name containing spaces
-        /// keeps only its first word.
+        /// Expects a Unix-style LIST line with at least nine fields; everything from the ninth
+        /// field on is taken as the name.
         /// </summary>
         public bool InitFromFtpLine(string _Line, bool _Dotted)
         {
@@ -27,7 +27,7 @@ namespace ZALNOVIO.ALBEZO.Net
                 {
                     _Line = _Line.Replace("  ", " ");
                 }
-                string[] mParts = _Line.Split(' ');
+                string[] mParts = _Line.Split(new char[] { ' ' }, 9);
                 this.Rights = mParts[0];
                 this.Owner = mParts[2];
                 this.Group = mParts[3];
