@@ -84,12 +84,16 @@ namespace ZALNOVIO.ALBEZO.Net.Communicators
                 byte[] mData = Encoding.GetEncoding("utf-8").GetBytes(_FileContent);
                 // ContentLength must be set before GetRequestStream is opened.
                 mReq.ContentLength = mData.Length;
-                var mStream = mReq.GetRequestStream();
-                mStream.Write(mData, 0, mData.Length);
-                mStream.Close();
-                FtpWebResponse mResp = (FtpWebResponse)mReq.GetResponse();
-                mCode = mResp.StatusCode;
-                mResult = mResp.StatusDescription.TrimEnd('\r', '\n');
+                using (var mStream = mReq.GetRequestStream())
+                {
+                    mStream.Write(mData, 0, mData.Length);
+                    mStream.Close();
+                }
+                using (FtpWebResponse mResp = (FtpWebResponse)mReq.GetResponse())
+                {
+                    mCode = mResp.StatusCode;
+                    mResult = mResp.StatusDescription.TrimEnd('\r', '\n');
+                }
                 fireMsgDebug(mResult);
                 // Success means status 226 (closing data connection) after the upload.
                 return mCode == FtpStatusCode.ClosingData;
@@ -118,8 +122,10 @@ namespace ZALNOVIO.ALBEZO.Net.Communicators
                 var mStream = mReq.GetRequestStream();
                 mStream.Write(mData, 0, mData.Length);
                 mStream.Close();
-                FtpWebResponse mResp = (FtpWebResponse)mReq.GetResponse();
-                return mResp.StatusCode == FtpStatusCode.ClosingData;
+                using (FtpWebResponse mResp = (FtpWebResponse)mReq.GetResponse())
+                {
+                    return mResp.StatusCode == FtpStatusCode.ClosingData;
+                }
             }
             catch (Exception mExcep)
             {
