@@ -172,7 +172,10 @@ namespace ZALNOVIO.ALBEZO.XPort {
             finally {
                 if (l_Socket != null) {
                     // Shutdown runs before Close on the same socket.
-                    l_Socket.Shutdown(SocketShutdown.Both);
+                    try {
+                        l_Socket.Shutdown(SocketShutdown.Both);
+                    } catch (SocketException) {
+                    }
                     l_Socket.Close();
                 }
             }
