@@ -64,8 +64,8 @@ namespace ZALNOVIO.ALBEZO.XPort {
         private Int32 m_XPortTimeout = Default_Timeout;
 
         /// <summary>
-        /// The target address and payload are held in fields, so calling Transmit again before the
-        /// thread reads them replaces the data of the earlier call.
+        /// The target address and payload are held in fields; each Transmit call gives its
+        /// thread its own copy of them.
         /// </summary>
         private Thread m_Thread;
         private IPAddress m_IPAddress;
@@ -182,7 +182,13 @@ namespace ZALNOVIO.ALBEZO.XPort {
             // Transmit returns at once; the outcome arrives only through the Result event.
             m_IPAddress = _XPort;
             m_TxData = _TxData;
-            m_Thread = new Thread(new ThreadStart(TransmitTask));
+            XPortConfiguration l_Job = new XPortConfiguration();
+            l_Job.m_ConfigPort = m_ConfigPort;
+            l_Job.m_XPortTimeout = m_XPortTimeout;
+            l_Job.m_IPAddress = _XPort;
+            l_Job.m_TxData = _TxData;
+            l_Job.Result += (s, e) => ggfResult(e.Data, e.IsOk, e.Message);
+            m_Thread = new Thread(new ThreadStart(l_Job.TransmitTask));
             m_Thread.Start();
         }
 
