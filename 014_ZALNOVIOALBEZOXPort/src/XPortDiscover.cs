@@ -216,16 +216,17 @@ namespace ZALNOVIO.ALBEZO.XPort {
                 foreach (XPortQueryData l_Single in l_ListeQueryData) {
                     this.fireMsgDebug(String.Format("- Broadcast über Interface: '{0}'", l_Single.Interface.ToString()));
                     try {
-                        // This query can finish before m_Working is set to true on the next line,
-                        // which would then leave the loop waiting forever.
-                        m_Discover.Query(l_Single);
-
+                        // The flags are set before the query starts, so a fast result cannot be
+                        // overwritten.
+                        m_MsgTerminate = null;
                         // --- on Result - Set Working = False !
                         m_Working = true;
+                        m_Discover.Query(l_Single);
+
                         while (m_Working) {
                             if (!String.IsNullOrEmpty(m_MsgTerminate)) {
-                                // m_MsgTerminate is never reset, so after one failure every later
-                                // query, including those from a new Execute, ends at once.
+                                // m_MsgTerminate is reset before each query, so a failure ends
+                                // only the current query.
                                 throw new Exception(m_MsgTerminate);
                             }
                             Thread.Sleep(10);
