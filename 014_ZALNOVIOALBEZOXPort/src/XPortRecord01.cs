@@ -190,10 +190,9 @@ namespace ZALNOVIO.ALBEZO.XPort
         /// </summary>
         public string Password
         {
-            // The getter reads all 17 bytes without dropping a terminator, but the setter writes
-            // only 16 characters and zeroes byte 33. A round trip therefore returns trailing zero
-            // characters.
-            get { return GetASCII(offsetTextEnhancedPassword, sizeTextEnhancedPassword); }
+            // The setter writes only 16 characters and zeroes byte 33. The getter stops at the
+            // terminating zero, so a round trip returns the same text.
+            get { return GetASCIIZ(offsetTextEnhancedPassword, sizeTextEnhancedPassword); }
             set { SetASCIIZ(offsetTextEnhancedPassword, sizeTextEnhancedPassword, value); }
         }
         /// <summary>

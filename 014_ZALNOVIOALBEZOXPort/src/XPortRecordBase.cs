@@ -129,11 +129,12 @@ namespace ZALNOVIO.ALBEZO.XPort
     /// <returns>ASCII Zeichenfolge</returns>
     public string GetASCIIZ(int _Offset, int _Size)
     {
-      // One byte is reserved for the zero terminator. A size of 2 or less yields "".
+      // One byte is reserved for the zero terminator. A size of 2 or less yields "". The text
+      // ends at the first zero byte.
       int iSize = _Size - 1;
       if (iSize < 1)
         return "";
-      return GetASCII(_Offset, iSize);
+      return GetASCII(_Offset, iSize).Split('\0')[0];
     }
     /// <summary>
     /// Holt einen ASCII String aus dem Datensatz
