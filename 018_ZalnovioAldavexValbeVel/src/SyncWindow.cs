@@ -1168,6 +1168,7 @@ namespace Zalnovio.Aldavex.ValbeVel
             this.m_SyncData_ETS.BN.Data.ProjectAssociationList.Clear();
             this.m_Parent.showMsg(LkUiStrings.sTextObjekteauswerten_Val);
             List<GroupAddress> allGAs = new List<GroupAddress>();
+            this.DoReadRanges2(this.m_ETS.m_installation.GroupRanges, ref allGAs);
             foreach (GroupAddress groupAddress1 in allGAs)
             {
                 if (groupAddress1.IsConnected)
@@ -2132,7 +2133,7 @@ namespace Zalnovio.Aldavex.ValbeVel
                                     else
                                     {
                                         this._Log.Debug("Lege GA in ETS an(2): {0}, {1} ({2}), {3}", new object[4] { (object)lkSubGroup.GroupAddress.Name, (object)lkSubGroup.GroupAddress.Value, (object)this.getGroupAddressString2St(lkSubGroup.GroupAddress.Value), (object)this.getSubGroup(lkSubGroup.GroupAddress.Value) });
-                                        groupRange.GroupAddresses.Add(lkSubGroup.GroupAddress.Name, Convert.ToUInt16(1), al, Convert.ToUInt16(this.getSubGroup2St(lkSubGroup.GroupAddress.Value)));
+                                        this._Log.Error_Message("GA konnte nicht angelegt werden: {0}, {1}", new object[2] { (object)lkSubGroup.GroupAddress.Name, (object)lkSubGroup.GroupAddress.Value });
                                     }
                                 }
                             }
@@ -2251,7 +2252,7 @@ namespace Zalnovio.Aldavex.ValbeVel
                                             else
                                             {
                                                 this._Log.Debug("Lege GA in ETS an(2): {0}, {1} ({2}), {3}", new object[4] { (object)lkSubGroup.GroupAddress.Name, (object)lkSubGroup.GroupAddress.Value, (object)this.getGroupAddressString3St(lkSubGroup.GroupAddress.Value), (object)this.getSubGroup(lkSubGroup.GroupAddress.Value) });
-                                                subRange.GroupAddresses.Add(lkSubGroup.GroupAddress.Name, Convert.ToUInt16(1), al, Convert.ToUInt16(this.getSubGroup(lkSubGroup.GroupAddress.Value)));
+                                                this._Log.Error_Message("GA konnte nicht angelegt werden: {0}, {1}", new object[2] { (object)lkSubGroup.GroupAddress.Name, (object)lkSubGroup.GroupAddress.Value });
                                             }
                                         }
                                     }
