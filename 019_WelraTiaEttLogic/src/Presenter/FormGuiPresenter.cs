@@ -116,9 +116,12 @@ namespace WelraTia.Ett.Logic.Presenter
                 {
                     // The last entry in the list is taken as the most recently opened project.
                     string lastProject = MyLastProjects[MyLastProjects.Count - 1];
-                    // The return value is ignored here. A stale recent entry that fails to load
-                    // does not fall back to the standalone project.
-                    m_MainLogic.LoadProject( lastProject );
+                    // A stale recent entry that fails to load falls back to the standalone
+                    // project.
+                    if (!m_MainLogic.LoadProject( lastProject ))
+                    {
+                        m_MainLogic.LoadProject( DmxGatewayMode.Slave );
+                    }
                 }
                 else
                 {
