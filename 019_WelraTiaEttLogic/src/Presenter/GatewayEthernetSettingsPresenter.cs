@@ -130,7 +130,7 @@ namespace WelraTia.Ett.Logic.Presenter
                 string ipAddr = XmlUtil.GetChildNodeByAttribute( confInterface, "name", "ip address" ).FirstChild.InnerText;
                 // The gateway writes an unset address as the escaped text of "<None>". In that
                 // case the address and mask are cleared.
-                if (ipAddr == "&#60;None&#62;")
+                if (ipAddr == "<None>")
                 {
                     m_View.IpAddress = string.Empty;
                     m_View.Mask = string.Empty;
@@ -148,7 +148,7 @@ namespace WelraTia.Ett.Logic.Presenter
                     }
                 }
                 string defGateway = XmlUtil.GetChildNodeByAttribute( confInterface, "name", "default gateway" ).FirstChild.InnerText;
-                if (defGateway == "&#60;None&#62;")
+                if (defGateway == "<None>")
                 {
                     m_View.IpGateway = string.Empty;
                 }
