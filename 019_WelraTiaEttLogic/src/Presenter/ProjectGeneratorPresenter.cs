@@ -149,9 +149,9 @@ namespace WelraTia.Ett.Logic.Presenter
                 string address = text.Substring(startLen, endLen - startLen);
                 
                 result = address.Split(new string[] { seperator }, StringSplitOptions.None);
-                // A part that is not a number, or an empty part, makes int.Parse throw and stops
-                // the whole run.
-                int[] channel = Array.ConvertAll<string, int>(result, int.Parse);
+                // A part that is not a number, or an empty part, is skipped.
+                int parsed;
+                int[] channel = result.Where(s => int.TryParse(s, out parsed)).Select(int.Parse).ToArray();
 
                 for (int i = 0; i < channel.Length; i++)
                 {
