@@ -163,6 +163,7 @@ namespace WelraTia.Ett.Net
             IPEndPoint remoteIpEndPoint = (IPEndPoint)tcpClient.Client.RemoteEndPoint;
             NetworkStream clientStream = tcpClient.GetStream();
             m_ClientStreams.Add(clientStream);
+            try {
             
             //Länge ermitteln
             byte[] message = new byte[4];
@@ -195,6 +196,11 @@ namespace WelraTia.Ett.Net
                 }
             } else {              
                 m_DelMsgeHandler(remoteIpEndPoint.Address, remoteIpEndPoint.Port, bytes);
+            }
+            } finally {
+                m_ClientStreams.Remove(clientStream);
+                clientStream.Close();
+                tcpClient.Close();
             }
         }
 
