@@ -23,17 +23,19 @@ namespace WelraTia.Ett.Net
         public void Send(byte[] msg, IPAddress address, int port)
         {
             bool isSent = false;
-            Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);            
-            IPEndPoint remoteEP = new IPEndPoint(address, port);
+            using (Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
+            {
+                IPEndPoint remoteEP = new IPEndPoint(address, port);
 
-            while (!isSent) {
-                try {
-                    socket.SendTo(msg, remoteEP);
-                    isSent = true;
+                while (!isSent) {
+                    try {
+                        socket.SendTo(msg, remoteEP);
+                        isSent = true;
 
-                } catch(Exception e) {
-                    
-                    throw new GeneralNetException(e.Message);
+                    } catch(Exception e) {
+                        
+                        throw new GeneralNetException(e.Message);
+                    }
                 }
             }
 
