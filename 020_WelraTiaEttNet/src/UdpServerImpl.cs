@@ -35,6 +35,7 @@ namespace WelraTia.Ett.Net
             if (m_Listener != null) {
                 //Falls die Verbindung noch nicht geschlossen wurde.
                 m_Listener.Close();
+                m_Listener = null;
             }
 
             if (m_Listener == null) {
