@@ -69,11 +69,14 @@ namespace WelraTia.Ett.Net
             m_TcpListener.Stop();
             try
             {
-                foreach (NetworkStream ns in m_ClientStreams)
+                lock (m_ClientStreams)
                 {
-                    ns.Close();
-                    m_Logger.WriteLine(ETTLogLevel.Debug, String.Format("{0}::{1} {2}",
-                        GetType().Name, new StackFrame().GetMethod().Name, "ClientStream gescklossen."));
+                    foreach (NetworkStream ns in m_ClientStreams)
+                    {
+                        ns.Close();
+                        m_Logger.WriteLine(ETTLogLevel.Debug, String.Format("{0}::{1} {2}",
+                            GetType().Name, new StackFrame().GetMethod().Name, "ClientStream gescklossen."));
+                    }
                 }
             }
             catch (Exception ex)
@@ -132,45 +135,60 @@ namespace WelraTia.Ett.Net
         private void HandleClientComm(object client, bool syncron)
         {
             TcpClient tcpClient = (TcpClient)client;
-            IPEndPoint senderInfo = (IPEndPoint)tcpClient.Client.RemoteEndPoint;
-
-            NetworkStream clientStream = tcpClient.GetStream();
-            m_ClientStreams.Add(clientStream);
-
-            byte[] bufferLength = new byte[4];
-            int n = bufferLength.Length;
-            bufferLength = Read(n, clientStream);
-
-            if (bufferLength.Length < 4)
+            NetworkStream clientStream = null;
+            try
             {
-                return;
-            }
+                IPEndPoint senderInfo = (IPEndPoint)tcpClient.Client.RemoteEndPoint;
 
-            n = BitConverter.ToInt32(bufferLength, 0);
-            if (n < 0)
-            {
-                return;
-            }
-
-            byte[] rcms = Read(n, clientStream);
-            if (rcms.Length < n)
-            {
-                return;
-            }
-
-            String greet = Encoding.UTF8.GetString(rcms, 0, n);
-
-            if (syncron)
-            {
-                byte[] response = m_DelMsgeHandler(senderInfo.Address, senderInfo.Port, rcms);
-                if (response != null)
+                clientStream = tcpClient.GetStream();
+                lock (m_ClientStreams)
                 {
-                    WriteResponse(response, clientStream);
+                    m_ClientStreams.Add(clientStream);
+                }
+
+                byte[] bufferLength = new byte[4];
+                int n = bufferLength.Length;
+                bufferLength = Read(n, clientStream);
+
+                if (bufferLength.Length < 4)
+                {
+                    return;
+                }
+
+                n = BitConverter.ToInt32(bufferLength, 0);
+                if (n < 0)
+                {
+                    return;
+                }
+
+                byte[] rcms = Read(n, clientStream);
+                if (rcms.Length < n)
+                {
+                    return;
+                }
+
+                String greet = Encoding.UTF8.GetString(rcms, 0, n);
+
+                if (syncron)
+                {
+                    byte[] response = m_DelMsgeHandler(senderInfo.Address, senderInfo.Port, rcms);
+                    if (response != null)
+                    {
+                        WriteResponse(response, clientStream);
+                    }
+                }
+                else
+                {
+                    m_DelMsgeHandler(senderInfo.Address, senderInfo.Port, rcms);
                 }
             }
-            else
+            finally
             {
-                m_DelMsgeHandler(senderInfo.Address, senderInfo.Port, rcms);
+                lock (m_ClientStreams)
+                {
+                    m_ClientStreams.Remove(clientStream);
+                }
+                tcpClient.Close();
             }
 
         }
