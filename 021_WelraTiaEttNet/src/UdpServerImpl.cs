@@ -25,6 +25,7 @@ namespace WelraTia.Ett.Net
             if (m_Listener != null)
             {
                 m_Listener.Close();
+                m_Listener = null;
             }
 
             if (m_Listener == null)
