@@ -115,9 +115,15 @@ namespace WelraTia.Ett.Gui.SettingsWindows
             if (checkDone)
             {
                 m_General.SaveStuff();
-                m_Presenter.Save();
-                SaveEvent(this, new SaveMailEventArgs("save"));
-                Close();
+                bool saveDone = m_Presenter.Save();
+                foreach (SaveEventHandler handler in SaveEvent.GetInvocationList())
+                {
+                    saveDone = handler(this, new SaveMailEventArgs("save")) && saveDone;
+                }
+                if (saveDone)
+                {
+                    Close();
+                }
             }
         }
 
