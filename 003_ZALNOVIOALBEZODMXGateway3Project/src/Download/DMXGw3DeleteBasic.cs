@@ -181,24 +181,20 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Download
 
 		private bool CheckGwVersion(DMXGw3ProjectDownloadParameter _Parameter, ETTGwVersion _GwVersion)
 		{
-			// A zero minimum or zero maximum turns off the whole range check, not just that one
-			// bound.
-			if (_Parameter.VersionMin.Value == 0)
-			{
-				return true;
-			}
-			if (_Parameter.VersionMax.Value == 0)
+			// A zero bound is not checked; with both zero every gateway passes.
+			if (_Parameter.VersionMin.Value == 0
+				&& _Parameter.VersionMax.Value == 0)
 			{
 				return true;
 			}
 
 			// Both bounds are inclusive: a gateway exactly at VersionMin or VersionMax passes.
-			if (_GwVersion.Value < _Parameter.VersionMin.Value)
+			if (_Parameter.VersionMin.Value != 0 && _GwVersion.Value < _Parameter.VersionMin.Value)
 			{
 				fireMsgError(string.Format("_GwVersion.V{0} < _Parameter.VersionMin.V{1}", _GwVersion.ToString(), _Parameter.VersionMin.ToString()));
 				return false;
 			}
-			if (_GwVersion.Value > _Parameter.VersionMax.Value)
+			if (_Parameter.VersionMax.Value != 0 && _GwVersion.Value > _Parameter.VersionMax.Value)
 			{
 				fireMsgError(string.Format("_GwVersion.V{0} > _Parameter.VersionMax.V{1}", _GwVersion.ToString(), _Parameter.VersionMax.ToString()));
 				return false;

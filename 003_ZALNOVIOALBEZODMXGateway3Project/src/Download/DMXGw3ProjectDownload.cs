@@ -216,21 +216,19 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Download
 
         private bool CheckGwVersion(DMXGw3ProjectDownloadParameter _Parameter, ETTGwVersion _GwVersion)
         {
-            // A zero minimum or a zero maximum switches the range check off entirely, so the other
-            // bound is not checked either.
-            if (_Parameter.VersionMin.Value == 0) { return true; }
-            if (_Parameter.VersionMax.Value == 0) { return true; }
+            // A zero bound is not checked; with both zero every gateway passes.
+            if (_Parameter.VersionMin.Value == 0 && _Parameter.VersionMax.Value == 0) { return true; }
 
             // Both bounds are inclusive; only versions strictly outside VersionMin..VersionMax are
             // refused.
-            if (_GwVersion.Value < _Parameter.VersionMin.Value)
+            if (_Parameter.VersionMin.Value != 0 && _GwVersion.Value < _Parameter.VersionMin.Value)
             {
                 this.fireMsgError(String.Format("_GwVersion.V{0} < _Parameter.VersionMin.V{1}", _GwVersion.ToString(), _Parameter.VersionMin.ToString()));
                 return false;
             }
 
 
-            if (_GwVersion.Value > _Parameter.VersionMax.Value)
+            if (_Parameter.VersionMax.Value != 0 && _GwVersion.Value > _Parameter.VersionMax.Value)
             {
                 this.fireMsgError(String.Format("_GwVersion.V{0} > _Parameter.VersionMax.V{1}", _GwVersion.ToString(), _Parameter.VersionMax.ToString()));
                 return false;
