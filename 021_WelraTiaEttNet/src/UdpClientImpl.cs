@@ -15,19 +15,21 @@ namespace WelraTia.Ett.Net
         public void Send(byte[] msg, IPAddress address, int port)
         {
             bool stop = false;
-            Socket client = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-            IPEndPoint EndPoint = new IPEndPoint(address, port);
-
-            while (!stop)
+            using (Socket client = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
             {
-                try
+                IPEndPoint EndPoint = new IPEndPoint(address, port);
+
+                while (!stop)
                 {
-                    client.SendTo(msg, EndPoint);
-                    stop = true;
-                }
-                catch (Exception ex)
-                {
-                    throw new GeneralNetException(ex.Message);
+                    try
+                    {
+                        client.SendTo(msg, EndPoint);
+                        stop = true;
+                    }
+                    catch (Exception ex)
+                    {
+                        throw new GeneralNetException(ex.Message);
+                    }
                 }
             }
 
