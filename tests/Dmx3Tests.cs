@@ -98,6 +98,20 @@ namespace KnxDmxGateway.Tests
             Assert.Equal(1, gw.Memory[0x8000]);                                                 // master mode
 
             Assert.Contains("var arrayDMXName = [\"Value\"];", html);
+
+            // an extern channel without addresses gets no parameter record, the channels after it
+            // still do; the page gives 0 as the object of a channel that has none
+            DataConnectorDmx dmx = DataConnectorDmx.GetInstance();
+            DmxGroupData grp = DataConnector.GetInstance().GetDataRoot().DmxDataRoot.DmxGroupDataList[0];
+            dmx.DmxGroupDataAddChannelList(grp, dmx.BuildChannelData(grp, "Ext", DmxChannelType.Extern));
+            dmx.DmxGroupDataAddChannelList(grp, dmx.BuildChannelData(grp, "Ch4", DmxChannelType.Direct));
+            DmxChannelData ch5 = dmx.BuildChannelData(grp, "Ch5", DmxChannelType.Direct);
+            dmx.DmxGroupDataAddChannelList(grp, ch5);
+            dmx.RemoveKnxObjectFromChannel(ch5, ch5.KnxObjectDataList[0]);
+            para.HttpCommunicator = gw = new FakeGateway();
+            Assert.False(dl.Execute(true, false));
+            Assert.Equal(new byte[] { 0x00, 0x04 }, gw.Read(0x5600, 2));
+            Assert.Contains("var arrayDMXDMXGroup_0 = [\"0\",\"0\",\"1\",\"2\",\"0\"];", html);
         }
     }
 }
