@@ -1,9 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using WelraTia.Ett.Data;
+using WelraTia.Ett.Data.Dmx;
 using WelraTia.Ett.Gui;
 using WelraTia.Ett.Logic;
 using Xunit;
+using ZALNOVIO.ALBEZO.Profile;
 using ZALNOVIO.ALBEZO.XPort;
 using static KnxDmxGateway.Tests.SetupJobTests;
 
@@ -11,11 +14,13 @@ namespace KnxDmxGateway.Tests
 {
     public class GuiTests
     {
-        // The program's start: FormGui with a project file as args[0] loads that project once shown.
+        // The program's start: FormGui with a project file as args[0] loads that project once shown;
+        // without one, and with the last recent project gone, a new project is started.
         [Fact]
         public void FormGuiLoadsTheProjectGivenAsArgument()
         {
             string path = Path.Combine(Path.GetTempPath(), "GuiTests_" + Guid.NewGuid().ToString("N") + ".dmxgw3");
+            List<string> recent = ETTProfile.Instance.GetStringList("LAST_OPEN_PROJECTS");
             OnSta(() =>
             {
                 try
@@ -33,9 +38,20 @@ namespace KnxDmxGateway.Tests
                     Assert.Equal("127.0.0.7", logic.XPortData.IPAddr);
                     Assert.EndsWith(Path.GetFileNameWithoutExtension(path), form.Text);
                     form.Dispose();
+
+                    // no argument, and the last recent project is gone: a new project is started
+                    File.Delete(path);
+                    ETTProfile.Instance.SetStringList("LAST_OPEN_PROJECTS", "LAST_OPEN_PROJECTS", new List<string> { path });
+                    form = new FormGui(new string[0]);
+                    form.Show();
+                    Until(() => logic.UnsavedUnknown);
+                    Assert.True(logic.UnsavedUnknown);
+                    Assert.Equal(DmxGatewayMode.Slave, dc.GetDmxGatewayMode());
+                    form.Dispose();
                 }
                 finally
                 {
+                    ETTProfile.Instance.SetStringList("LAST_OPEN_PROJECTS", "LAST_OPEN_PROJECTS", recent);
                     File.Delete(path);
                 }
             });
