@@ -86,21 +86,21 @@ namespace Zalnovio.Aldavex.ValbeVel
         {
             _Log.Debug("Function '{0}.{1}(...)' Start", new object[2]
              {
-           (object) this.GetType().Name,
-           (object) new StackFrame().GetMethod().Name
+           this.GetType().Name,
+           new StackFrame().GetMethod().Name
              });
-            this.buttonOk.Content = (object)LkUiStrings.sTextButtonOk_Val;
-            this.buttonStartSync.Content = (object)LkUiStrings.sTextButtonStartSync_Val;
-            this.buttonMerge.Content = (object)LkUiStrings.sTextButtonMerge_Val;
-            this.buttonApply.Content = (object)LkUiStrings.sTextButtonApply_Val;
-            this.buttonSaveConflicts.Content = (object)LkUiStrings.sTextButtonSaveConflicts_Val;
-            this.labelETS.Content = (object)LkUiStrings.sTextLabelETS_Val;
-            this.labelTool.Content = (object)LkUiStrings.sTextLabelTool_Val;
-            this.labelPlugin.Content = (object)LkUiStrings.sTextLabelPlugin_Val;
+            this.buttonOk.Content = LkUiStrings.sTextButtonOk_Val;
+            this.buttonStartSync.Content = LkUiStrings.sTextButtonStartSync_Val;
+            this.buttonMerge.Content = LkUiStrings.sTextButtonMerge_Val;
+            this.buttonApply.Content = LkUiStrings.sTextButtonApply_Val;
+            this.buttonSaveConflicts.Content = LkUiStrings.sTextButtonSaveConflicts_Val;
+            this.labelETS.Content = LkUiStrings.sTextLabelETS_Val;
+            this.labelTool.Content = LkUiStrings.sTextLabelTool_Val;
+            this.labelPlugin.Content = LkUiStrings.sTextLabelPlugin_Val;
             this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2]
              {
-           (object) this.GetType().Name,
-           (object) new StackFrame().GetMethod().Name
+           this.GetType().Name,
+           new StackFrame().GetMethod().Name
              });
         }
 
@@ -108,8 +108,8 @@ namespace Zalnovio.Aldavex.ValbeVel
         {
             this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2]
              {
-           (object) this.GetType().Name,
-           (object) new StackFrame().GetMethod().Name
+           this.GetType().Name,
+           new StackFrame().GetMethod().Name
              });
             if (this.treeViewPlugin.Items.Count > 0)
                 this.treeViewPlugin.Items.Clear();
@@ -119,8 +119,8 @@ namespace Zalnovio.Aldavex.ValbeVel
                 this.treeViewTool.Items.Clear();
             this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2]
              {
-           (object) this.GetType().Name,
-           (object) new StackFrame().GetMethod().Name
+           this.GetType().Name,
+           new StackFrame().GetMethod().Name
              });
         }
 
@@ -128,14 +128,14 @@ namespace Zalnovio.Aldavex.ValbeVel
         {
             _Log.Debug("Function '{0}.{1}(...)' Start", new object[2]
             {
-          (object) this.GetType().Name,
-          (object) new StackFrame().GetMethod().Name
+          this.GetType().Name,
+          new StackFrame().GetMethod().Name
             });
             this.FillTreeView(this.treeViewPlugin, _syncData);
             _Log.Debug("Function '{0}.{1}(...)' Ende", new object[2]
             {
-          (object) this.GetType().Name,
-          (object) new StackFrame().GetMethod().Name
+          this.GetType().Name,
+          new StackFrame().GetMethod().Name
             });
         }
 
@@ -143,14 +143,14 @@ namespace Zalnovio.Aldavex.ValbeVel
         {
             _Log.Debug("Function '{0}.{1}(...)' Start", new object[2]
             {
-          (object) this.GetType().Name,
-          (object) new StackFrame().GetMethod().Name
+          this.GetType().Name,
+          new StackFrame().GetMethod().Name
             });
             this.FillTreeView(this.treeViewETS, _syncData);
             _Log.Debug("Function '{0}.{1}(...)' Ende", new object[2]
             {
-          (object) this.GetType().Name,
-          (object) new StackFrame().GetMethod().Name
+          this.GetType().Name,
+          new StackFrame().GetMethod().Name
             });
         }
 
@@ -158,14 +158,14 @@ namespace Zalnovio.Aldavex.ValbeVel
         {
             _Log.Debug("Function '{0}.{1}(...)' Start", new object[2]
             {
-          (object) this.GetType().Name,
-          (object) new StackFrame().GetMethod().Name
+          this.GetType().Name,
+          new StackFrame().GetMethod().Name
             });
             this.FillTreeView(this.treeViewTool, _syncData);
             _Log.Debug("Function '{0}.{1}(...)' Ende", new object[2]
             {
-          (object) this.GetType().Name,
-          (object) new StackFrame().GetMethod().Name
+          this.GetType().Name,
+          new StackFrame().GetMethod().Name
             });
         }
 
@@ -173,28 +173,28 @@ namespace Zalnovio.Aldavex.ValbeVel
         {
             this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2]
              {
-           (object) this.GetType().Name,
-           (object) new StackFrame().GetMethod().Name
+           this.GetType().Name,
+           new StackFrame().GetMethod().Name
              });
             bool flag = false;
             if (treeView.HasItems)
                 treeView.Items.Clear();
             TreeViewItem treeViewItem1 = new TreeViewItem();
             StackPanel stackPanel1 = this.CreateItem(this.m_ETS.m_applicationProgram.Name, "Icons\\Device.png");
-            treeViewItem1.Header = (object)stackPanel1;
-            treeView.Items.Add((object)treeViewItem1);
+            treeViewItem1.Header = stackPanel1;
+            treeView.Items.Add(treeViewItem1);
             TreeViewItem treeViewItem2 = new TreeViewItem();
             StackPanel stackPanel2 = this.CreateItem(LkUiStrings.sTextTVNodeObjekte_Val, "Icons\\Objekt.png");
-            treeViewItem2.Header = (object)stackPanel2;
-            treeViewItem1.Items.Add((object)treeViewItem2);
+            treeViewItem2.Header = stackPanel2;
+            treeViewItem1.Items.Add(treeViewItem2);
             TreeViewItem treeViewItem3 = new TreeViewItem();
             StackPanel stackPanel3 = this.CreateItem(LkUiStrings.sTextTVNodeGAs_Val, "Icons\\Hauptgruppe.png");
-            treeViewItem3.Header = (object)stackPanel3;
-            treeViewItem1.Items.Add((object)treeViewItem3);
+            treeViewItem3.Header = stackPanel3;
+            treeViewItem1.Items.Add(treeViewItem3);
             TreeViewItem treeViewItem4 = new TreeViewItem();
             StackPanel stackPanel4 = this.CreateItem(LkUiStrings.sTextTVNodeProjectGAs_Val, "Icons\\Hauptgruppe.png");
-            treeViewItem4.Header = (object)stackPanel4;
-            treeViewItem1.Items.Add((object)treeViewItem4);
+            treeViewItem4.Header = stackPanel4;
+            treeViewItem1.Items.Add(treeViewItem4);
             // The node for project associations is built and filled, but it is hidden.
             treeViewItem4.Visibility = Visibility.Hidden;
             TreeViewItem treeViewItem5 = (TreeViewItem)null;
@@ -202,8 +202,8 @@ namespace Zalnovio.Aldavex.ValbeVel
             {
                 treeViewItem5 = new TreeViewItem();
                 StackPanel stackPanel5 = this.CreateItem(LkUiStrings.sTextTVNodeProjectParts_Val, "Icons\\building.png");
-                treeViewItem5.Header = (object)stackPanel5;
-                treeViewItem1.Items.Add((object)treeViewItem5);
+                treeViewItem5.Header = stackPanel5;
+                treeViewItem1.Items.Add(treeViewItem5);
             }
             // Each address style has its own layout. Two-level shows main groups with main/sub
             // addresses. Three-level adds middle groups and raw bounds. Free style draws the
@@ -222,12 +222,12 @@ namespace Zalnovio.Aldavex.ValbeVel
                             sImageItem = "Icons\\Objekt_Senden_Empfangen.png";
                         else
                             sImageItem = "Icons\\Objekt_Senden_Empfangen_Markiert.png";
-                        str2 = string.Format("{0}:{1} {2}, {3}", (object)deviceObject.Number, (object)deviceObject.Name, (object)deviceObject.FunctionText, (object)deviceObject.Transport.Type);
+                        str2 = string.Format("{0}:{1} {2}, {3}", deviceObject.Number, deviceObject.Name, deviceObject.FunctionText, deviceObject.Transport.Type);
                         TreeViewItem treeViewItem6 = new TreeViewItem();
                         StackPanel stackPanel6 = this.CreateItem(str2, sImageItem);
                         if (deviceObject.fConflict)
                             stackPanel6.Background = (Brush)new SolidColorBrush(Colors.Red);
-                        treeViewItem6.Header = (object)stackPanel6;
+                        treeViewItem6.Header = stackPanel6;
                         if (deviceObject.GroupAddresses.Count > 0)
                         {
                             foreach (LKGroupAddress groupAddress in deviceObject.GroupAddresses)
@@ -238,11 +238,11 @@ namespace Zalnovio.Aldavex.ValbeVel
                                 StackPanel stackPanel7 = this.CreateItem(str2, "Icons\\Gruppenadresse.png");
                                 if (groupAddress.fConflict)
                                     stackPanel7.Background = (Brush)new SolidColorBrush(Colors.Red);
-                                treeViewItem7.Header = (object)stackPanel7;
-                                treeViewItem6.Items.Add((object)treeViewItem7);
+                                treeViewItem7.Header = stackPanel7;
+                                treeViewItem6.Items.Add(treeViewItem7);
                             }
                         }
-                        treeViewItem2.Items.Add((object)treeViewItem6);
+                        treeViewItem2.Items.Add(treeViewItem6);
                     }
                     foreach (LKRange range in syncData.BN.Data.GroupAddressList.Ranges)
                     {
@@ -251,20 +251,20 @@ namespace Zalnovio.Aldavex.ValbeVel
                         str2 = str1 + " : " + range.Name;
                         TreeViewItem treeViewItem6 = new TreeViewItem();
                         StackPanel stackPanel6 = this.CreateItem(str2, "Icons\\Hauptgruppe.png");
-                        treeViewItem6.Header = (object)stackPanel6;
-                        treeViewItem3.Items.Add((object)treeViewItem6);
+                        treeViewItem6.Header = stackPanel6;
+                        treeViewItem3.Items.Add(treeViewItem6);
                         foreach (LKSubGroup lkSubGroup in syncData.BN.Data.GroupAddressList.SubGroups)
                         {
                             if (lkSubGroup.GroupAddress.Value >= range.RangeStart && lkSubGroup.GroupAddress.Value <= range.RangeEnd)
                             {
                                 str1 = this.getGroupAddressString2St(lkSubGroup.GroupAddress.Value);
-                                str2 = string.Format("{0} : {1} : {2}", (object)str1, (object)lkSubGroup.GroupAddress.Name, (object)lkSubGroup.Transport.Type);
+                                str2 = string.Format("{0} : {1} : {2}", str1, lkSubGroup.GroupAddress.Name, lkSubGroup.Transport.Type);
                                 TreeViewItem treeViewItem7 = new TreeViewItem();
                                 StackPanel stackPanel7 = this.CreateItem(str2, "Icons\\Gruppenadresse.png");
                                 if (lkSubGroup.GroupAddress.fConflict)
                                     stackPanel7.Background = (Brush)new SolidColorBrush(Colors.Red);
-                                treeViewItem7.Header = (object)stackPanel7;
-                                treeViewItem6.Items.Add((object)treeViewItem7);
+                                treeViewItem7.Header = stackPanel7;
+                                treeViewItem6.Items.Add(treeViewItem7);
                             }
                         }
                     }
@@ -274,15 +274,15 @@ namespace Zalnovio.Aldavex.ValbeVel
                         str2 = str1 + " : " + ((LKGroupAddress)projectAssociation).Name;
                         TreeViewItem treeViewItem6 = new TreeViewItem();
                         StackPanel stackPanel6 = this.CreateItem(str2, "Icons\\Gruppenadresse.png");
-                        treeViewItem6.Header = (object)stackPanel6;
-                        treeViewItem4.Items.Add((object)treeViewItem6);
+                        treeViewItem6.Header = stackPanel6;
+                        treeViewItem4.Items.Add(treeViewItem6);
                         foreach (LKKNXObject knxObject in projectAssociation.KnxObjects)
                         {
-                            str2 = string.Format("{0}:{1} {2}, {3}", (object)knxObject.Number, (object)knxObject.Name, (object)knxObject.FunctionText, (object)knxObject.Transport.Type);
+                            str2 = string.Format("{0}:{1} {2}, {3}", knxObject.Number, knxObject.Name, knxObject.FunctionText, knxObject.Transport.Type);
                             TreeViewItem treeViewItem7 = new TreeViewItem();
                             StackPanel stackPanel7 = this.CreateItem(str2, "Icons\\Objekt_Senden_Empfangen.png");
-                            treeViewItem7.Header = (object)stackPanel7;
-                            treeViewItem6.Items.Add((object)treeViewItem7);
+                            treeViewItem7.Header = stackPanel7;
+                            treeViewItem6.Items.Add(treeViewItem7);
                         }
                     }
                     break;
@@ -299,12 +299,12 @@ namespace Zalnovio.Aldavex.ValbeVel
                             str5 = "Icons\\Objekt_Senden_Empfangen.png";
                         else
                             str5 = "Icons\\Objekt_Senden_Empfangen_Markiert.png";
-                        str4 = string.Format("{0}:{1} {2}, {3}", (object)deviceObject.Number, (object)deviceObject.Name, (object)deviceObject.FunctionText, (object)deviceObject.Transport.Type);
+                        str4 = string.Format("{0}:{1} {2}, {3}", deviceObject.Number, deviceObject.Name, deviceObject.FunctionText, deviceObject.Transport.Type);
                         TreeViewItem treeViewItem6 = new TreeViewItem();
                         StackPanel stackPanel6 = this.CreateItem(str4, str5);
                         if (deviceObject.fConflict)
                             stackPanel6.Background = (Brush)new SolidColorBrush(Colors.Red);
-                        treeViewItem6.Header = (object)stackPanel6;
+                        treeViewItem6.Header = stackPanel6;
                         if (deviceObject.GroupAddresses.Count > 0)
                         {
                             foreach (LKGroupAddress groupAddress in deviceObject.GroupAddresses)
@@ -315,11 +315,11 @@ namespace Zalnovio.Aldavex.ValbeVel
                                 StackPanel stackPanel7 = this.CreateItem(str4, "Icons\\Gruppenadresse.png");
                                 if (groupAddress.fConflict)
                                     stackPanel7.Background = (Brush)new SolidColorBrush(Colors.Red);
-                                treeViewItem7.Header = (object)stackPanel7;
-                                treeViewItem6.Items.Add((object)treeViewItem7);
+                                treeViewItem7.Header = stackPanel7;
+                                treeViewItem6.Items.Add(treeViewItem7);
                             }
                         }
-                        treeViewItem2.Items.Add((object)treeViewItem6);
+                        treeViewItem2.Items.Add(treeViewItem6);
                     }
                     foreach (LKRange range1 in syncData.BN.Data.GroupAddressList.Ranges)
                     {
@@ -329,38 +329,38 @@ namespace Zalnovio.Aldavex.ValbeVel
                         // Three-level ranges also show their raw bounds. Example: a range starting
                         // at 2048 has main group (2048 & 0x7800) >> 11 = 1 and is shown as "1 :
                         // name : 2048...4095" for the bounds 2048..4095.
-                        sRangeInfo = string.Format(" : {0}...{1}", (object)range1.RangeStart, (object)range1.RangeEnd);
+                        sRangeInfo = string.Format(" : {0}...{1}", range1.RangeStart, range1.RangeEnd);
                         str4 += sRangeInfo;
                         TreeViewItem treeViewItem6 = new TreeViewItem();
                         StackPanel stackPanel6 = this.CreateItem(str4, "Icons\\Hauptgruppe.png");
-                        treeViewItem6.Header = (object)stackPanel6;
-                        treeViewItem3.Items.Add((object)treeViewItem6);
+                        treeViewItem6.Header = stackPanel6;
+                        treeViewItem3.Items.Add(treeViewItem6);
                         foreach (LKRange range2 in range1.Ranges)
                         {
                             num3 = this.getMainGroup(range2.RangeStart);
                             num4 = this.getMiddleGroup(range2.RangeStart);
                             str3 = Convert.ToString(num3) + "/" + Convert.ToString(num4);
                             str4 = str3 + " : " + range2.Name;
-                            sRangeInfo = string.Format(" : {0}...{1}", (object)range2.RangeStart, (object)range2.RangeEnd);
+                            sRangeInfo = string.Format(" : {0}...{1}", range2.RangeStart, range2.RangeEnd);
                             str4 += sRangeInfo;
                             TreeViewItem treeViewItem7 = new TreeViewItem();
                             StackPanel stackPanel7 = this.CreateItem(str4, "Icons\\Mittelgruppe.png");
-                            treeViewItem7.Header = (object)stackPanel7;
-                            treeViewItem6.Items.Add((object)treeViewItem7);
+                            treeViewItem7.Header = stackPanel7;
+                            treeViewItem6.Items.Add(treeViewItem7);
                             foreach (LKSubGroup lkSubGroup in syncData.BN.Data.GroupAddressList.SubGroups)
                             {
                                 if (lkSubGroup.GroupAddress.Value >= range2.RangeStart && lkSubGroup.GroupAddress.Value <= range2.RangeEnd)
                                 {
                                     str3 = this.getGroupAddressString3St(lkSubGroup.GroupAddress.Value);
-                                    str4 = string.Format("{0} : {1} : {2}", (object)str3, (object)lkSubGroup.GroupAddress.Name, (object)lkSubGroup.Transport.Type);
-                                    sRangeInfo = string.Format(" : {0}", (object)lkSubGroup.GroupAddress.Value);
+                                    str4 = string.Format("{0} : {1} : {2}", str3, lkSubGroup.GroupAddress.Name, lkSubGroup.Transport.Type);
+                                    sRangeInfo = string.Format(" : {0}", lkSubGroup.GroupAddress.Value);
                                     str4 += sRangeInfo;
                                     TreeViewItem treeViewItem8 = new TreeViewItem();
                                     StackPanel stackPanel8 = this.CreateItem(str4, "Icons\\Gruppenadresse.png");
                                     if (lkSubGroup.GroupAddress.fConflict)
                                         treeViewItem8.Background = (Brush)new SolidColorBrush(Colors.Red);
-                                    treeViewItem8.Header = (object)stackPanel8;
-                                    treeViewItem7.Items.Add((object)treeViewItem8);
+                                    treeViewItem8.Header = stackPanel8;
+                                    treeViewItem7.Items.Add(treeViewItem8);
                                 }
                             }
                         }
@@ -371,15 +371,15 @@ namespace Zalnovio.Aldavex.ValbeVel
                         str4 = str3 + " : " + ((LKGroupAddress)projectAssociation).Name;
                         TreeViewItem treeViewItem6 = new TreeViewItem();
                         StackPanel stackPanel6 = this.CreateItem(str4, "Icons\\Gruppenadresse.png");
-                        treeViewItem6.Header = (object)stackPanel6;
-                        treeViewItem4.Items.Add((object)treeViewItem6);
+                        treeViewItem6.Header = stackPanel6;
+                        treeViewItem4.Items.Add(treeViewItem6);
                         foreach (LKKNXObject knxObject in projectAssociation.KnxObjects)
                         {
-                            str4 = string.Format("{0}:{1} {2}, {3}", (object)knxObject.Number, (object)knxObject.Name, (object)knxObject.FunctionText, (object)knxObject.Transport.Type);
+                            str4 = string.Format("{0}:{1} {2}, {3}", knxObject.Number, knxObject.Name, knxObject.FunctionText, knxObject.Transport.Type);
                             TreeViewItem treeViewItem7 = new TreeViewItem();
                             StackPanel stackPanel7 = this.CreateItem(str4, "Icons\\Objekt_Senden_Empfangen.png");
-                            treeViewItem7.Header = (object)stackPanel7;
-                            treeViewItem6.Items.Add((object)treeViewItem7);
+                            treeViewItem7.Header = stackPanel7;
+                            treeViewItem6.Items.Add(treeViewItem7);
                         }
                     }
                     break;
@@ -392,12 +392,12 @@ namespace Zalnovio.Aldavex.ValbeVel
                             sImageItem = "Icons\\Objekt_Senden_Empfangen.png";
                         else
                             sImageItem = "Icons\\Objekt_Senden_Empfangen_Markiert.png";
-                        str6 = string.Format("{0}:{1} {2}, {3}", (object)deviceObject.Number, (object)deviceObject.Name, (object)deviceObject.FunctionText, (object)deviceObject.Transport.Type);
+                        str6 = string.Format("{0}:{1} {2}, {3}", deviceObject.Number, deviceObject.Name, deviceObject.FunctionText, deviceObject.Transport.Type);
                         TreeViewItem treeViewItem6 = new TreeViewItem();
                         StackPanel stackPanel6 = this.CreateItem(str6, sImageItem);
                         if (deviceObject.fConflict)
                             stackPanel6.Background = (Brush)new SolidColorBrush(Colors.Red);
-                        treeViewItem6.Header = (object)stackPanel6;
+                        treeViewItem6.Header = stackPanel6;
                         if (deviceObject.GroupAddresses.Count > 0)
                         {
                             foreach (LKGroupAddress groupAddress in deviceObject.GroupAddresses)
@@ -408,16 +408,16 @@ namespace Zalnovio.Aldavex.ValbeVel
                                 StackPanel stackPanel7 = this.CreateItem(str6, "Icons\\Gruppenadresse.png");
                                 if (groupAddress.fConflict)
                                     stackPanel7.Background = (Brush)new SolidColorBrush(Colors.Red);
-                                treeViewItem7.Header = (object)stackPanel7;
-                                treeViewItem6.Items.Add((object)treeViewItem7);
+                                treeViewItem7.Header = stackPanel7;
+                                treeViewItem6.Items.Add(treeViewItem7);
                             }
                         }
-                        treeViewItem2.Items.Add((object)treeViewItem6);
+                        treeViewItem2.Items.Add(treeViewItem6);
                     }
                     foreach (LKRange range in syncData.BN.Data.GroupAddressList.Ranges)
                     {
                         TreeViewItem tviParent = new TreeViewItem();
-                        str6 = string.Format("({0}...{1}) {2}", (object)range.RangeStart, (object)range.RangeEnd, (object)range.Name);
+                        str6 = string.Format("({0}...{1}) {2}", range.RangeStart, range.RangeEnd, range.Name);
                         StackPanel stackPanel6 = this.CreateItem(str6, "Icons\\Hauptgruppe.png");
                         // A range red here is also copied into m_RangeErrorList, which
                         // SaveConflicts prints in free style.
@@ -426,8 +426,8 @@ namespace Zalnovio.Aldavex.ValbeVel
                             stackPanel6.Background = (Brush)new SolidColorBrush(Colors.Red);
                             this.m_RangeErrorList.Add(new LKRange(range));
                         }
-                        tviParent.Header = (object)stackPanel6;
-                        treeViewItem3.Items.Add((object)tviParent);
+                        tviParent.Header = stackPanel6;
+                        treeViewItem3.Items.Add(tviParent);
                         this.DoCreateRanges(range, tviParent, syncData);
                         this.DoCreateFreeGroupAddresses(range, tviParent, syncData);
                     }
@@ -437,20 +437,20 @@ namespace Zalnovio.Aldavex.ValbeVel
                         string str5 = this.getGroupAddressStringFree(nValue) + ": " + ((LKGroupAddress)projectAssociation).Name;
                         TreeViewItem treeViewItem6 = new TreeViewItem();
                         StackPanel stackPanel6 = this.CreateItem(str5, "Icons\\Gruppenadresse.png");
-                        treeViewItem6.Header = (object)stackPanel6;
-                        treeViewItem4.Items.Add((object)treeViewItem6);
+                        treeViewItem6.Header = stackPanel6;
+                        treeViewItem4.Items.Add(treeViewItem6);
                         foreach (LKKNXObject knxObject in projectAssociation.KnxObjects)
                         {
-                            str6 = string.Format("{0}:{1} {2}, {3}", (object)knxObject.Number, (object)knxObject.Name, (object)knxObject.FunctionText, (object)knxObject.Transport.Type);
+                            str6 = string.Format("{0}:{1} {2}, {3}", knxObject.Number, knxObject.Name, knxObject.FunctionText, knxObject.Transport.Type);
                             TreeViewItem treeViewItem7 = new TreeViewItem();
                             StackPanel stackPanel7 = this.CreateItem(str6, "Icons\\Objekt_Senden_Empfangen.png");
-                            treeViewItem7.Header = (object)stackPanel7;
-                            treeViewItem6.Items.Add((object)treeViewItem7);
+                            treeViewItem7.Header = stackPanel7;
+                            treeViewItem6.Items.Add(treeViewItem7);
                         }
                     }
                     break;
                 case -1:
-                    string str7 = "unknown Groupaddressstyle: " + Convert.ToString((object)LkTEnumGroupAddressStyle.gasUnknown);
+                    string str7 = "unknown Groupaddressstyle: " + Convert.ToString(LkTEnumGroupAddressStyle.gasUnknown);
                     this._Log.Error(str7);
                     MessageBox.Show(str7, LkUiStrings.sTextSynchronisierung_Val);
                     break;
@@ -465,8 +465,8 @@ namespace Zalnovio.Aldavex.ValbeVel
             this.expandTreeViewItem(treeViewItem1);
             this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2]
              {
-           (object) this.GetType().Name,
-           (object) new StackFrame().GetMethod().Name
+           this.GetType().Name,
+           new StackFrame().GetMethod().Name
              });
         }
 
@@ -478,7 +478,7 @@ namespace Zalnovio.Aldavex.ValbeVel
         /// </summary>
         private bool isGroupAddressInRange(LKSubGroup sg, LKRange rg)
         {
-            this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
             bool flag = false;
             if (sg.GroupAddress.Value >= rg.RangeStart && sg.GroupAddress.Value <= rg.RangeEnd)
             {
@@ -489,7 +489,7 @@ namespace Zalnovio.Aldavex.ValbeVel
                         flag = false;
                 }
             }
-            this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
             return flag;
         }
 
@@ -499,28 +499,28 @@ namespace Zalnovio.Aldavex.ValbeVel
         /// </summary>
         private void DoCreateRanges(LKRange lkRg, TreeViewItem tviParent, SyncData syncData)
         {
-            this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
             if (lkRg != null)
             {
                 foreach (LKRange subRange in lkRg.Ranges)
                 {
                     TreeViewItem treeViewItem = new TreeViewItem();
-                    string sText = string.Format("({0}...{1}) {2}", (object)subRange.RangeStart, (object)subRange.RangeEnd, (object)subRange.Name);
+                    string sText = string.Format("({0}...{1}) {2}", subRange.RangeStart, subRange.RangeEnd, subRange.Name);
                     StackPanel stackPanel = this.CreateItem(sText, "Icons\\Hauptgruppe.png");
                     if (this.fCheckIfConflict(subRange))
                     {
                         stackPanel.Background = (Brush)new SolidColorBrush(Colors.Red);
                         this.m_RangeErrorList.Add(new LKRange(subRange));
                     }
-                    treeViewItem.Header = (object)stackPanel;
-                    tviParent.Items.Add((object)treeViewItem);
+                    treeViewItem.Header = stackPanel;
+                    tviParent.Items.Add(treeViewItem);
                     this.DoCreateRanges(subRange, treeViewItem, syncData);
                     this.DoCreateFreeGroupAddresses(subRange, treeViewItem, syncData);
                 }
             }
             // Sorting comes after drawing, so the new order shows only on the next redraw.
             lkRg.Ranges.Sort(new Comparison<LKRange>(LKRange.CompareByRangeStart));
-            this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
         }
 
         /// <summary>
@@ -536,10 +536,10 @@ namespace Zalnovio.Aldavex.ValbeVel
                     string sText = this.getGroupAddressStringFree(nValue) + ": " + lkSubGroup.GroupAddress.Name + ": " + lkSubGroup.Transport.Type;
                     TreeViewItem treeViewItem = new TreeViewItem();
                     StackPanel stackPanel = this.CreateItem(sText, "Icons\\Gruppenadresse.png");
-                    treeViewItem.Header = (object)stackPanel;
+                    treeViewItem.Header = stackPanel;
                     if (lkSubGroup.GroupAddress.fConflict)
                         stackPanel.Background = (Brush)new SolidColorBrush(Colors.Red);
-                    tvi2.Items.Add((object)treeViewItem);
+                    tvi2.Items.Add(treeViewItem);
                 }
             }
         }
@@ -550,7 +550,7 @@ namespace Zalnovio.Aldavex.ValbeVel
         /// </summary>
         private void readProjectParts(LKProjectPart lkPp, TreeViewItem tvi)
         {
-            this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
             string sImageItem = "";
             foreach (LKProjectPart projectPart in lkPp.ProjectParts)
             {
@@ -574,11 +574,11 @@ namespace Zalnovio.Aldavex.ValbeVel
                 }
                 StackPanel stackPanel = this.CreateItem(projectPart.PartType + " " + projectPart.Name, sImageItem);
                 TreeViewItem treeViewItem = new TreeViewItem();
-                treeViewItem.Header = (object)stackPanel;
-                tvi.Items.Add((object)treeViewItem);
+                treeViewItem.Header = stackPanel;
+                tvi.Items.Add(treeViewItem);
                 this.readProjectParts(projectPart, treeViewItem);
             }
-            this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
         }
 
         /// <summary>
@@ -595,8 +595,8 @@ namespace Zalnovio.Aldavex.ValbeVel
         {
             this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2]
              {
-           (object) this.GetType().Name,
-           (object) new StackFrame().GetMethod().Name
+           this.GetType().Name,
+           new StackFrame().GetMethod().Name
              });
             Image image = new Image();
             image.Source = (ImageSource)new BitmapImage(new Uri(sImageItem, UriKind.Relative));
@@ -609,8 +609,8 @@ namespace Zalnovio.Aldavex.ValbeVel
             stackPanel.Children.Add((UIElement)textBlock);
             this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2]
              {
-           (object) this.GetType().Name,
-           (object) new StackFrame().GetMethod().Name
+           this.GetType().Name,
+           new StackFrame().GetMethod().Name
              });
             return stackPanel;
         }
@@ -624,15 +624,15 @@ namespace Zalnovio.Aldavex.ValbeVel
         {
             this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2]
              {
-           (object) this.GetType().Name,
-           (object) new StackFrame().GetMethod().Name
+           this.GetType().Name,
+           new StackFrame().GetMethod().Name
              });
             ushort num = (ushort)_addr;
             int int32 = Convert.ToInt32((((int)num & 30720) >> 11));
             this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2]
              {
-           (object) this.GetType().Name,
-           (object) new StackFrame().GetMethod().Name
+           this.GetType().Name,
+           new StackFrame().GetMethod().Name
              });
             return int32;
         }
@@ -645,15 +645,15 @@ namespace Zalnovio.Aldavex.ValbeVel
         {
             this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2]
              {
-           (object) this.GetType().Name,
-           (object) new StackFrame().GetMethod().Name
+           this.GetType().Name,
+           new StackFrame().GetMethod().Name
              });
             ushort num = (ushort)_addr;
             int int32 = Convert.ToInt32((((int)num & 1792) >> 8));
             this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2]
              {
-           (object) this.GetType().Name,
-           (object) new StackFrame().GetMethod().Name
+           this.GetType().Name,
+           new StackFrame().GetMethod().Name
              });
             return int32;
         }
@@ -666,15 +666,15 @@ namespace Zalnovio.Aldavex.ValbeVel
         {
             this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2]
              {
-           (object) this.GetType().Name,
-           (object) new StackFrame().GetMethod().Name
+           this.GetType().Name,
+           new StackFrame().GetMethod().Name
              });
             ushort num = (ushort)_addr;
             int int32 = Convert.ToInt32((int)num & 255);
             this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2]
              {
-           (object) this.GetType().Name,
-           (object) new StackFrame().GetMethod().Name
+           this.GetType().Name,
+           new StackFrame().GetMethod().Name
              });
             return int32;
         }
@@ -687,15 +687,15 @@ namespace Zalnovio.Aldavex.ValbeVel
         {
             this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2]
              {
-           (object) this.GetType().Name,
-           (object) new StackFrame().GetMethod().Name
+           this.GetType().Name,
+           new StackFrame().GetMethod().Name
              });
             ushort num = (ushort)_addr;
             int int32 = Convert.ToInt32((int)num & 2047);
             this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2]
              {
-           (object) this.GetType().Name,
-           (object) new StackFrame().GetMethod().Name
+           this.GetType().Name,
+           new StackFrame().GetMethod().Name
              });
             return int32;
         }
@@ -704,8 +704,8 @@ namespace Zalnovio.Aldavex.ValbeVel
         {
             this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2]
              {
-           (object) this.GetType().Name,
-           (object) new StackFrame().GetMethod().Name
+           this.GetType().Name,
+           new StackFrame().GetMethod().Name
              });
             int mainGroup = this.getMainGroup(_addr);
             int middleGroup = this.getMiddleGroup(_addr);
@@ -713,8 +713,8 @@ namespace Zalnovio.Aldavex.ValbeVel
             string addressString3St = Convert.ToString(mainGroup) + "/" + Convert.ToString(middleGroup) + "/" + Convert.ToString(subGroup);
             this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2]
              {
-           (object) this.GetType().Name,
-           (object) new StackFrame().GetMethod().Name
+           this.GetType().Name,
+           new StackFrame().GetMethod().Name
              });
             return addressString3St;
         }
@@ -723,16 +723,16 @@ namespace Zalnovio.Aldavex.ValbeVel
         {
             this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2]
              {
-           (object) this.GetType().Name,
-           (object) new StackFrame().GetMethod().Name
+           this.GetType().Name,
+           new StackFrame().GetMethod().Name
              });
             int mainGroup = this.getMainGroup(_addr);
             int subGroup2St = this.getSubGroup2St(_addr);
             string addressString2St = Convert.ToString(mainGroup) + "/" + Convert.ToString(subGroup2St);
             this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2]
              {
-           (object) this.GetType().Name,
-           (object) new StackFrame().GetMethod().Name
+           this.GetType().Name,
+           new StackFrame().GetMethod().Name
              });
             return addressString2St;
         }
@@ -744,14 +744,14 @@ namespace Zalnovio.Aldavex.ValbeVel
         {
             this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2]
              {
-           (object) this.GetType().Name,
-           (object) new StackFrame().GetMethod().Name
+           this.GetType().Name,
+           new StackFrame().GetMethod().Name
              });
             string addressStringFree = Convert.ToString(_addr);
             this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2]
              {
-           (object) this.GetType().Name,
-           (object) new StackFrame().GetMethod().Name
+           this.GetType().Name,
+           new StackFrame().GetMethod().Name
              });
             return addressStringFree;
         }
@@ -759,8 +759,8 @@ namespace Zalnovio.Aldavex.ValbeVel
         {
             this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2]
              {
-           (object) this.GetType().Name,
-           (object) new StackFrame().GetMethod().Name
+           this.GetType().Name,
+           new StackFrame().GetMethod().Name
              });
             bool flag = true;
             this.m_Parent.showMsg(LkUiStrings.sTextDatenbankabfragen_Val);
@@ -802,8 +802,8 @@ namespace Zalnovio.Aldavex.ValbeVel
             this.m_Parent.showMsg(LkUiStrings.sTextFertig_Val);
             this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2]
              {
-           (object) this.GetType().Name,
-           (object) new StackFrame().GetMethod().Name
+           this.GetType().Name,
+           new StackFrame().GetMethod().Name
              });
             return flag;
         }
@@ -812,8 +812,8 @@ namespace Zalnovio.Aldavex.ValbeVel
         {
             this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2]
              {
-           (object) this.GetType().Name,
-           (object) new StackFrame().GetMethod().Name
+           this.GetType().Name,
+           new StackFrame().GetMethod().Name
              });
             bool flag = true;
             // The list is rebuilt from scratch on every read.
@@ -866,7 +866,7 @@ namespace Zalnovio.Aldavex.ValbeVel
                         flag = false;
                         this._Log.Error_Message("Invalid DeviceCommunicationObject Priority: '{0}'", new object[1]
                          {
-               (object) activeComObjectInstanceRef.Priority
+               activeComObjectInstanceRef.Priority
                          });
                         break;
                 }
@@ -939,22 +939,22 @@ namespace Zalnovio.Aldavex.ValbeVel
                         flag = false;
                         this._Log.Error_Message("Invalid DeviceCommunicationObject Length: '{0}'", new object[1]
                          {
-               (object) Convert.ToString((object) activeComObjectInstanceRef.ObjectSize)
+               Convert.ToString(activeComObjectInstanceRef.ObjectSize)
                          });
                         break;
                 }
                 Device parent = activeComObjectInstanceRef.Parent;
                 lkKnxObject.Device.Description = parent.Description;
                 lkKnxObject.Device.Name = parent.Name;
-                lkKnxObject.Device.PhysAddr = Convert.ToInt32((object)parent.IndividualAddress);
+                lkKnxObject.Device.PhysAddr = Convert.ToInt32(parent.IndividualAddress);
                 this.m_SyncData_ETS.BN.Data.DeviceObjects.Add(lkKnxObject);
             }
             // Objects are kept sorted by number. UpdateETS looks them up by the same numbers.
             this.m_SyncData_ETS.BN.Data.DeviceObjects.Sort(new Comparison<LKKNXObject>(LKKNXObject.CompareByNumber));
             this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2]
              {
-           (object) this.GetType().Name,
-           (object) new StackFrame().GetMethod().Name
+           this.GetType().Name,
+           new StackFrame().GetMethod().Name
              });
             return flag;
         }
@@ -963,8 +963,8 @@ namespace Zalnovio.Aldavex.ValbeVel
         {
             this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2]
              {
-           (object) this.GetType().Name,
-           (object) new StackFrame().GetMethod().Name
+           this.GetType().Name,
+           new StackFrame().GetMethod().Name
              });
             bool flag = true;
             this.m_SyncData_ETS.BN.Data.GroupAddressList.Ranges.Clear();
@@ -995,8 +995,8 @@ namespace Zalnovio.Aldavex.ValbeVel
             this.m_SyncData_ETS.BN.Data.GroupAddressList.SubGroups.Sort(new Comparison<LKSubGroup>(LKSubGroup.CompareByValue));
             this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2]
              {
-           (object) this.GetType().Name,
-           (object) new StackFrame().GetMethod().Name
+           this.GetType().Name,
+           new StackFrame().GetMethod().Name
              });
             return flag;
         }
@@ -1005,8 +1005,8 @@ namespace Zalnovio.Aldavex.ValbeVel
         {
             this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2]
              {
-           (object) this.GetType().Name,
-           (object) new StackFrame().GetMethod().Name
+           this.GetType().Name,
+           new StackFrame().GetMethod().Name
              });
             if (grs != null)
             {
@@ -1029,8 +1029,8 @@ namespace Zalnovio.Aldavex.ValbeVel
             lkRg.Ranges.Sort(new Comparison<LKRange>(LKRange.CompareByRangeStart));
             this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2]
              {
-           (object) this.GetType().Name,
-           (object) new StackFrame().GetMethod().Name
+           this.GetType().Name,
+           new StackFrame().GetMethod().Name
              });
         }
 
@@ -1115,7 +1115,7 @@ namespace Zalnovio.Aldavex.ValbeVel
                         flag = false;
                         this._Log.Error_Message("Invalid GroupAddress Length: '{0}'", new object[1]
                          {
-               (object) Convert.ToString((object) GA.ObjectSize)
+               Convert.ToString(GA.ObjectSize)
                          });
                         break;
                 }
@@ -1133,8 +1133,8 @@ namespace Zalnovio.Aldavex.ValbeVel
         {
             this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2]
              {
-           (object) this.GetType().Name,
-           (object) new StackFrame().GetMethod().Name
+           this.GetType().Name,
+           new StackFrame().GetMethod().Name
              });
             if (grs != null)
             {
@@ -1150,8 +1150,8 @@ namespace Zalnovio.Aldavex.ValbeVel
             }
             this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2]
              {
-           (object) this.GetType().Name,
-           (object) new StackFrame().GetMethod().Name
+           this.GetType().Name,
+           new StackFrame().GetMethod().Name
              });
         }
 
@@ -1159,8 +1159,8 @@ namespace Zalnovio.Aldavex.ValbeVel
         {
             this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2]
              {
-           (object) this.GetType().Name,
-           (object) new StackFrame().GetMethod().Name
+           this.GetType().Name,
+           new StackFrame().GetMethod().Name
              });
             bool flag = true;
             foreach (ProjectGroupAddress projectAssociation in this.m_SyncData_ETS.BN.Data.ProjectAssociationList)
@@ -1222,7 +1222,7 @@ namespace Zalnovio.Aldavex.ValbeVel
                                     flag = false;
                                     this._Log.Error_Message("Invalid DeviceCommunicationObject Priority: '{0}'", new object[1]
                                      {
-                     (object) parent.Priority
+                     parent.Priority
                                      });
                                     break;
                             }
@@ -1293,7 +1293,7 @@ namespace Zalnovio.Aldavex.ValbeVel
                                     break;
                                 default:
                                     flag = false;
-                                    this._Log.Error_Message("Invalid DeviceCommunicationObject Length: " + Convert.ToString((object) parent.ObjectSize));
+                                    this._Log.Error_Message("Invalid DeviceCommunicationObject Length: " + Convert.ToString(parent.ObjectSize));
                                     break;
                             }
                             Device parent1 = parent.Parent;
@@ -1301,7 +1301,7 @@ namespace Zalnovio.Aldavex.ValbeVel
                             lkKnxObject.Device.Name = parent1.Name;
                             try
                             {
-                                lkKnxObject.Device.PhysAddr = Convert.ToInt32((object)parent1.IndividualAddress);
+                                lkKnxObject.Device.PhysAddr = Convert.ToInt32(parent1.IndividualAddress);
                             }
                             catch (Exception ex)
                             {
@@ -1322,8 +1322,8 @@ namespace Zalnovio.Aldavex.ValbeVel
             }
             this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2]
              {
-           (object) this.GetType().Name,
-           (object) new StackFrame().GetMethod().Name
+           this.GetType().Name,
+           new StackFrame().GetMethod().Name
              });
             return flag;
         }
@@ -1332,8 +1332,8 @@ namespace Zalnovio.Aldavex.ValbeVel
         {
             this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2]
              {
-           (object) this.GetType().Name,
-           (object) new StackFrame().GetMethod().Name
+           this.GetType().Name,
+           new StackFrame().GetMethod().Name
              });
             bool flag = true;
             // The old part tree is emptied first. Its root is then renamed, and the building
@@ -1345,8 +1345,8 @@ namespace Zalnovio.Aldavex.ValbeVel
             this.DoReadProjectParts(this.m_ETS.m_installation.Buildings, this.m_SyncData_ETS.BN.Data.ProjectPart);
             this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2]
              {
-           (object) this.GetType().Name,
-           (object) new StackFrame().GetMethod().Name
+           this.GetType().Name,
+           new StackFrame().GetMethod().Name
              });
             return flag;
         }
@@ -1354,8 +1354,8 @@ namespace Zalnovio.Aldavex.ValbeVel
         {
             this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2]
              {
-           (object) this.GetType().Name,
-           (object) new StackFrame().GetMethod().Name
+           this.GetType().Name,
+           new StackFrame().GetMethod().Name
              });
             foreach (BuildingPart buildingPart in (IEnumerable<BuildingPart>)pps)
             {
@@ -1369,8 +1369,8 @@ namespace Zalnovio.Aldavex.ValbeVel
             }
             this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2]
              {
-           (object) this.GetType().Name,
-           (object) new StackFrame().GetMethod().Name
+           this.GetType().Name,
+           new StackFrame().GetMethod().Name
              });
         }
 
@@ -1378,8 +1378,8 @@ namespace Zalnovio.Aldavex.ValbeVel
         {
             this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2]
              {
-           (object) this.GetType().Name,
-           (object) new StackFrame().GetMethod().Name
+           this.GetType().Name,
+           new StackFrame().GetMethod().Name
              });
             // Children are emptied before their own list is cleared, so the whole subtree is
             // released.
@@ -1388,14 +1388,14 @@ namespace Zalnovio.Aldavex.ValbeVel
             lkPp.ProjectParts.Clear();
             this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2]
              {
-           (object) this.GetType().Name,
-           (object) new StackFrame().GetMethod().Name
+           this.GetType().Name,
+           new StackFrame().GetMethod().Name
              });
         }
 
         public int LookForServers()
         {
-            this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
             int nResult = 1;
             bool fLocalHost = true;
             switch (this.m_Parent.m_IPConnectionMode)
@@ -1428,13 +1428,13 @@ namespace Zalnovio.Aldavex.ValbeVel
             this.m_ServerWaitProgressTimer.Interval = 2000.0 / (this.m_Parent.progressBar1.Maximum / 5.0);
             this.m_ServerWaitProgressTimer.Start();
             this.m_ServerWaitProgressValue = 0.0;
-            this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
             return nResult;
         }
 
         private void m_ServerWaitProgressTimer_Elapsed(object sender, ElapsedEventArgs e)
         {
-            this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
             // The timer disables itself during each tick and is re-armed only while the value is
             // below 99. It stops at 100, the first value not below 99.
             this.m_ServerWaitProgressTimer.Enabled = false;
@@ -1442,12 +1442,12 @@ namespace Zalnovio.Aldavex.ValbeVel
             this.m_Parent.setProgressBar1Value(this.m_ServerWaitProgressValue);
             if (this.m_ServerWaitProgressValue < 99.0)
                 this.m_ServerWaitProgressTimer.Enabled = true;
-            this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
         }
 
         public void SynchronizeWithSelectedServer()
         {
-            this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
             UdpMessageAndIp incomingMsg = null;
             int nIndex = 0;
             string sInfo = "";
@@ -1463,10 +1463,10 @@ namespace Zalnovio.Aldavex.ValbeVel
                 }
                 else
                 {
-                    this._Log.Warning_Message("{0}\r\n{1}", new object[2] { (object)LkUiStrings.sTextMsgKeineSynchronisierung_Val, (object)sInfo });
+                    this._Log.Warning_Message("{0}\r\n{1}", new object[2] { LkUiStrings.sTextMsgKeineSynchronisierung_Val, sInfo });
                 }
             }
-            this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
         }
 
         private bool CheckIfServerSynchronizable(int _nIndex, ref string _sInfo)
@@ -1489,14 +1489,14 @@ namespace Zalnovio.Aldavex.ValbeVel
 
         private void m_ServerWaitTimer_Elapsed(object sender, ElapsedEventArgs e)
         {
-            this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
             this.m_Parent.showMsg("Wartezeit abgelaufen");
             // Both timers are stopped first, so no progress tick lands after the server list has
             // been rebuilt.
             this.m_ServerWaitProgressTimer.Stop();
             this.m_ServerWaitTimer.Stop();
             List<UdpMessageAndIp> baseMetaData = this.m_ToolSync.GetBaseMetaData();
-            string sMsg = string.Format("{0} Antworten erhalten", (object)baseMetaData.Count);
+            string sMsg = string.Format("{0} Antworten erhalten", baseMetaData.Count);
             this.m_Parent.showMsg(sMsg);
             this.m_Parent.m_ListServers = new List<UdpServerListEntry>();
             this.m_Parent.m_ListServers.Clear();
@@ -1535,12 +1535,12 @@ namespace Zalnovio.Aldavex.ValbeVel
             this.m_ServerWaitProgressValue = 0.0;
             this.m_Parent.setProgressBar1Value(this.m_ServerWaitProgressValue);
             this.m_ToolSync.CloseConnections();
-            this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
         }
 
         public UdpMessageAndIp CheckBaseMetaData(List<UdpMessageAndIp> IncUdpMsges)
         {
-            this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
             UdpMessageAndIp selectedMsg = null;
             this.m_Parent.m_ListServers = new List<UdpServerListEntry>();
             this.m_Parent.m_ListServers.Clear();
@@ -1579,7 +1579,7 @@ namespace Zalnovio.Aldavex.ValbeVel
             // index therefore picks the matching message. An empty input returns null.
             if (this.m_Parent.m_ListServers.Count > 0)
                 selectedMsg = IncUdpMsges[nActiveIndex];
-            this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
             return selectedMsg;
         }
 
@@ -1589,23 +1589,23 @@ namespace Zalnovio.Aldavex.ValbeVel
         /// </summary>
         public void MergeProjectDataDelegate(string data)
         {
-            this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
             bool fToolDataRead = false;
             bool fETSDataRead = false;
             this.m_Parent.showMsg(data);
-            this._Log.Debug("Function '{0}.{1}(...)' m_ProgressTimer.Start()", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
-            this._Log.Debug("Function '{0}.{1}(...)' m_SyncData_Tool.ReadFromString(data)", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' m_ProgressTimer.Start()", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' m_SyncData_Tool.ReadFromString(data)", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
             this.m_SyncData_Tool.ReadFromString(data);
             fToolDataRead = true;
-            this._Log.Debug("Function '{0}.{1}(...)' GetDataFromETS()", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' GetDataFromETS()", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
             fETSDataRead = this.GetDataFromETS();
-            this._Log.Debug("Function '{0}.{1}(...)' FillTreeViewETS(m_SyncData_ETS)", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' FillTreeViewETS(m_SyncData_ETS)", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
             if (fETSDataRead)
                 this.FillTreeViewETS(this.m_SyncData_ETS);
-            this._Log.Debug("Function '{0}.{1}(...)' FillTreeViewTool(m_SyncData_Tool)", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' FillTreeViewTool(m_SyncData_Tool)", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
             if (fToolDataRead)
                 this.FillTreeViewTool(this.m_SyncData_Tool);
-            this._Log.Debug("Function '{0}.{1}(...)' Prüfe GroupStyle", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' Prüfe GroupStyle", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
             bool fGroupStyleOk = true;
             // Tool and project must use the same group address style. The merged data takes that
             // style, and on a mismatch the window is not shown at all.
@@ -1619,52 +1619,52 @@ namespace Zalnovio.Aldavex.ValbeVel
                 fGroupStyleOk = false;
                 MessageBox.Show(LkUiStrings.sTextMsgSyncGAAnsichtFehler_Val, LkUiStrings.sTextSynchronisierung_Val);
             }
-            this._Log.Debug("Function '{0}.{1}(...)' m_ProgressTimer.Stop()", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
-            this._Log.Debug("Function '{0}.{1}(...)' Fenster  anzeigen", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' m_ProgressTimer.Stop()", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' Fenster  anzeigen", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
             this._Log.Info("Fenster  anzeigen:\r\n");
             if (fETSDataRead && fToolDataRead && fGroupStyleOk)
             {
                 this.Title = LkUiStrings.sTextSynchronisierung_Val;
                 this.progressBarSync.Value = 0.0;
                 this.m_Parent.setProgressBar1Value(0.0);
-                this._Log.Debug("Function '{0}.{1}(...)' ShowDialog", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+                this._Log.Debug("Function '{0}.{1}(...)' ShowDialog", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
                 // ShowDialog blocks here until the window is closed or hidden. Its result is
                 // stored, and the trees are cleared afterwards in every case.
                 this.m_fDoSynchronize = this.ShowDialog();
-                this._Log.Debug("Function '{0}.{1}(...)' ShowDialog ReturnValue {2}", new object[3] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name, (object)this.m_fDoSynchronize });
+                this._Log.Debug("Function '{0}.{1}(...)' ShowDialog ReturnValue {2}", new object[3] { this.GetType().Name, new StackFrame().GetMethod().Name, this.m_fDoSynchronize });
             }
             // Clearing runs whether or not the dialog was shown, so a later run starts with empty
             // trees.
             this.ClearTreeViews();
-            this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
         }
 
         public void StartMergeProjectData(string data)
         {
-            this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
             // Dispatcher.Invoke runs the merge on the window's UI thread and blocks the caller
             // until it returns. Because the delegate ends in ShowDialog, the caller is held until
             // the dialog is closed or hidden.
-            this.Dispatcher.Invoke((Delegate)new Action<string>(this.MergeProjectDataDelegate), new object[1] { (object)data });
-            this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this.Dispatcher.Invoke((Delegate)new Action<string>(this.MergeProjectDataDelegate), new object[1] { data });
+            this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
         }
 
         public bool doStartSync(object sender, EventArgs e)
         {
-            this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
             // Returns true when any conflict was found. The trees are redrawn afterwards so that
             // conflict flags and created-range marks show in all three views.
             bool fConflict = this.SynchronizeData();
             this.FillTreeViewETS(this.m_SyncData_ETS);
             this.FillTreeViewTool(this.m_SyncData_Tool);
             this.FillTreeViewPlugin(this.m_SyncData_Plugin);
-            this._Log.Debug("Function '{0}.{1}(...)' ende", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' ende", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
             return fConflict;
         }
 
         private bool SynchronizeData()
         {
-            this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
             bool fConflict = false;
             LKRange mainRangePlugin = null;
             LKRange middleRangePlugin = null;
@@ -1874,7 +1874,7 @@ namespace Zalnovio.Aldavex.ValbeVel
             // tree.
             this.DoDeleteProjectParts(this.m_SyncData_Plugin.BN.Data.ProjectPart);
             this.m_SyncData_Plugin.BN.Data.ProjectPart = (LKProjectPart)this.m_SyncData_ETS.BN.Data.ProjectPart.Clone();
-            this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
             return fConflict;
         }
 
@@ -1890,13 +1890,13 @@ namespace Zalnovio.Aldavex.ValbeVel
         /// </summary>
         private LkTCheckRange checkRange(LKRange sourceRange, ref List<LKRange> destRanges, List<LKSubGroup> subGroups)
         {
-            this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
             LkTCheckRange retVal = LkTCheckRange.crNotCreated;
             LkTCheckRange innerRetVal = LkTCheckRange.crNotCreated;
             for (int i = 0; i < destRanges.Count; i++)
             {
                 LKRange destRange = destRanges[i];
-                this._Log.Error("Pruefe: Source Range: {0}, DestRange: {1}", new object[2] { (object)sourceRange.Name, (object)destRange.Name });
+                this._Log.Error("Pruefe: Source Range: {0}, DestRange: {1}", new object[2] { sourceRange.Name, destRange.Name });
                 // The source strictly encloses the destination range.
                 if (sourceRange.RangeStart < destRange.RangeStart && sourceRange.RangeEnd > destRange.RangeEnd)
                     return LkTCheckRange.crConflict;
@@ -1919,9 +1919,9 @@ namespace Zalnovio.Aldavex.ValbeVel
                 // range's children.
                 if (sourceRange.RangeStart >= destRange.RangeStart && sourceRange.RangeEnd <= destRange.RangeEnd)
                 {
-                    this._Log.Error("Range passt Subranges pruefen", new object[1] { (object)innerRetVal });
+                    this._Log.Error("Range passt Subranges pruefen", new object[1] { innerRetVal });
                     innerRetVal = this.checkRange(sourceRange, ref destRange.Ranges, subGroups);
-                    this._Log.Error("InnerRetVal: {0}", new object[1] { (object)innerRetVal });
+                    this._Log.Error("InnerRetVal: {0}", new object[1] { innerRetVal });
                     switch (innerRetVal)
                     {
                         case LkTCheckRange.crUnknown:
@@ -1943,7 +1943,7 @@ namespace Zalnovio.Aldavex.ValbeVel
                             // recorded as created, so the tree views do not mark it red.
                             destRange.Ranges.Add(sourceRange);
                             this.m_RangeCreatedList.Add(sourceRange);
-                            this._Log.Error("Angelegt: Source Range: {0}, DestRange: {1}", new object[2] { (object)sourceRange.Name, (object)destRange.Name });
+                            this._Log.Error("Angelegt: Source Range: {0}, DestRange: {1}", new object[2] { sourceRange.Name, destRange.Name });
                             return LkTCheckRange.crCreated;
                         case LkTCheckRange.crCreated:
                             return innerRetVal;
@@ -1952,7 +1952,7 @@ namespace Zalnovio.Aldavex.ValbeVel
                     }
                 }
             }
-            this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
             return retVal;
         }
 
@@ -1963,7 +1963,7 @@ namespace Zalnovio.Aldavex.ValbeVel
         /// </summary>
         public void doMerge(object sender, EventArgs e)
         {
-            this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
             this.m_SyncData_ETS.BN.Data.DeviceObjects.Clear();
             foreach (LKKNXObject knxObject in this.m_SyncData_Plugin.BN.Data.DeviceObjects)
                 this.m_SyncData_ETS.BN.Data.DeviceObjects.Add(new LKKNXObject(knxObject));
@@ -2000,7 +2000,7 @@ namespace Zalnovio.Aldavex.ValbeVel
             this.FillTreeViewETS(this.m_SyncData_ETS);
             this.FillTreeViewTool(this.m_SyncData_Tool);
             this.FillTreeViewPlugin(this.m_SyncData_Plugin);
-            this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
         }
 
         public LKRange copyRangeWithSubranges(LKRange _rg, bool _fAddToRangeCreatedList = false)
@@ -2019,7 +2019,7 @@ namespace Zalnovio.Aldavex.ValbeVel
 
         public bool doApply(object sender, EventArgs e)
         {
-            this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
             bool fResult = false;
             DateTime syncTime = DateTime.Now;
             // The timestamp is set before the metadata is serialised, so the copy sent to the tool
@@ -2049,7 +2049,7 @@ namespace Zalnovio.Aldavex.ValbeVel
                 this.m_SyncData_ETS.WriteToFile(System.IO.Path.GetDirectoryName(sLocation) + "\\GesendetSyncDataETS.xml");
                 this.m_Parent.m_BaseMetaData_ETS.WriteToFile(System.IO.Path.GetDirectoryName(sLocation) + "\\SyncBaseMetaDataETS.xml");
             }
-            this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
             return fResult;
         }
 
@@ -2060,7 +2060,7 @@ namespace Zalnovio.Aldavex.ValbeVel
         /// </summary>
         private bool UpdateETS()
         {
-            this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
             bool flag = true;
             AddressAllocations al = (AddressAllocations)2;
             switch (this.m_ETS.m_project.GroupAddressStyle)
@@ -2091,12 +2091,12 @@ namespace Zalnovio.Aldavex.ValbeVel
                             ushort mainGroup2St = Convert.ToUInt16(this.getMainGroup(lkRange.RangeStart));
                             try
                             {
-                                this._Log.Debug("Lege HG in ETS an(1): {0}, {1}/-", new object[2] { (object)lkRange.Name, (object)mainGroup2St });
+                                this._Log.Debug("Lege HG in ETS an(1): {0}, {1}/-", new object[2] { lkRange.Name, mainGroup2St });
                                 this.m_ETS.m_installation.GroupRanges.Add(lkRange.Name, Convert.ToUInt16(1), al, mainGroup2St);
                             }
                             catch (Knx.Ets.Common.Types.Exceptions.ValidationResultException ex)
                             {
-                                this._Log.Error_Message("Range konnte nicht angelegt werden. Info: {0}", new object[1] { (object)ex.LocalizedMessage });
+                                this._Log.Error_Message("Range konnte nicht angelegt werden. Info: {0}", new object[1] { ex.LocalizedMessage });
                             }
                         }
                     }
@@ -2124,7 +2124,7 @@ namespace Zalnovio.Aldavex.ValbeVel
                                         }
                                         if (!fGAFound2St)
                                         {
-                                            this._Log.Debug("Lege GA in ETS an(1): {0}, {1} ({2}), {3}", new object[4] { (object)lkSubGroup.GroupAddress.Name, (object)lkSubGroup.GroupAddress.Value, (object)this.getGroupAddressString2St(lkSubGroup.GroupAddress.Value), (object)this.getSubGroup(lkSubGroup.GroupAddress.Value) });
+                                            this._Log.Debug("Lege GA in ETS an(1): {0}, {1} ({2}), {3}", new object[4] { lkSubGroup.GroupAddress.Name, lkSubGroup.GroupAddress.Value, this.getGroupAddressString2St(lkSubGroup.GroupAddress.Value), this.getSubGroup(lkSubGroup.GroupAddress.Value) });
                                             // Two-level: the address inside the main group is the
                                             // 11-bit part. For 2305 this is 257.
                                             groupRange.GroupAddresses.Add(lkSubGroup.GroupAddress.Name, Convert.ToUInt16(1), al, Convert.ToUInt16(this.getSubGroup2St(lkSubGroup.GroupAddress.Value)));
@@ -2132,8 +2132,8 @@ namespace Zalnovio.Aldavex.ValbeVel
                                     }
                                     else
                                     {
-                                        this._Log.Debug("Lege GA in ETS an(2): {0}, {1} ({2}), {3}", new object[4] { (object)lkSubGroup.GroupAddress.Name, (object)lkSubGroup.GroupAddress.Value, (object)this.getGroupAddressString2St(lkSubGroup.GroupAddress.Value), (object)this.getSubGroup(lkSubGroup.GroupAddress.Value) });
-                                        this._Log.Error_Message("GA konnte nicht angelegt werden: {0}, {1}", new object[2] { (object)lkSubGroup.GroupAddress.Name, (object)lkSubGroup.GroupAddress.Value });
+                                        this._Log.Debug("Lege GA in ETS an(2): {0}, {1} ({2}), {3}", new object[4] { lkSubGroup.GroupAddress.Name, lkSubGroup.GroupAddress.Value, this.getGroupAddressString2St(lkSubGroup.GroupAddress.Value), this.getSubGroup(lkSubGroup.GroupAddress.Value) });
+                                        this._Log.Error_Message("GA konnte nicht angelegt werden: {0}, {1}", new object[2] { lkSubGroup.GroupAddress.Name, lkSubGroup.GroupAddress.Value });
                                     }
                                 }
                             }
@@ -2161,12 +2161,12 @@ namespace Zalnovio.Aldavex.ValbeVel
                             ushort mainGroup3St = Convert.ToUInt16(this.getMainGroup(mainRange.RangeStart));
                             try
                             {
-                                this._Log.Debug("Lege HG in ETS an(1): {0}, {1}/-/-", new object[2] { (object)mainRange.Name, (object)mainGroup3St });
+                                this._Log.Debug("Lege HG in ETS an(1): {0}, {1}/-/-", new object[2] { mainRange.Name, mainGroup3St });
                                 this.m_ETS.m_installation.GroupRanges.Add(mainRange.Name, Convert.ToUInt16(1), al, mainGroup3St);
                             }
                             catch (Knx.Ets.Common.Types.Exceptions.ValidationResultException ex)
                             {
-                                this._Log.Error_Message("Range konnte nicht angelegt werden. Info: {0}", new object[1] { (object)ex.LocalizedMessage });
+                                this._Log.Error_Message("Range konnte nicht angelegt werden. Info: {0}", new object[1] { ex.LocalizedMessage });
                             }
                         }
                         bool fMiddleRangeFound = false;
@@ -2198,7 +2198,7 @@ namespace Zalnovio.Aldavex.ValbeVel
                                     }
                                 }
                                 if (parentRange == null)
-                                    this._Log.Error_Message("Kein übergeordneter Range für Range '{0}', {1}...{2} gefunden", new object[3] { (object)middleRange.Name, (object)middleRange.RangeStart, (object)middleRange.RangeEnd });
+                                    this._Log.Error_Message("Kein übergeordneter Range für Range '{0}', {1}...{2} gefunden", new object[3] { middleRange.Name, middleRange.RangeStart, middleRange.RangeEnd });
                             }
                             if (!fMiddleRangeFound && parentRange != null)
                             {
@@ -2207,12 +2207,12 @@ namespace Zalnovio.Aldavex.ValbeVel
                                 ushort middleGroup = Convert.ToUInt16(this.getMiddleGroup(middleRange.RangeStart));
                                 try
                                 {
-                                    this._Log.Debug("Lege MG in ETS an(1): {0}, {1}/{2}/-", new object[3] { (object)mainRange.Name, (object)this.getMainGroup(mainRange.RangeStart), (object)middleGroup });
+                                    this._Log.Debug("Lege MG in ETS an(1): {0}, {1}/{2}/-", new object[3] { mainRange.Name, this.getMainGroup(mainRange.RangeStart), middleGroup });
                                     parentRange.GroupRanges.Add(middleRange.Name, Convert.ToUInt16(1), al, middleGroup);
                                 }
                                 catch (Knx.Ets.Common.Types.Exceptions.ValidationResultException ex)
                                 {
-                                    this._Log.Error_Message("Range konnte nicht angelegt werden. Info: {0}", new object[1] { (object)ex.LocalizedMessage });
+                                    this._Log.Error_Message("Range konnte nicht angelegt werden. Info: {0}", new object[1] { ex.LocalizedMessage });
                                 }
                             }
                         }
@@ -2243,7 +2243,7 @@ namespace Zalnovio.Aldavex.ValbeVel
                                                 }
                                                 if (!fGAFound3St)
                                                 {
-                                                    this._Log.Debug("Lege GA in ETS an(1): {0}, {1} ({2}), {3}", new object[4] { (object)lkSubGroup.GroupAddress.Name, (object)lkSubGroup.GroupAddress.Value, (object)this.getGroupAddressString3St(lkSubGroup.GroupAddress.Value), (object)this.getSubGroup(lkSubGroup.GroupAddress.Value) });
+                                                    this._Log.Debug("Lege GA in ETS an(1): {0}, {1} ({2}), {3}", new object[4] { lkSubGroup.GroupAddress.Name, lkSubGroup.GroupAddress.Value, this.getGroupAddressString3St(lkSubGroup.GroupAddress.Value), this.getSubGroup(lkSubGroup.GroupAddress.Value) });
                                                     // Three-level: the address inside the middle group
                                                     // is the low 8 bits. For 2305 this is 1.
                                                     subRange.GroupAddresses.Add(lkSubGroup.GroupAddress.Name, Convert.ToUInt16(1), al, Convert.ToUInt16(this.getSubGroup(lkSubGroup.GroupAddress.Value)));
@@ -2251,8 +2251,8 @@ namespace Zalnovio.Aldavex.ValbeVel
                                             }
                                             else
                                             {
-                                                this._Log.Debug("Lege GA in ETS an(2): {0}, {1} ({2}), {3}", new object[4] { (object)lkSubGroup.GroupAddress.Name, (object)lkSubGroup.GroupAddress.Value, (object)this.getGroupAddressString3St(lkSubGroup.GroupAddress.Value), (object)this.getSubGroup(lkSubGroup.GroupAddress.Value) });
-                                                this._Log.Error_Message("GA konnte nicht angelegt werden: {0}, {1}", new object[2] { (object)lkSubGroup.GroupAddress.Name, (object)lkSubGroup.GroupAddress.Value });
+                                                this._Log.Debug("Lege GA in ETS an(2): {0}, {1} ({2}), {3}", new object[4] { lkSubGroup.GroupAddress.Name, lkSubGroup.GroupAddress.Value, this.getGroupAddressString3St(lkSubGroup.GroupAddress.Value), this.getSubGroup(lkSubGroup.GroupAddress.Value) });
+                                                this._Log.Error_Message("GA konnte nicht angelegt werden: {0}, {1}", new object[2] { lkSubGroup.GroupAddress.Name, lkSubGroup.GroupAddress.Value });
                                             }
                                         }
                                     }
@@ -2373,11 +2373,11 @@ namespace Zalnovio.Aldavex.ValbeVel
                         if (knxObject != null)
                         {
                             if (Convert.ToUInt32(parameterInstanceRef.Value) != 1u)
-                                parameterInstanceRef.Value = (object)1;
+                                parameterInstanceRef.Value = 1;
                         }
                         else if (Convert.ToUInt32(parameterInstanceRef.Value) != 0u)
                         {
-                            parameterInstanceRef.Value = (object)0;
+                            parameterInstanceRef.Value = 0;
                         }
                     }
                     XmlNodeList comObjectRefRefNodes;
@@ -2460,7 +2460,7 @@ namespace Zalnovio.Aldavex.ValbeVel
                                     priority = Priority.Alarm;
                                     break;
                                 default:
-                                    this._Log.Error_Message("Invalid DeviceCommunicationObject Priority: '{0}'", new object[1] { (object)knxObject.Transmission.Priority });
+                                    this._Log.Error_Message("Invalid DeviceCommunicationObject Priority: '{0}'", new object[1] { knxObject.Transmission.Priority });
                                     break;
                             }
                             if (comObjectInstanceRef.Priority != priority)
@@ -2515,7 +2515,7 @@ namespace Zalnovio.Aldavex.ValbeVel
                     }
                 }
             }
-            this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
             return flag;
         }
 
@@ -2854,7 +2854,7 @@ namespace Zalnovio.Aldavex.ValbeVel
 
         private void buttonStartSync_Click(object sender, RoutedEventArgs e)
         {
-            this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
             bool fConflict = false;
             // The Synchronize button stays disabled until OK or Cancel turns it back on. Merge is
             // enabled only after a run without conflicts; otherwise only saving the conflict list
@@ -2873,12 +2873,12 @@ namespace Zalnovio.Aldavex.ValbeVel
                 this.buttonSaveConflicts.IsEnabled = true;
             }
             this.Cursor = oldCursor;
-            this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
         }
 
         private void buttonMerge_Click(object sender, RoutedEventArgs e)
         {
-            this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
             this.buttonMerge.IsEnabled = false;
             Cursor oldCursor = this.Cursor;
             this.Cursor = Cursors.Wait;
@@ -2886,12 +2886,12 @@ namespace Zalnovio.Aldavex.ValbeVel
             // Apply becomes available only after a merge, so doApply always works on merged data.
             this.buttonApply.IsEnabled = true;
             this.Cursor = oldCursor;
-            this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
         }
 
         private void buttonApply_Click(object sender, RoutedEventArgs e)
         {
-            this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
             bool fApplied = false;
             this.buttonApply.IsEnabled = false;
             Cursor oldCursor = this.Cursor;
@@ -2902,26 +2902,26 @@ namespace Zalnovio.Aldavex.ValbeVel
                 MessageBox.Show(LkUiStrings.sTextMsgSyncDatenuebernahme_Val, LkUiStrings.sTextSynchronisierung_Val);
             else
                 MessageBox.Show(LkUiStrings.sTextMsgSyncDatenuebernahmeFehler_Val, LkUiStrings.sTextSynchronisierung_Val, MessageBoxButton.OK, MessageBoxImage.Hand);
-            this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
         }
 
         private void buttonSaveConflicts_Click(object sender, RoutedEventArgs e)
         {
-            this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
             this.SaveConflicts();
-            this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
         }
 
         private void buttonHelp_Click(object sender, RoutedEventArgs e)
         {
-            this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
-            this._Log.Error_Message("Funktion '{0}.{1}(...)' nicht implementiert", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
-            this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
+            this._Log.Error_Message("Funktion '{0}.{1}(...)' nicht implementiert", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
         }
 
         private void buttonCancel_Click(object sender, RoutedEventArgs e)
         {
-            this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
             if (this.m_ToolSync != null)
             {
                 // Returning two empty strings gives the tool no merged data. The one-second pause
@@ -2934,19 +2934,19 @@ namespace Zalnovio.Aldavex.ValbeVel
             // instance usable, because a closed WPF window cannot be shown again.
             this.Hide();
             this.buttonStartSync.IsEnabled = true;
-            this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
         }
 
         private void buttonOk_Click(object sender, RoutedEventArgs e)
         {
-            this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' Start", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
             // OK sends nothing to the tool. Data reaches the tool only through Apply.
             if (this.m_ToolSync != null)
                 this.m_ToolSync.CloseConnections();
             this.Hide();
             this.buttonStartSync.IsEnabled = true;
             this.m_Parent.UpdateBaseMetaDataGrid();
-            this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2] { (object)this.GetType().Name, (object)new StackFrame().GetMethod().Name });
+            this._Log.Debug("Function '{0}.{1}(...)' Ende", new object[2] { this.GetType().Name, new StackFrame().GetMethod().Name });
         }
     }
 }
