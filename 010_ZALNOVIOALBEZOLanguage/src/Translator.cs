@@ -138,8 +138,7 @@ namespace ZALNOVIO.ALBEZO.Language
 			GgfReplaceCharakters(ref text);
 			string[] array = text.Split('/');
 			text = string.Empty;
-			string[] array2 = array;
-			foreach (string text2 in array2)
+			foreach (string text2 in array)
 			{
 				if (!string.IsNullOrEmpty(text2))
 				{

@@ -530,7 +530,7 @@ namespace WelraTia.Ett.Logic.Presenter
                     {
                         // Compares by reference: the same address object already linked to the
                         // target rejects the drop, so duplicates are never offered.
-                        if ((object)sourceAdrData == (object)adrData)
+                        if (sourceAdrData == adrData)
                         {
                             return false;
                         }

@@ -120,7 +120,7 @@ namespace WelraTia.Ett.Logic.Presenter
         {
             for (var i = 0; i < m_SettingsArray.Length; i++)
             {
-                if ((object)m_SettingsArray[i] == (object)settings)
+                if (m_SettingsArray[i] == settings)
                 {
                     return i + 1;
                 }
