@@ -43,7 +43,7 @@ namespace KnxDmxGateway.Tests
             for (int i = 0; i < 100 && !done(); i++) Thread.Sleep(50);
         }
 
-        // Plug-in (018 ToolSynchronisation, driven as SyncWindow does) against the desktop's
+        // Plug-in (ToolSynchronisation, driven as SyncWindow does) against the desktop's
         // EtsSyncPresenter over loopback on the real ports: discovery, project data, merged data back.
         [Fact]
         public void PluginSynchronisesWithDesktopPresenter()

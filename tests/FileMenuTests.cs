@@ -62,7 +62,7 @@ namespace KnxDmxGateway.Tests
                     loadPath = bad;
                     presenter.LoadProject();
                     Assert.Equal(NotifyHelper.Translate(typeof(ButtonViewPresenter).Namespace, "REGION_BUTTON_VIEW_PRESENTER", "PROJECT_LOAD_FAIL"), notification);
-                    // the failed load leaves its file stream to the finalizer (015 Serializer.Deserialize)
+                    // the failed load leaves its file stream to the finalizer (Serializer.Deserialize)
                     GC.Collect();
                     GC.WaitForPendingFinalizers();
 

@@ -12,7 +12,7 @@ using ZALNOVIO.ALBEZO.Profile;
 
 namespace KnxDmxGateway.Tests
 {
-    // stands in for the 002 import dialog
+    // stands in for the GUI's import dialog
     class FakeEts4Import : IEts4Import
     {
         public string FilePath { get; set; }
@@ -27,7 +27,7 @@ namespace KnxDmxGateway.Tests
         public void CheckHeadline(bool check) { }
     }
 
-    // stands in for any other 002 view: every call does nothing, returns the default value
+    // stands in for any other GUI view: every call does nothing, returns the default value
     static class NullView<T>
     {
         public static T Create() { return ScriptedView<T>.Create((name, args) => null); }

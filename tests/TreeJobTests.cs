@@ -20,7 +20,7 @@ using static KnxDmxGateway.Tests.SetupJobTests;
 
 namespace KnxDmxGateway.Tests
 {
-    // stands in for a 002 view: the script answers the calls it knows (by method name), others return the default
+    // stands in for a GUI view: the script answers the calls it knows (by method name), others return the default
     class ScriptedView<T> : RealProxy
     {
         readonly Func<string, object[], object> m_Script;

@@ -1,6 +1,7 @@
 // Stand-in for the SDK of the KNX ETS host program (Knx.Ets.Sdk / Knx.Ets.Common), which no registry serves.
-// It holds only the types and members that the plug-ins 017 and 018 call, with the behaviour their callers
-// expect: collections hold what is added, Link/Unlink change the connectors, parameters keep written values.
+// It holds only the types and members that the plug-ins Zalnovio.Aldavex.DMXGate3DLPlugin0 and
+// Zalnovio.Aldavex.ValbeVel call, with the behaviour their callers expect: collections hold what is added,
+// Link/Unlink change the connectors, parameters keep written values.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -68,7 +69,7 @@ namespace Knx.Ets.Sdk
 
 namespace Knx.Ets.Sdk.Adapter
 {
-    // 018 imports this namespace but uses nothing from it.
+    // Zalnovio.Aldavex.ValbeVel imports this namespace but uses nothing from it.
     internal static class AdapterNamespace { }
 }
 
