@@ -118,8 +118,8 @@ namespace WelraTia.Albezo.Common
         {
             _RichTextBox.Invoke(new EventHandler(delegate
             {
-                // Any selected text is deleted first; the new text is then appended at the end.
-                _RichTextBox.SelectedText = string.Empty;
+                // Any selected text stays; the caret moves to the end and the new text is appended.
+                _RichTextBox.Select(_RichTextBox.TextLength, 0);
                 _RichTextBox.AppendText(_AppendText);
                 // Keeps the newest text in view.
                 _RichTextBox.ScrollToCaret();

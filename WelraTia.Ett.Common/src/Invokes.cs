@@ -163,8 +163,8 @@ namespace WelraTia.Ett.Common
             _RichTextBox.Invoke(new System.EventHandler
                 (delegate
                 {
-                    // Clearing the selected text first removes any text the user has selected.
-                    _RichTextBox.SelectedText = string.Empty;
+                    // Moving the caret to the end first leaves any text the user has selected in place.
+                    _RichTextBox.Select(_RichTextBox.TextLength, 0);
                     _RichTextBox.AppendText(_AppendText);
                     // ScrollToCaret after AppendText moves the view to the newly added end.
                     _RichTextBox.ScrollToCaret();
