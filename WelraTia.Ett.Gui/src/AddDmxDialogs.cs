@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using ZALNOVIO.ALBEZO.Language;
+using WelraTia.Ett.Data;
 using WelraTia.Ett.Logic.GuiInterfaces;
 using WelraTia.Ett.Logic.Presenter;
 
@@ -17,7 +18,7 @@ namespace WelraTia.Ett.Gui
         public AddDmxGroup() : base(320)
         {
             listBox_Typ = Add("listBox_Typ", new ListBox(), "label_Typ", 90);
-            numericUpDown_StartChannel = Add("numericUpDown_StartChannel", new NumericUpDown { Minimum = 1, Maximum = 512 }, "label_StartChannel");
+            numericUpDown_StartChannel = Add("numericUpDown_StartChannel", new NumericUpDown { Minimum = 1, Maximum = FixValues.MAX_DMX_CHANNELS }, "label_StartChannel");
             AddButtons();
             m_Presenter = new AddDmxGroupPresenter(this);
         }
