@@ -9,7 +9,6 @@ using WelraTia.Ett.Logic;
 using WelraTia.Ett.Logic.GuiInterfaces;
 using WelraTia.Ett.Logic.Presenter;
 using ZALNOVIO.ALBEZO.Language;
-using System.Collections.Generic;
 
 namespace WelraTia.Ett.Gui
 {
