@@ -129,7 +129,7 @@ namespace ZALNOVIO.ALBEZO.XPort
     /// <returns>ASCII Zeichenfolge</returns>
     public string GetASCIIZ(int _Offset, int _Size)
     {
-      // One byte is reserved for the zero terminator. A size of 2 or less yields "". The text
+      // One byte is reserved for the zero terminator. A size of 1 or less yields "". The text
       // ends at the first zero byte.
       int iSize = _Size - 1;
       if (iSize < 1)
