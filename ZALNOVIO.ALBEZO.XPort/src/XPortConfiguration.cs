@@ -180,8 +180,6 @@ namespace ZALNOVIO.ALBEZO.XPort {
         /// <param name="_TxData">zu sendende Buffer</param>
         public void Transmit(IPAddress _XPort, Byte[] _TxData) {
             // Transmit returns at once; the outcome arrives only through the Result event.
-            m_IPAddress = _XPort;
-            m_TxData = _TxData;
             XPortConfiguration l_Job = new XPortConfiguration();
             l_Job.m_ConfigPort = m_ConfigPort;
             l_Job.m_XPortTimeout = m_XPortTimeout;
