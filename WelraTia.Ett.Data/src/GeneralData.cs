@@ -1,8 +1,10 @@
 using System;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using WelraTia.Ett.Data.Knx;
 using WelraTia.Ett.Data.Dmx;
 using WelraTia.Ett.Data.General;
+using ZALNOVIO.ALBEZO.XPort;
 
 namespace WelraTia.Ett.Data
 {
@@ -117,6 +119,39 @@ namespace WelraTia.Ett.Data
     }
 
     //--------------------------------------------------------------------------------------------------
+    /// <summary>
+    /// Lets the formatter build only the types a project file holds: the data classes of this
+    /// assembly and of the XPort assembly, and the framework's lists of them. A file naming any
+    /// other type fails to load.
+    /// </summary>
+    sealed class ProjectFileBinder : SerializationBinder
+    {
+        static readonly string[] FrameworkTypes = {
+            "System.Collections.Generic.List`1", "System.Collections.Generic.SortedList`2",
+            "System.Collections.Generic.SortedList`2+KeyList", "System.Collections.Generic.SortedList`2+ValueList",
+            "System.Collections.Generic.GenericComparer`1" };
+
+        public override Type BindToType(string assemblyName, string typeName)
+        {
+            Type type = Type.GetType(typeName + ", " + assemblyName);
+            if (type == null || !IsProjectType(type))
+                throw new SerializationException("Not a type of a project file: " + typeName);
+            return type;
+        }
+
+        static bool IsProjectType(Type type)
+        {
+            if (type.IsArray)
+                return IsProjectType(type.GetElementType());
+            if (type.IsPrimitive || type == typeof(string)
+                || type.Assembly == typeof(DataRoot).Assembly || type.Assembly == typeof(XPortData).Assembly)
+                return true;
+            return type.IsGenericType && Array.IndexOf(FrameworkTypes, type.GetGenericTypeDefinition().FullName) >= 0
+                && Array.TrueForAll(type.GetGenericArguments(), IsProjectType);
+        }
+    }
+
+    //--------------------------------------------------------------------------------------------------
      public class Serializer : ISerializer
     {
         public bool Serialize(DataRoot _dataObject, System.IO.Stream _Stream)
@@ -170,6 +205,7 @@ namespace WelraTia.Ett.Data
             try
             {
                 BinaryFormatter formatter = new BinaryFormatter();
+                formatter.Binder = new ProjectFileBinder();
 
                 DataRoot datarootObject =  (DataRoot)formatter.Deserialize(_Stream);
                 _Stream.Close();
