@@ -18,6 +18,11 @@ namespace WelraTia.Ett.Net
     public class TcpServer
     {
         private int m_BufSize = 4096;
+        /// <summary>
+        /// Longest message a client may announce. A longer length prefix ends the connection
+        /// before anything of the message is read.
+        /// </summary>
+        private const int MAX_MESSAGE_LENGTH = 64 * 1024 * 1024;
         private Thread m_ListenThread;
         private TcpListener m_TcpListener;
         private ETTLog m_Logger = ETTLog.Instance;
@@ -176,7 +181,7 @@ namespace WelraTia.Ett.Net
 
             //Die Länge des DatenStrings
             bytesToRead = BitConverter.ToInt32(message, 0);
-            if (bytesToRead < 0) {
+            if (bytesToRead < 0 || bytesToRead > MAX_MESSAGE_LENGTH) {
                 return;
             }
             //Die Daten

@@ -21,6 +21,11 @@ namespace WelraTia.Ett.Net
         private DelMessage m_DelMsgeHandler;
         private List<NetworkStream> m_ClientStreams;
         private int m_BufSize = 4096;
+        /// <summary>
+        /// Longest message a client may announce. A longer length prefix ends the connection
+        /// before anything of the message is read.
+        /// </summary>
+        private const int MAX_MESSAGE_LENGTH = 64 * 1024 * 1024;
         private bool m_started = false;
         private ZALNOVIO.ALBEZO.Core.Logging.ETTLog m_Logger = ETTLog.Instance;
 
@@ -156,7 +161,7 @@ namespace WelraTia.Ett.Net
                 }
 
                 n = BitConverter.ToInt32(bufferLength, 0);
-                if (n < 0)
+                if (n < 0 || n > MAX_MESSAGE_LENGTH)
                 {
                     return;
                 }
