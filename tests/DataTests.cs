@@ -100,5 +100,33 @@ namespace KnxDmxGateway.Tests
             Assert.Equal(new[] { rgb }, groups.ToArray());
             Assert.False(dmx.DmxRootAddGroup(dmx.BuildGroup(DmxGroupTyp.RGB, 511, false)));
         }
+
+        // The range rules the KNX dialogs rest on: the free address offered stays inside its range,
+        // a resize keeps the children inside, and a main group moves onto an empty main group
+        [Fact]
+        public void KnxRanges_FreeAddressInside_ResizeKeepsChildren_MainGroupMovesOntoAnEmptyOne()
+        {
+            DataConnector dc = DataConnector.GetInstance();
+            dc.ClearProject();
+            KnxRangeData first = dc.AddTopLevelFreeRange(0, 3, "Erste");
+            dc.AddAddress(1, Dpt.Schalter, "a");
+            dc.AddAddress(2, Dpt.Schalter, "b");
+            // 0 is never offered, and 3 lies past the range
+            Assert.Null(dc.GetFirstFreeAdress(first));
+
+            KnxRangeData etage = dc.AddTopLevelFreeRange(100, 100, "Etage");
+            dc.AddRangeToRange(etage, new KnxRangeData(110) { Size = 10 });
+            Assert.True(dc.CheckIfResizeIsPossible(etage, 105, 50));
+            Assert.False(dc.CheckIfResizeIsPossible(etage, 115, 50));
+
+            KnxRangeData licht = dc.AddMainGroup(0x0800, "Licht");
+            dc.AddMidGroup(0x0900, "EG");
+            dc.AddMainGroup(0x1000, "Leer");
+            KnxRangeData moved = dc.MoveMainGroup3Layer(licht, 0x1000);
+            Assert.Same(moved, dc.GetRangeDataMain3LayerByAdress(0x1000));
+            Assert.Equal("Licht", moved.Name);
+            Assert.True(moved.Childelements.ContainsKey(0x1100));
+            Assert.Null(dc.GetRangeDataMain3LayerByAdress(0x0800));
+        }
     }
 }

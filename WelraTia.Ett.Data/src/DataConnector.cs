@@ -342,7 +342,7 @@ namespace WelraTia.Ett.Data
         if (liste.Count >= range.Size ) {
           return null;
         }
-        for (int zaehler = x; zaehler <= range.Size; zaehler++) {
+        for (int zaehler = x; zaehler < range.Size; zaehler++) {
           if (liste.ContainsKey((ushort)(range.StartAddress + zaehler)) == false) {
             return new KnxAddressData((ushort)(range.StartAddress + zaehler), string.Empty);
           }
@@ -411,9 +411,9 @@ namespace WelraTia.Ett.Data
       /// <returns>true if range fits </returns>
       public bool CheckIfResizeIsPossible(KnxRangeData range, ushort startAddress, ushort size)
       {
-        // Summed as int for the same overflow reason. Every child must end within the new span:
-        // start 100 with size 50 allows key plus size up to 150, so a child at 140 of size 20
-        // (160) fails.
+        // Summed as int for the same overflow reason. Every child must start at or after the new
+        // start and end within the new span: start 100 with size 50 allows key plus size up to
+        // 150, so a child at 140 of size 20 (160) fails.
         int totalSizePlusStart = startAddress + size;
         if (totalSizePlusStart > Constants.Default.USHORT_65535) { // hey!! it' s useless to outreach the last valid KNX-Adress
           return false;
@@ -422,7 +422,7 @@ namespace WelraTia.Ett.Data
 
 
         foreach (KeyValuePair<ushort, KnxRangeData> data in range.Childelements) {
-          if (data.Key < range.StartAddress) {
+          if (data.Key < startAddress) {
             return false;
           }
           if (data.Key + data.Value.Size > totalsize) {
@@ -1262,11 +1262,12 @@ namespace WelraTia.Ett.Data
           return null;
         }
         // The destination main group is created and registered before the mid groups move, so
-        // MoveMidGroup finds it instead of creating an unnamed one.
+        // MoveMidGroup finds it instead of creating an unnamed one. It takes the place of an
+        // empty main group already at the destination.
         tmp = new KnxRangeData(AddressCalc.ClearFromMidSub(destinationAddress));
         tmp.Name = srcMainRange.Name;
         tmp.Size = srcMainRange.Size;
-        m_DataSource.DataRoot.KnxDataRoot.KnxRanges3LayerList.Add(tmp.StartAddress, tmp);
+        m_DataSource.DataRoot.KnxDataRoot.KnxRanges3LayerList[tmp.StartAddress] = tmp;
         // ab hier wird die Hierarchie veraendert
         foreach (KeyValuePair<ushort, KnxRangeData> entry in srcMainRange.Childelements) {
           // keep is true because this loop enumerates srcMainRange.Childelements. If MoveMidGroup
@@ -1298,7 +1299,7 @@ namespace WelraTia.Ett.Data
         tmp = new KnxRangeData(AddressCalc.ClearFromMidSub(destinationAddress));
         tmp.Name = srcMainRange.Name;
         tmp.Size = srcMainRange.Size;
-        m_DataSource.DataRoot.KnxDataRoot.KnxRanges3LayerList.Add(tmp.StartAddress, tmp);
+        m_DataSource.DataRoot.KnxDataRoot.KnxRanges3LayerList[tmp.StartAddress] = tmp;
         foreach (KeyValuePair<ushort, KnxRangeData> entry in srcMainRange.Childelements) {
           // As in MoveMainGroup3Layer, keep is true so the list being enumerated is not changed
           // inside the loop; it is cleared right after.
