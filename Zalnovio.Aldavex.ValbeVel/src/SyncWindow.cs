@@ -2593,7 +2593,8 @@ namespace Zalnovio.Aldavex.ValbeVel
         /// <summary>
         /// Writes a range and its nested ranges into the ETS collection. A range with the same
         /// bounds is reused; a missing one is added with its start and length. Returns false as
-        /// soon as a range fails validation, and the remaining siblings are then skipped.
+        /// soon as a range fails validation or a nested range lies in no range of the collection,
+        /// and the remaining siblings are then skipped.
         /// </summary>
         public bool saveRangeToETS(LKRange startRange, GroupRangeCollection destinationRanges, AddressAllocations al)
         {
@@ -2657,6 +2658,8 @@ namespace Zalnovio.Aldavex.ValbeVel
                     if (gra == null)
                     {
                         _Log.Error_Message("Kein übergeordneter Range für Range '{0}', {1}...{2} gefunden", new object[3] { lkrg.Name, lkrg.RangeStart, lkrg.RangeEnd });
+                        ret = false;
+                        break;
                     }
                     ret = saveRangeToETS(lkrg, gra, al);
                     if (!ret)
