@@ -4,6 +4,7 @@ using System.IO;
 using System.Windows.Forms;
 using WelraTia.Ett.Data;
 using WelraTia.Ett.Data.Dmx;
+using WelraTia.Ett.Data.Knx;
 using WelraTia.Ett.Gui;
 using WelraTia.Ett.Logic;
 using WelraTia.Ett.Logic.GuiInterfaces;
@@ -35,6 +36,32 @@ namespace KnxDmxGateway.Tests
                     form.Dispose();
                 }
             });
+        }
+
+        // File > New project and File > Open with unsaved changes, "save changes?" Yes, while the
+        // project's file is gone: nothing is saved, so neither replaces the project and its changes
+        [Fact]
+        public void NewProjectAndOpen_KeepUnsavedChangesWhenTheSaveFails()
+        {
+            string other = Path.Combine(Path.GetTempPath(), "FileMenuTests_" + Guid.NewGuid().ToString("N") + ".dmxgw3");
+            DataConnector dc = DataConnector.GetInstance();
+            dc.ClearProject();
+            Assert.True(dc.PersistAllData(other));
+            InFormGui(form =>
+            {
+                List<string> recent = ETTProfile.Instance.GetStringList("LAST_OPEN_PROJECTS");
+                File.Delete(recent[recent.Count - 1]);
+                dc.AddAddress(0x0801, Dpt.Schalter, "Licht");
+                Func<string, object[], object> yes = (name, args) =>
+                    name == "ShowYesNoCancel" ? (object)CustomDialogResult.Yes : name == "GetFileLoadPath" ? other : null;
+
+                new GatewayModeSelectorPresenter(ScriptedView<IGatewayModeSelector>.Create(yes)).Confirm();
+                Assert.NotNull(dc.GetAdressDataFromAdress(0x0801));
+                new ButtonViewPresenter(ScriptedView<IButtonView>.Create(yes)).LoadProjectDepDirtyFlag();
+                Assert.NotNull(dc.GetAdressDataFromAdress(0x0801));
+                Assert.True(dc.IsDirty);
+            });
+            File.Delete(other);
         }
 
         // File > Open on a file that is no project, then File > Save: the loaded project is written, not the failed file

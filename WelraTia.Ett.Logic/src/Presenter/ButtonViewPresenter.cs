@@ -92,7 +92,7 @@ namespace WelraTia.Ett.Logic.Presenter
 
         /// <summary>
         /// If there are unsaved changes, the user is asked first. Cancel does nothing. Yes saves
-        /// and then loads even when the save did not succeed. No loads straight away.
+        /// and loads only when the save succeeded. No loads straight away.
         /// </summary>
         public void LoadProjectDepDirtyFlag()
         {
@@ -108,10 +108,10 @@ namespace WelraTia.Ett.Logic.Presenter
                         }
                     case CustomDialogResult.Yes:
                         {
-                            // The return value of SaveProject is ignored here, so the load still
-                            // runs if the save did not succeed.
-                            SaveProject();                            
-                            LoadProject();
+                            // The load runs only when the save succeeded, so changes the user
+                            // chose to keep are not replaced.
+                            if (SaveProject())
+                                LoadProject();
                             break;
                         }
                     case CustomDialogResult.No:
@@ -146,8 +146,8 @@ namespace WelraTia.Ett.Logic.Presenter
                         }
                     case CustomDialogResult.Yes:
                         {
-                            SaveProject();
-                            ReconstructProject();
+                            if (SaveProject())
+                                ReconstructProject();
                             break;
                         }
                     case CustomDialogResult.No:

@@ -39,10 +39,10 @@ namespace WelraTia.Ett.Logic.Presenter
                     switch (result)
                     {
                         case CustomDialogResult.Yes:
-                            // The mode switch runs right after the save request. If the save opens
-                            // a Save As dialog, the project is replaced when that dialog returns.
-                            SaveProject();
-                            ConfirmDiscardingChanges();
+                            // The mode switch runs only when the save succeeded, so changes the
+                            // user chose to keep are not replaced.
+                            if (SaveProject())
+                                ConfirmDiscardingChanges();
                             break;
                         case CustomDialogResult.No:
                             ConfirmDiscardingChanges();
@@ -69,7 +69,10 @@ namespace WelraTia.Ett.Logic.Presenter
             }
         }
 
-        public void SaveProject( )
+        /// <summary>
+        /// Returns true when the project was written, as ButtonViewPresenter.SaveProject does.
+        /// </summary>
+        public bool SaveProject( )
         {
             // the project last loaded or saved as, as File > Save takes it (not a file whose load failed)
             List<String> lastOpenProjecs = ETTProfile.Instance.GetStringList( "LAST_OPEN_PROJECTS" );
@@ -80,6 +83,7 @@ namespace WelraTia.Ett.Logic.Presenter
             {
                 // noch nicht gespeicherte Datei
                 m_View.ShowSaveAsDialog(true);
+                return !m_MainLogic.UnsavedUnknown;
             }
             else
             {
@@ -89,12 +93,14 @@ namespace WelraTia.Ett.Logic.Presenter
                 {
                     // existierende Datei überschreiben
                     m_MainLogic.SaveProject( filename );
+                    return true;
                 }
                 else
                 {
                     m_View.ShowNotification( @"*** FileNotExists Notification ***" );
                 }
             }
+            return false;
         }
 
         public void SaveProjectAs( )
