@@ -102,12 +102,15 @@ namespace Zalnovio.Aldavex.ValbeVel
         }
 
         /// <summary>
-        /// Returns the list itself, not a copy. It keeps growing while replies arrive and is null
-        /// before the first StartTransaction.
+        /// Returns a copy of the replies received so far, taken under the lock that the network
+        /// thread adds them under. It is null before the first StartTransaction.
         /// </summary>
         public  List<UdpMessageAndIp> GetBaseMetaData()
         {
-            return m_IncUdpMsges;
+            lock (m_SyncLock)
+            {
+                return m_IncUdpMsges == null ? null : new List<UdpMessageAndIp>(m_IncUdpMsges);
+            }
         }
 
         /// <summary>
@@ -159,7 +162,10 @@ namespace Zalnovio.Aldavex.ValbeVel
 
             if (false != messageContainer.Ack && ByteUtil.ByteArrayCompare(messageContainer.UniqueID, m_UniqueID))
             {
-                m_IncUdpMsges.Add(new UdpMessageAndIp(address, messageContainer, false));
+                lock (m_SyncLock)
+                {
+                    m_IncUdpMsges.Add(new UdpMessageAndIp(address, messageContainer, false));
+                }
             }
 
             m_Log.Debug("Function '{0}.{1}(...)' Ende", GetType().Name, new StackFrame().GetMethod().Name);
