@@ -152,6 +152,14 @@ namespace ZALNOVIO.ALBEZO.XPort
       /// </summary>
       public XPortRecord07 Record07;
       /// <summary>
+      /// Konfigurations-Daten Record 08
+      /// </summary>
+      public XPortRecord08 Record08;
+      /// <summary>
+      /// Konfigurations-Daten Record 09
+      /// </summary>
+      public XPortRecord09 Record09;
+      /// <summary>
       /// Mann kann Datensaetze vom XPort lesen und schreiben
       /// </summary>
       /// <param name="_IPAddress">IPAdress vom XPort</param>
@@ -166,6 +174,8 @@ namespace ZALNOVIO.ALBEZO.XPort
           Record05 = new XPortRecord05();
           Record06 = new XPortRecord06();
           Record07 = new XPortRecord07();
+          Record08 = new XPortRecord08();
+          Record09 = new XPortRecord09();
 
           // The result handler is attached once here. All replies come back through
           // m_Configuration_Result.
@@ -195,7 +205,7 @@ namespace ZALNOVIO.ALBEZO.XPort
           if (_XPortResult.IsOk)
           {
               // Byte 3 of the reply holds the response code. Write replies are 0xB1..0xB9, read
-              // replies are 0xD0..0xD7, and 0xFB is the restart/record-00 reply.
+              // replies are 0xD0..0xD9, and 0xFB is the restart/record-00 reply.
               Byte Cmd = _XPortResult.Data[3];
               switch (Cmd)
               {
@@ -234,6 +244,10 @@ namespace ZALNOVIO.ALBEZO.XPort
                   case (0xD6): Record06.Received(_XPortResult.Data); ggfXPortRecordReceived(XPortRecord.Record06); break;
                   //Read Record 07
                   case (0xD7): Record07.Received(_XPortResult.Data); ggfXPortRecordReceived(XPortRecord.Record07); break;
+                  //Read Record 08
+                  case (0xD8): Record08.Received(_XPortResult.Data); ggfXPortRecordReceived(XPortRecord.Record08); break;
+                  //Read Record 09
+                  case (0xD9): Record09.Received(_XPortResult.Data); ggfXPortRecordReceived(XPortRecord.Record09); break;
 
                   //Restart
                   case (0xFB):
@@ -368,8 +382,6 @@ namespace ZALNOVIO.ALBEZO.XPort
       /// </summary>
       public void StartReadRecord08()
       {
-          // Codes 0xE8 and 0xE9 have no 0xD8/0xD9 case in the result handler, so no record is
-          // filled and no event is raised for them.
           const Byte Cmd = 0xe8;
           StartReadRecordBase(Cmd);
       }
