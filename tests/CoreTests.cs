@@ -73,6 +73,12 @@ namespace KnxDmxGateway.Tests
             // a status name that is no ComState is refused
             Encoding.UTF8.GetBytes("NoSuchState\0\0").CopyTo(body, 17);
             Assert.ThrowsAny<Exception>(() => MessageGateTcp.BuildIncomingMessage(body, false));
+
+            // the handshake replies, on both sides, are documents an XML parser reads
+            foreach (string reply in new[] { LkSyncDataKonstanten.strAutorizeSelected, LkSyncDataKonstanten.strAutorizeRejected,
+                LkSyncDataKonstanten.strAutorizeServerAccepted, Zalnovio.Aldavex.ValbeVel.LkUiKonstanten.strAutorizeSelected,
+                Zalnovio.Aldavex.ValbeVel.LkUiKonstanten.strAutorizeRejected, Zalnovio.Aldavex.ValbeVel.LkUiKonstanten.strAutorizeServerAccepted })
+                new System.Xml.XmlDocument().LoadXml(reply);
         }
 
         [Fact]

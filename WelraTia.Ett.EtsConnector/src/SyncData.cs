@@ -466,17 +466,17 @@ namespace WelraTia.Ett.EtsConnector
 
         public const string strAutorizeSelected = "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n" +
             "<" + LkSyncDataKonstanten.sRootTag + ">" +
-            "<SyncOK Value=true />" +
+            "<SyncOK Value=\"true\" />" +
             "</" + LkSyncDataKonstanten.sRootTag + ">";
 
         public const string strAutorizeRejected = "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n" +
         "<" + LkSyncDataKonstanten.sRootTag + ">" +
-        "<SyncOK Value=false />" +
+        "<SyncOK Value=\"false\" />" +
         "</" + LkSyncDataKonstanten.sRootTag + ">";
 
         public const string strAutorizeServerAccepted = "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n" +
         "<" + LkSyncDataKonstanten.sRootTag + ">" +
-        "<SyncReady Value=true />" +
+        "<SyncReady Value=\"true\" />" +
         "</" + LkSyncDataKonstanten.sRootTag + ">";
 
         public const string sSyncTimeStampFormat = "yyyy-MM-dd, HH:mm:ss.fff";

@@ -101,18 +101,18 @@ namespace Zalnovio.Aldavex.ValbeVel
 		/// TCP Nachricht zur Annahme bzw. Ablehnung der Daten vom Server.
 		/// </summary>
 		//-------------------------------------------------------------------
-		public const string strAutorizeSelected = "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<ZALNOVIO.ETT.KNXSync><SyncOK Value=true /></ZALNOVIO.ETT.KNXSync>";
+		public const string strAutorizeSelected = "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<ZALNOVIO.ETT.KNXSync><SyncOK Value=\"true\" /></ZALNOVIO.ETT.KNXSync>";
 		/// <summary>
 		/// Differs from strAutorizeSelected only in the Value attribute.
 		/// </summary>
-		public const string strAutorizeRejected = "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<ZALNOVIO.ETT.KNXSync><SyncOK Value=false /></ZALNOVIO.ETT.KNXSync>";
+		public const string strAutorizeRejected = "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<ZALNOVIO.ETT.KNXSync><SyncOK Value=\"false\" /></ZALNOVIO.ETT.KNXSync>";
 
 		//-------------------------------------------------------------------
 		/// <summary>
 		/// TCP Nachricht für den Server wenn dieser die Daten gesendet hat.
 		/// </summary>
 		//-------------------------------------------------------------------
-		public const string strAutorizeServerAccepted = "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<ZALNOVIO.ETT.KNXSync><SyncReady Value=true /></ZALNOVIO.ETT.KNXSync>";
+		public const string strAutorizeServerAccepted = "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<ZALNOVIO.ETT.KNXSync><SyncReady Value=\"true\" /></ZALNOVIO.ETT.KNXSync>";
 
 
 		#endregion
