@@ -33,8 +33,8 @@ namespace WelraTia.Ett.Gui
             // text.
             m_Presenter = new EditDmxChannelPresenter(this);
 
-            // IsMaster is read here during construction, before any caller could have set it, so
-            // it holds its default value at this point.
+            // The presenter's constructor has just set IsMaster from the gateway mode (master
+            // gateway), so a slave gateway's channel gets the reduced layout.
             if (!IsMaster)
             {
                 // Runs after Translate, so the switch group caption and the two switch labels set
